@@ -1,0 +1,109 @@
+// The host's typed commands: run frames or seconds, tap / touch / type into / slide / select a widget, show the
+// screen, name the scene, press a key, quit.
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using iGUI;
+using UnityEngine;
+
+public class Commands
+{
+	readonly TextWriter output;
+	int shownLevel = -1;
+
+	public Commands(TextWriter output)
+	{
+		this.output = output;
+		Engine.Output = output.WriteLine;
+	}
+
+	/// <summary>Runs one command line; false when the run should end.</summary>
+	public bool Run(string line)
+	{
+		string[] w = line.Trim().Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+		if (w.Length == 0 || w[0].StartsWith("#")) return true;
+		try
+		{
+			switch (w[0])
+			{
+				case "frames": Frames(w.Length > 1 ? int.Parse(w[1]) : 1); break;
+				case "seconds": Frames((int)Math.Ceiling(float.Parse(w[1], CultureInfo.InvariantCulture) / Time.frameStep)); break;
+				case "tap": Tap(Widget(w[1])); break;
+				case "touch":
+					Input.Touch(Center(Widget(w[1])), w.Length > 2 ? int.Parse(w[2]) : 1);
+					Frames(w.Length > 2 ? int.Parse(w[2]) : 1);
+					break;
+				case "type": ((iGUITextfield)Widget(w[1])).value = string.Join(" ", w.Skip(2)); break;
+				case "slide":
+					var slider = (iGUIIntHorizontalSlider)Widget(w[1]);
+					slider.value = int.Parse(w[2]);
+					Raise(slider, "_DragEnd");
+					break;
+				case "select":
+					var list = (iGUIDropDownList)Widget(w[1]);
+					list.selectedIndex = int.Parse(w[2]);
+					Raise(list, "_ValueChange");
+					break;
+				case "key": Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), w[1])); Frames(1); break;
+				case "screen": Screen(); break;
+				case "scene": output.WriteLine($"scene {Engine.LoadedLevel} {Engine.LoadedLevelName}"); break;
+				case "quit": return false;
+				default: output.WriteLine("unknown command: " + w[0]); break;
+			}
+		}
+		catch (Exception ex) when (ex is FormatException || ex is IndexOutOfRangeException || ex is InvalidCastException || ex is ArgumentException)
+		{
+			output.WriteLine("bad command: " + line.Trim() + " (" + ex.Message + ")");
+		}
+		return !Engine.QuitRequested;
+	}
+
+	public void Frames(int n)
+	{
+		for (int i = 0; i < n && !Engine.QuitRequested; i++)
+		{
+			Engine.Step();
+			Report();
+		}
+	}
+
+	/// <summary>Says when the scene has changed.</summary>
+	public void Report()
+	{
+		if (Engine.LoadedLevel == shownLevel) return;
+		shownLevel = Engine.LoadedLevel;
+		output.WriteLine($"[scene {Engine.LoadedLevel} {Engine.LoadedLevelName}] (frame {Time.frameCount})");
+	}
+
+	static iGUIElement Widget(string name) =>
+		iGUIBinder.Find(name) ?? throw new ArgumentException("no widget named " + name);
+
+	/// <summary>The middle of a widget in Unity's screen coordinates (y up).</summary>
+	static Vector2 Center(iGUIElement e) => new Vector2(e.rect.x + e.rect.width / 2, UnityEngine.Screen.height - (e.rect.y + e.rect.height / 2));
+
+	void Tap(iGUIElement e)
+	{
+		if (!iGUIBinder.Tap(e)) output.WriteLine(e.variableName + " takes no input now");
+	}
+
+	void Raise(iGUIElement e, string suffix)
+	{
+		if (!iGUIBinder.Raise(e, suffix)) output.WriteLine(e.variableName + " takes no input now");
+	}
+
+	/// <summary>The enabled roots and containers, and the enabled widgets that show a text or are fading.</summary>
+	void Screen()
+	{
+		output.WriteLine($"-- scene {Engine.LoadedLevel} {Engine.LoadedLevelName}, frame {Time.frameCount}");
+		foreach (var e in iGUIBinder.Elements.Where(e => e.owner && e.enabled))
+		{
+			string text = e.label.text.Replace("\n", " / ");
+			string state = (e.passive ? " (passive)" : "") + (e.opacity < 1 ? $" (opacity {e.opacity:0.##})" : "");
+			if (e is iGUIRoot || e is iGUIContainer) output.WriteLine($"[{e.variableName}]{state}");
+			else if (text.Length > 0) output.WriteLine($"  {e.variableName}: {text}{state}");
+			else if (e is iGUITextfield t) output.WriteLine($"  {e.variableName}: [{t.value}]{state}");
+			else if (state.Length > 0) output.WriteLine($"  {e.variableName}{state}");
+		}
+	}
+}

@@ -1,0 +1,48 @@
+// The start: plays Unity's part for the game. It boots the player on scene 0 and reads typed commands, one a line,
+// from standard input (a run can be a file piped in). The README lists the commands.
+using System;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using UnityEngine;
+
+public static class Program
+{
+	public static int Main(string[] args)
+	{
+		string data = null;
+		int seed = 0;
+		for (int i = 0; i + 1 < args.Length; i += 2)
+		{
+			if (args[i] == "--data") data = args[i + 1];
+			else if (args[i] == "--seed") seed = int.Parse(args[i + 1]);
+		}
+		var commands = new Commands(Console.Out);
+		Boot(data ?? Application.persistentDataPath, seed);
+		commands.Report();
+		string line;
+		while (!Engine.QuitRequested && (line = Console.In.ReadLine()) != null)
+			if (!commands.Run(line)) break;
+		return 0;
+	}
+
+	/// <summary>A fresh start of the game, as a new process would be: the game's statics back to their first
+	/// values, the engine emptied, scene 0 loaded. Saves under dataPath stay.</summary>
+	public static void Boot(string dataPath, int seed = 0)
+	{
+		CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+		Engine.Reset();
+		iGUI.iGUIBinder.Elements.Clear();
+		foreach (var type in typeof(GlobalParam).Assembly.GetTypes().Where(t => !t.ContainsGenericParameters))
+		{
+			foreach (var f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+			type.TypeInitializer?.Invoke(null, null);
+		}
+		Application.persistentDataPath = dataPath;
+		UnityEngine.Random.seed = seed;
+		Scenes.Register();
+		Engine.Start();
+	}
+}

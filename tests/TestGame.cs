@@ -1,0 +1,35 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>The game started as the host starts it, with its saves in a temporary folder.</summary>
+public sealed class TestGame : IDisposable
+{
+	public readonly string Data = Path.Combine(Path.GetTempPath(), "tankgame-test-" + Guid.NewGuid().ToString("N"));
+	public readonly StringWriter Output = new StringWriter();
+	public Commands Commands { get; private set; }
+
+	public TestGame() => Restart();
+
+	/// <summary>Starts the game again, as a new process would, keeping the saves.</summary>
+	public void Restart()
+	{
+		Commands = new Commands(Output);
+		Program.Boot(Data);
+	}
+
+	public void Run(params string[] lines)
+	{
+		foreach (var line in lines) Commands.Run(line);
+	}
+
+	public void Frames(int n) => Commands.Frames(n);
+
+	public void Dispose()
+	{
+		if (Directory.Exists(Data)) Directory.Delete(Data, true);
+	}
+}
