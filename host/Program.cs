@@ -1,10 +1,11 @@
 // The start: plays Unity's part for the game. It boots the player on scene 0 and reads typed commands, one a line,
 // from standard input (a run can be a file piped in). The README lists the commands.
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using UnityEngine;
 
 public static class Program
@@ -34,15 +35,31 @@ public static class Program
 		CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 		Engine.Reset();
 		iGUI.iGUIBinder.Elements.Clear();
-		foreach (var type in typeof(GlobalParam).Assembly.GetTypes().Where(t => !t.ContainsGenericParameters))
-		{
-			foreach (var f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-				if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-			type.TypeInitializer?.Invoke(null, null);
-		}
+		AdSdk.Ad.Reset();
+		ResetStatics();
 		Application.persistentDataPath = dataPath;
 		UnityEngine.Random.seed = seed;
 		Scenes.Register();
 		Engine.Start();
+	}
+
+	static List<(FieldInfo field, object value)> initialStatics;
+
+	/// <summary>Puts every static field of the game's scripts back to the value it had before the first start
+	/// (collections as fresh copies).</summary>
+	static void ResetStatics()
+	{
+		if (initialStatics == null)
+		{
+			const BindingFlags flags = BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+			initialStatics = typeof(GlobalParam).Assembly.GetTypes().Where(t => !t.ContainsGenericParameters)
+				.SelectMany(t => t.GetFields(flags)).Where(f => !f.IsLiteral && !f.IsInitOnly)
+				.Select(f => (f, f.GetValue(null))).ToList();
+			return;
+		}
+		foreach (var (field, value) in initialStatics)
+			field.SetValue(null, value is Array a ? a.Clone()
+				: value is IList || value is IDictionary ? Activator.CreateInstance(value.GetType(), value)
+				: value);
 	}
 }

@@ -25,11 +25,22 @@ public static class Scenes
 	static void Welcome()
 	{
 		Object("GlobalParam", typeof(GlobalParam));
+		Object("AdWork", typeof(cdo_adv_work));
 		Object("iGUI", typeof(iGUICode_Welcome));
 	}
 
 	/// <summary>Scene 1: the menu.</summary>
 	static void World()
 	{
+		var camera = MainCamera();
+		Object("XML_DB", typeof(XML_DB)).GetComponent<XML_DB>().g_obj_camera = camera;
+	}
+
+	/// <summary>The scene's main camera.</summary>
+	static GameObject MainCamera()
+	{
+		var go = Object("Main Camera", typeof(Camera), typeof(AudioListener));
+		go.tag = "MainCamera";
+		return go;
 	}
 }

@@ -28,6 +28,13 @@ public sealed class TestGame : IDisposable
 
 	public void Frames(int n) => Commands.Frames(n);
 
+	/// <summary>Runs from the splash until the menu scene has loaded and its scripts have started.</summary>
+	public void ToMenu()
+	{
+		for (int i = 0; i < 10 && Engine.LoadedLevel != 1; i++) Frames(1);
+		Frames(1);
+	}
+
 	public void Dispose()
 	{
 		if (Directory.Exists(Data)) Directory.Delete(Data, true);

@@ -215,6 +215,14 @@ namespace UnityEngine
 			if (pendingLevel >= 0) LoadNow(pendingLevel);
 		}
 
+		/// <summary>The app goes to the background for a while (the user is elsewhere), then comes back.</summary>
+		public static void Background(float seconds)
+		{
+			foreach (var mb in behaviours.ToList()) if (mb && mb.awoken) Call(mb, "OnApplicationPause", true);
+			Time.Away(seconds);
+			foreach (var mb in behaviours.ToList()) if (mb && mb.awoken) Call(mb, "OnApplicationPause", false);
+		}
+
 		// ---- destroy ----
 
 		internal static void Destroy(Object obj, float delay)

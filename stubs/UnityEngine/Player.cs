@@ -29,6 +29,8 @@ namespace UnityEngine
 			realtimeSinceStartup += frameStep;
 		}
 
+		internal static void Away(float seconds) => realtimeSinceStartup += seconds;
+
 		internal static void Reset()
 		{
 			timeScale = 1; frameDelta = 0; time = 0; realtimeSinceStartup = 0; frameCount = 0;
