@@ -47,6 +47,7 @@ public class Commands
 					break;
 				case "key": Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), w[1])); Frames(1); break;
 				case "screen": Screen(); break;
+				case "show": foreach (var name in w.Skip(1)) Show(Widget(name)); break;
 				case "scene": output.WriteLine($"scene {Engine.LoadedLevel} {Engine.LoadedLevelName}"); break;
 				case "quit": return false;
 				default: output.WriteLine("unknown command: " + w[0]); break;
@@ -92,11 +93,21 @@ public class Commands
 		if (!iGUIBinder.Raise(e, suffix)) output.WriteLine(e.variableName + " takes no input now");
 	}
 
-	/// <summary>The enabled roots and containers, and the enabled widgets that show a text or are fading.</summary>
+	/// <summary>One widget's state.</summary>
+	void Show(iGUIElement e)
+	{
+		string value = e is iGUIIntHorizontalSlider s ? $" value {s.value}" : e is iGUIProgressBar p ? $" value {p.value}"
+			: e is iGUIDropDownList d ? $" selected {d.selectedIndex}" : e is iGUITextfield t ? $" value [{t.value}]" : "";
+		output.WriteLine($"{e.variableName}: \"{e.label.text.Replace("\n", " / ")}\" {(iGUIBinder.Shown(e) ? "shown" : "hidden")}"
+			+ (e.passive ? " passive" : "") + (e.opacity < 1 ? $" opacity {e.opacity:0.##}" : "") + value);
+	}
+
+	/// <summary>The enabled roots and containers, and the enabled widgets that show a text or are fading, of the
+	/// scripts whose root window is shown.</summary>
 	void Screen()
 	{
 		output.WriteLine($"-- scene {Engine.LoadedLevel} {Engine.LoadedLevelName}, frame {Time.frameCount}");
-		foreach (var e in iGUIBinder.Elements.Where(e => e.owner && e.enabled))
+		foreach (var e in iGUIBinder.Elements.Where(iGUIBinder.Shown))
 		{
 			string text = e.label.text.Replace("\n", " / ");
 			string state = (e.passive ? " (passive)" : "") + (e.opacity < 1 ? $" (opacity {e.opacity:0.##})" : "");

@@ -38,6 +38,7 @@ public static class Program
 		AdSdk.Ad.Reset();
 		ResetStatics();
 		Application.persistentDataPath = dataPath;
+		HTTP.Request.ServerAddress = GameServer.Start();
 		UnityEngine.Random.seed = seed;
 		Scenes.Register();
 		Engine.Start();

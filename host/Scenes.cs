@@ -1,6 +1,7 @@
 // What each scene and prefab of the game holds, by build index and name: the GameObjects, their components, the
 // Inspector values the scripts expect, tags and spawn points. No game rule lives here.
 using System;
+using System.Linq;
 using iGUI;
 using UnityEngine;
 
@@ -29,11 +30,64 @@ public static class Scenes
 		Object("iGUI", typeof(iGUICode_Welcome));
 	}
 
-	/// <summary>Scene 1: the menu.</summary>
+	/// <summary>Scene 1: the menu, with the garage's tank models and the lobby's screen.</summary>
 	static void World()
 	{
 		var camera = MainCamera();
+		camera.AddComponent<RTSCam>();
+		camera.transform.position = new Vector3(0, 3, -8);
+		camera.transform.LookAt(Vector3.zero);
 		Object("XML_DB", typeof(XML_DB)).GetComponent<XML_DB>().g_obj_camera = camera;
+		Object("gpic", typeof(gpic));
+		Object("NetCoreWork", typeof(NetCoreWork), typeof(NetworkView));
+
+		var gui = Object("iGUI", typeof(iGUICode_World), typeof(AudioSource));
+		var world = gui.GetComponent<iGUICode_World>();
+		world.bgmMusic = gui.GetComponent<AudioSource>();
+		world.bgmMusic.clip = new AudioClip { name = "bgm" };
+		world.bgmMusic.loop = true;
+		world.container38.enabled = false;
+		for (int i = 0; i < 18; i++)
+			world.dropDownList1.options = world.dropDownList1.options.Append(new GUIContent("board " + i)).ToArray();
+		Object("iGUI_ggs", typeof(iGUICode_ggs));
+		iGUICode_ggs.root2.enabled = false;
+
+		for (int i = 0; i < Tanks; i++) TankModel(i);
+		for (int i = 0; i < 2; i++)
+		{
+			var light = Object("Light" + i, typeof(Light));
+			light.tag = "Light";
+			light.light.enabled = false;
+		}
+	}
+
+	/// <summary>One model a tank of Resources/xml/tlb_cars.xml.</summary>
+	const int Tanks = 3;
+	/// <summary>Launcher and gun models a tank carries (the grades of Resources/xml/weapon_detail.xml).</summary>
+	const int WeaponModels = 3;
+
+	/// <summary>A garage model, tagged with GameBase's car-model prefix (S[78]) and its index; hidden until shown.</summary>
+	static GameObject TankModel(int index)
+	{
+		var tank = Object("Tank" + index);
+		tank.tag = "CarModel" + index;
+		Child(tank, "Body", typeof(MeshRenderer), typeof(carSkin), typeof(Opt_Reflect));
+		var launcher = Child(tank, "Launcher", typeof(Shoot_Missile));
+		var gun = Child(tank, "Gun", typeof(Shoot_Gun));
+		for (int i = 0; i < WeaponModels; i++)
+		{
+			Child(launcher, "Launcher" + i, typeof(MeshRenderer));
+			Child(gun, "Gun" + i, typeof(MeshRenderer));
+		}
+		foreach (var r in tank.GetComponentsInChildren<Renderer>()) r.enabled = false;
+		return tank;
+	}
+
+	static GameObject Child(GameObject parent, string name, params Type[] components)
+	{
+		var go = Object(name, components);
+		go.transform.parent = parent.transform;
+		return go;
 	}
 
 	/// <summary>The scene's main camera.</summary>

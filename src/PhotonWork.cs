@@ -338,7 +338,7 @@ public class PhotonWork : MonoBehaviour
 				XML_DB.g_lis_GV_I[65].nValue++;
 				XML_DB.GV_Save();
 			
-					welvitra_adv_work.Act_Hide_Banner();					
+					cdo_adv_work.Act_Hide_Banner();					
 					g_b_ReqLoadLevel = true;
 				}
 				

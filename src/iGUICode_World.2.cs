@@ -4,7 +4,6 @@ using System;
 using CodeStage.AntiCheat.ObscuredTypes;
 
 using GoogleMobileAds.Api;
-using Photon;
 
 public partial class iGUICode_World : MonoBehaviour
 {

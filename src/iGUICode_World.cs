@@ -1397,77 +1397,11 @@ public partial class iGUICode_World : MonoBehaviour {
 	int g_n_Go2_MultiMode = 0;//Container20
 
 	/// <summary>
-	/// This is a struct, so reading from lis_RankData hands out copies. A line like
-	/// lis_RankData[i].nValue = x does not compile. Changing a local copy leaves the list
-	/// untouched, so a changed element has to be written back through the indexer. A default
-	/// instance has a null name and a value of 0.
-	/// </summary>
-	public struct clsRankData
-	{
-		public string str_name;
-		public int nValue;
-	}
-	/// <summary>
 	/// There is no initializer, so this is null until code assigns a list. Count, indexing or
 	/// foreach before that throws a NullReferenceException.
 	/// </summary>
 	List<clsRankData> lis_RankData;
 
-	/// <summary>
-	/// Also a struct, so the copy rule of clsRankData applies when entries of g_lis_Lang are read
-	/// or changed. The fields are grouped by the source files named in the comments. Any string not
-	/// filled from its file stays null, not empty.
-	/// </summary>
-	public struct clsLang
-	{
-		//Strings_8.csv
-		public string str_NewOK;
-		public string str_Cancel;
-		public string str_Welcome;	
-
-		//Strings_7.csv
-		public string str_LB3;
-		public string str_newbieReward_0;
-		public string str_newbieReward_1;
-		public string str_newbieReward_2;
-		public string str_newbieReward_3;
-		public string str_newbieReward_4;
-		public string str_newbieReward_5;
-		public string str_newbieReward_6;
-
-		//Strings_1.csv
-		public string str_LB_T_17_0;
-		public string str_LB_T_17_1;
-		public string str_LB_T_17_2;
-		public string str_dailyTime_0;
-		public string str_dailyTime_1;
-
-		//Strings.csv
-		public string str_CloseGame;
-		public string str_ContactViaFB;
-		public string str_PURCHASE;
-		public string str_CANCEL;
-		public string str_Market_Product_Name;
-		public string str_RemainAmount;
-		public string str_NoInternet2;
-		public string str_VIP_Join;
-		public string str_VIP_Benefit;
-		public string str_VIP_Benefit_0;
-		public string str_VIP_Benefit_1;
-		public string str_VIP_Benefit_2;	
-		public string str_VIP_Benefit_3;
-		public string str_resurrectionTitle;
-		public string str_continueGame;
-		public string str_skipResurrection;
-		public string str_currentHordeRecord;
-		public string str_lastGameResult;
-		public string str_Tutor_0_0;
-		public string str_Tutor_0_1;
-		public string str_Tutor_1_0;
-		public string str_Tutor_1_1;
-		public string str_Tutor_2_0;
-		public string str_Tutor_2_1;
-	}
 	/// <summary>
 	/// Like lis_RankData, this is null until a list is assigned, and indexing it before then
 	/// throws.

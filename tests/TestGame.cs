@@ -35,6 +35,10 @@ public sealed class TestGame : IDisposable
 		Frames(1);
 	}
 
+	public static iGUI.iGUIElement Widget(string name) => iGUI.iGUIBinder.Find(name);
+
+	public static string Text(string name) => Widget(name).label.text;
+
 	public void Dispose()
 	{
 		if (Directory.Exists(Data)) Directory.Delete(Data, true);

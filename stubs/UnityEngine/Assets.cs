@@ -111,10 +111,17 @@ namespace UnityEngine
 		public bool loop, mute, playOnAwake = true;
 		public float volume = 1, pitch = 1, minDistance = 1, maxDistance = 500;
 		public AudioRolloffMode rolloffMode;
-		public bool isPlaying { get; private set; }
-		public void Play() => isPlaying = true;
-		public void Stop() => isPlaying = false;
-		public void Pause() => isPlaying = false;
+		bool playing;
+		float startedAt;
+		/// <summary>From Play until the clip's end (or Stop), as long as there is a clip.</summary>
+		public bool isPlaying => playing && clip != null && (loop || Time.realtimeSinceStartup - startedAt < clip.length);
+		public void Play()
+		{
+			playing = true;
+			startedAt = Time.realtimeSinceStartup;
+		}
+		public void Stop() => playing = false;
+		public void Pause() => playing = false;
 		public void PlayOneShot(AudioClip c) { }
 	}
 

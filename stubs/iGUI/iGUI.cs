@@ -124,8 +124,16 @@ namespace iGUI
 			}
 		}
 
+		/// <summary>The element of that name, one on a shown root first.</summary>
 		public static iGUIElement Find(string variableName) =>
-			Elements.LastOrDefault(e => e.variableName == variableName && e.owner);
+			Elements.Where(e => e.variableName == variableName && e.owner).OrderBy(e => RootShown(e)).LastOrDefault();
+
+		/// <summary>Whether the script's root window is enabled (true for a script without one).</summary>
+		public static bool RootShown(iGUIElement e) =>
+			Elements.Where(r => r is iGUIRoot && r.owner == e.owner).All(r => r.enabled);
+
+		/// <summary>Enabled, and on an enabled root.</summary>
+		public static bool Shown(iGUIElement e) => e.enabled && e.owner && RootShown(e);
 
 		/// <summary>A tap: the handlers that exist, when the element is enabled and not passive.</summary>
 		public static bool Tap(iGUIElement e) => Raise(e, "_ClickDown", "_Click", "_ClickUp");
@@ -133,7 +141,7 @@ namespace iGUI
 		/// <summary>Calls the owner's handlers named variableName + suffix; false when the element takes no input.</summary>
 		public static bool Raise(iGUIElement e, params string[] suffixes)
 		{
-			if (!e.enabled || e.passive || !e.owner) return false;
+			if (!Shown(e) || e.passive) return false;
 			foreach (var s in suffixes) Engine.Call(e.owner, e.variableName + s, e);
 			return true;
 		}
