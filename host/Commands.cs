@@ -45,6 +45,7 @@ public class Commands
 					list.selectedIndex = int.Parse(w[2]);
 					Raise(list, "_ValueChange");
 					break;
+				case "ad": Ad(w[1], w.Length > 2 ? float.Parse(w[2], CultureInfo.InvariantCulture) : 0); break;
 				case "key": Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), w[1])); Frames(1); break;
 				case "screen": Screen(); break;
 				case "show": foreach (var name in w.Skip(1)) Show(Widget(name)); break;
@@ -82,6 +83,22 @@ public class Commands
 
 	/// <summary>The middle of a widget in Unity's screen coordinates (y up).</summary>
 	static Vector2 Center(iGUIElement e) => new Vector2(e.rect.x + e.rect.width / 2, UnityEngine.Screen.height - (e.rect.y + e.rect.height / 2));
+
+	/// <summary>The user and the ad on the screen: a click leaves the app for some seconds (an interstitial is
+	/// closed on the way back); close shuts an interstitial.</summary>
+	void Ad(string action, float seconds)
+	{
+		var ad = AdSdk.Ad.Showing;
+		if (ad == null) { output.WriteLine("no ad on the screen"); return; }
+		if (action == "click")
+		{
+			ad.Click();
+			Engine.Background(seconds);
+			if (ad is AdSdk.InterstitialAd) ad.Close();
+		}
+		else if (action == "close" && ad is AdSdk.InterstitialAd) ad.Close();
+		else output.WriteLine("ad click SECONDS | ad close");
+	}
 
 	void Tap(iGUIElement e)
 	{

@@ -21,6 +21,10 @@ public class MenuTests
 		game.Run("frames 30");
 		Assert.True(Widget("container1").enabled);
 		Assert.Equal("Garage", Text("button5"));
+		var launcher = GameObject.FindWithTag("CarModel0").GetComponentInChildren<Shoot_Missile>().transform;
+		Assert.True(launcher.GetChild(0).gameObject.activeSelf);
+		Assert.False(launcher.GetChild(1).gameObject.activeSelf);
+		Assert.True(GameObject.FindWithTag("CarModel0").GetComponentInChildren<Renderer>().enabled);
 
 		game.Run("seconds 3");
 		Assert.False(Widget("container1").enabled);
@@ -103,5 +107,19 @@ public class MenuTests
 		game.Run("tap button10", "tap button63");
 		Assert.True(Engine.QuitRequested);
 		Assert.False(game.Commands.Run("frames 1"));
+	}
+
+	[Fact]
+	public void An_interstitial_left_for_long_enough_gives_the_ad_reward()
+	{
+		using var game = Menu();
+		int money = XML_DB.g_lis_GV_I[0].nValue, adc = XML_DB.g_lis_BaseValue_I[10].nValue;
+		game.Run("tap button71", "ad click 20", "frames 2");
+		Assert.Equal(adc, (int)XML_DB.g_lis_GV_I[22].nValue);
+		Assert.Equal(money + XML_DB.g_lis_BaseValue_I[11].nValue, (int)XML_DB.g_lis_GV_I[0].nValue);
+		Assert.Equal(0, cdo_adv_work.g_n_InterLeaveApp);
+
+		game.Run("tap button71", "ad click 5", "frames 2");
+		Assert.Equal(adc, (int)XML_DB.g_lis_GV_I[22].nValue);
 	}
 }
