@@ -47,8 +47,7 @@ public static class Scenes
 		world.bgmMusic.clip = new AudioClip { name = "bgm" };
 		world.bgmMusic.loop = true;
 		world.container38.enabled = false;
-		for (int i = 0; i < 18; i++)
-			world.dropDownList1.options = world.dropDownList1.options.Append(new GUIContent("board " + i)).ToArray();
+		world.dropDownList1.options = Enumerable.Range(0, 18).Select(i => new GUIContent("board " + i)).ToArray();
 		Object("iGUI_ggs", typeof(iGUICode_ggs));
 		iGUICode_ggs.root2.enabled = false;
 

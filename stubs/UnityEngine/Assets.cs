@@ -122,7 +122,6 @@ namespace UnityEngine
 		}
 		public void Stop() => playing = false;
 		public void Pause() => playing = false;
-		public void PlayOneShot(AudioClip c) { }
 	}
 
 	public class AudioListener : Behaviour
@@ -145,7 +144,6 @@ namespace UnityEngine
 		public Material(Shader shader) { this.shader = shader; }
 		public Material(Material source) { shader = source.shader; mainTexture = source.mainTexture; color = source.color; }
 		public void SetTextureOffset(string propertyName, Vector2 offset) => mainTextureOffset = offset;
-		public void SetColor(string propertyName, Color c) => color = c;
 	}
 
 	public class Renderer : Component
@@ -162,7 +160,7 @@ namespace UnityEngine
 		public float fieldOfView = 60, nearClipPlane = 0.3f, farClipPlane = 1000;
 		public Color backgroundColor;
 		public static Camera main =>
-			(Camera)Object.FindObjectsOfType(typeof(Camera)).FirstOrDefault(c => ((Camera)c).CompareTag("MainCamera"));
+			(Camera)Object.FindObjectsOfType(typeof(Camera)).FirstOrDefault(c => ((Camera)c).tag == "MainCamera");
 
 		/// <summary>A pinhole projection onto the screen (pixels, y up, z = distance in front).</summary>
 		public Vector3 WorldToScreenPoint(Vector3 p)

@@ -97,7 +97,7 @@ namespace UnityEngine
 
 		// ---- messages ----
 
-		internal static MethodInfo FindMethod(Type type, string name, int argc)
+		static MethodInfo FindMethod(Type type, string name, int argc)
 		{
 			if (methods.TryGetValue((type, name, argc), out var m)) return m;
 			for (Type t = type; t != null && m == null; t = t.BaseType)
@@ -124,12 +124,6 @@ namespace UnityEngine
 		{
 			Errors.Add(ex);
 			Log(ex.GetType().Name + ": " + ex.Message + "\n" + ex.StackTrace);
-		}
-
-		internal static void Send(GameObject go, string name, object value)
-		{
-			foreach (var mb in go.components.OfType<MonoBehaviour>().ToList())
-				if (mb) Call(mb, name, value == null ? new object[0] : new[] { value });
 		}
 
 		/// <summary>Brings a script's Awake/OnEnable/OnDisable up to date with its object's state.</summary>
@@ -282,7 +276,6 @@ namespace UnityEngine
 			LoadedLevel = index;
 			Build(scenes[index].build);
 			if (pendingOp != null) { pendingOp.isDone = true; pendingOp.progress = 1; pendingOp = null; }
-			foreach (var mb in behaviours.ToList()) if (mb && mb.onEnabled) Call(mb, "OnLevelWasLoaded", index);
 		}
 
 		// ---- coroutines ----
@@ -293,21 +286,6 @@ namespace UnityEngine
 			c.Advance();
 			if (!c.done) coroutines.Add(c);
 			return c;
-		}
-
-		internal static void StopCoroutines(MonoBehaviour owner, IEnumerator routine)
-		{
-			foreach (var c in coroutines.Where(c => c.owner == owner && (routine == null || c.routine == routine)).ToList())
-			{
-				c.done = true;
-				coroutines.Remove(c);
-			}
-		}
-
-		internal static IEnumerator InvokeLater(MonoBehaviour mb, string name, float time)
-		{
-			yield return new WaitForSeconds(time);
-			Call(mb, name);
 		}
 
 		// ---- Instantiate ----
@@ -383,7 +361,6 @@ namespace UnityEngine
 		internal readonly float seconds;
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
-	public sealed class WaitForEndOfFrame : YieldInstruction { }
 	public abstract class CustomYieldInstruction : IEnumerator
 	{
 		public abstract bool keepWaiting { get; }

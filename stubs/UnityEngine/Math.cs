@@ -142,7 +142,6 @@ namespace UnityEngine
 			var q = new Quaternion(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t, a.w + (b.w - a.w) * t);
 			return q.Normalized();
 		}
-		public static Quaternion Slerp(Quaternion a, Quaternion b, float t) => Lerp(a, b, t);
 
 		internal Quaternion Normalized()
 		{

@@ -28,7 +28,6 @@ namespace UnityEngine
 
 		public static void Destroy(Object obj) => Engine.Destroy(obj, 0);
 		public static void Destroy(Object obj, float t) => Engine.Destroy(obj, t);
-		public static void DestroyImmediate(Object obj) => Engine.DestroyNow(obj);
 
 		public static void DontDestroyOnLoad(Object target)
 		{
@@ -39,7 +38,6 @@ namespace UnityEngine
 		public static Object Instantiate(Object original) => Engine.Clone(original, null, null);
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) =>
 			Engine.Clone(original, position, rotation);
-		public static T Instantiate<T>(T original) where T : Object => (T)Engine.Clone(original, null, null);
 
 		/// <summary>The array's element type is the type asked for, as in Unity.</summary>
 		public static Object[] FindObjectsOfType(Type type)
@@ -49,8 +47,6 @@ namespace UnityEngine
 			for (int i = 0; i < found.Count; i++) arr.SetValue(found[i], i);
 			return (Object[])arr;
 		}
-		public static Object FindObjectOfType(Type type) => Engine.LiveObjects(type).FirstOrDefault();
-		public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T));
 
 		/// <summary>Copies this object's field values (Instantiate's shallow copy).</summary>
 		internal Object CloneFields() => (Object)MemberwiseClone();
@@ -107,7 +103,6 @@ namespace UnityEngine
 
 		public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
 		public Component GetComponent(Type type) => components.FirstOrDefault(c => type.IsInstanceOfType(c) && c);
-		public Component GetComponent(string type) => components.FirstOrDefault(c => c.GetType().Name == type && c);
 		public T[] GetComponents<T>() => components.Where(c => c is T && c).Cast<T>().ToArray();
 
 		public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
@@ -134,8 +129,6 @@ namespace UnityEngine
 		public static GameObject[] FindGameObjectsWithTag(string tag) =>
 			Engine.SceneObjects().Where(g => g.tag == tag && g.activeInHierarchy).ToArray();
 
-		public bool CompareTag(string t) => tag == t;
-		public void SendMessage(string method, object value = null) => Engine.Send(this, method, value);
 
 		public Renderer renderer => GetComponent<Renderer>();
 		public Rigidbody rigidbody => GetComponent<Rigidbody>();
@@ -155,14 +148,11 @@ namespace UnityEngine
 
 		public T GetComponent<T>() => gameObject.GetComponent<T>();
 		public Component GetComponent(Type type) => gameObject.GetComponent(type);
-		public Component GetComponent(string type) => gameObject.GetComponent(type);
 		public T[] GetComponents<T>() => gameObject.GetComponents<T>();
 		public T[] GetComponentsInChildren<T>() => gameObject.GetComponentsInChildren<T>();
 		public T[] GetComponentsInChildren<T>(bool includeInactive) => gameObject.GetComponentsInChildren<T>(includeInactive);
 		public Component[] GetComponentsInChildren(Type type) => gameObject.GetComponentsInChildren(type);
 		public T GetComponentInChildren<T>() => gameObject.GetComponentInChildren<T>();
-		public bool CompareTag(string t) => gameObject.tag == t;
-		public void SendMessage(string method, object value = null) => gameObject.SendMessage(method, value);
 
 		public Renderer renderer => gameObject.renderer;
 		public Rigidbody rigidbody => gameObject.rigidbody;
@@ -194,11 +184,6 @@ namespace UnityEngine
 		internal bool awoken, started, onEnabled;
 
 		public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
-		public Coroutine StartCoroutine(string methodName) =>
-			StartCoroutine((IEnumerator)Engine.FindMethod(GetType(), methodName, 0).Invoke(this, null));
-		public void StopCoroutine(IEnumerator routine) => Engine.StopCoroutines(this, routine);
-		public void StopAllCoroutines() => Engine.StopCoroutines(this, null);
-		public void Invoke(string methodName, float time) => StartCoroutine(Engine.InvokeLater(this, methodName, time));
 
 		public static void print(object message) => Debug.Log(message);
 	}
@@ -266,8 +251,4 @@ namespace UnityEngine
 
 	[AttributeUsage(AttributeTargets.Field)]
 	public sealed class HideInInspector : Attribute { }
-	[AttributeUsage(AttributeTargets.Field)]
-	public sealed class SerializeField : Attribute { }
-	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
-	public sealed class RequireComponent : Attribute { public RequireComponent(Type t) { } }
 }

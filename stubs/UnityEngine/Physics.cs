@@ -8,7 +8,6 @@ namespace UnityEngine
 		public Vector3 velocity, angularVelocity;
 		public bool isKinematic, useGravity = true;
 		public float mass = 1, drag, angularDrag = 0.05f;
-		public void AddForce(Vector3 force) => velocity += force / mass;
 	}
 
 	public class Collider : Component

@@ -57,10 +57,7 @@ namespace UnityEngine
 		static Touch[] current = new Touch[0];
 
 		public static Touch[] touches => current;
-		public static int touchCount => current.Length;
-		public static Touch GetTouch(int i) => current[i];
 		public static bool GetKeyDown(KeyCode key) => down.Contains(key);
-		public static bool GetKey(KeyCode key) => down.Contains(key);
 
 		/// <summary>A finger on the screen (Unity's screen coordinates, y up) for a number of frames.</summary>
 		public static void Touch(Vector2 position, int frames) => held.Add((position, Math.Max(1, frames), 0));
@@ -102,7 +99,6 @@ namespace UnityEngine
 		public static int width = 960;
 		public static int height = 640;
 		public static int sleepTimeout;
-		public static float dpi => 160;
 	}
 
 	public static class SleepTimeout
