@@ -1,4 +1,4 @@
-// The host's typed commands: run frames or seconds, tap / touch / type into / slide / select a widget, show the
+// The host's typed commands: run frames or seconds, tap / touch / type into / slide / select a widget, swipe, show the
 // screen, name the scene, press a key, quit.
 using System;
 using System.Globalization;
@@ -45,6 +45,7 @@ public class Commands
 					list.selectedIndex = int.Parse(w[2]);
 					Raise(list, "_ValueChange");
 					break;
+				case "swipe": Swipe(w[1]); break;
 				case "ad": Ad(w[1], w.Length > 2 ? float.Parse(w[2], CultureInfo.InvariantCulture) : 0); break;
 				case "key": Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), w[1])); Frames(1); break;
 				case "screen": Screen(); break;
@@ -98,6 +99,17 @@ public class Commands
 		}
 		else if (action == "close" && ad is AdSdk.InterstitialAd) ad.Close();
 		else output.WriteLine("ad click SECONDS | ad close");
+	}
+
+	/// <summary>What the swipe-gesture script does on a finished swipe: sends OnSwipe to the scene's scripts.</summary>
+	void Swipe(string direction)
+	{
+		int i = Array.IndexOf(new[] { "right", "up", "left", "down" }, direction);
+		if (i < 0) { output.WriteLine("swipe right|up|left|down"); return; }
+		var info = new SwipeInfo { angle = i * 90f };
+		foreach (MonoBehaviour mb in UnityEngine.Object.FindObjectsOfType(typeof(MonoBehaviour)))
+			if (mb.isActiveAndEnabled) Engine.Call(mb, "OnSwipe", info);
+		Frames(1);
 	}
 
 	void Tap(iGUIElement e)

@@ -135,7 +135,7 @@ public partial class iGUICode_World : MonoBehaviour
 
                     intHorizontalSlider2.max = XML_DB.lis_CarData.Count;
                     intHorizontalSlider2.allowedMax = XML_DB.lis_CarData.Count;
-                    intHorizontalSlider2.setValueSilent((int)XML_DB.g_lis_GV_I[51].nValue + 1);
+                    intHorizontalSlider2.setValueSilent((int)XML_DB.g_lis_GV_I[33].nValue + 1);
                 }
                 break;
             case 12:
@@ -491,7 +491,7 @@ public partial class iGUICode_World : MonoBehaviour
 
     private void Shop_Buy_Item()
     {
-        if (g_nBuy_Amount < (int)XML_DB.g_lis_GV_I[0].nValue)
+        if (g_nBuy_Amount < (int)XML_DB.g_lis_GV_I[22].nValue)
         {
             XML_DB.g_lis_GV_I[22].nValue -= g_nBuy_Amount;
             switch (g_nItemTypeSel)

@@ -332,7 +332,7 @@ public partial class iGUICode_World : MonoBehaviour
 		
 
 		
-		long nTick_Now = 0 ;
+		long nTick_Now = DateTime.Now.Ticks / TimeSpan.TicksPerSecond;
 
 
 		// The default item counts are copied from GV_I into the player record before the track
@@ -421,10 +421,10 @@ public partial class iGUICode_World : MonoBehaviour
 		nPrice = XML_DB.Get_ItemTNK_Price (0,(int)XML_DB.g_lis_GV_I[73].nValue  );
 		label81.label.text = nPrice.ToString () + " ADc " + XML_Get_ITEM_Text ( "label81" , 0)  ;
 
-		nPrice = XML_DB.Get_ItemTNK_Price (0,(int)XML_DB.g_lis_GV_I[74].nValue  );
+		nPrice = XML_DB.Get_ItemTNK_Price (1,(int)XML_DB.g_lis_GV_I[74].nValue  );
 		label84.label.text = nPrice.ToString () + " ADc " + XML_Get_ITEM_Text ( "label84" , 0)  ;			
 
-		nPrice = XML_DB.Get_ItemTNK_Price (0,(int)XML_DB.g_lis_GV_I[75].nValue  );
+		nPrice = XML_DB.Get_ItemTNK_Price (2,(int)XML_DB.g_lis_GV_I[75].nValue  );
 		label87.label.text = nPrice.ToString () + " ADc " + XML_Get_ITEM_Text ( "label87" , 0)  ;				
 
 		

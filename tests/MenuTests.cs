@@ -5,7 +5,7 @@ using static TestGame;
 public class MenuTests
 {
 	/// <summary>A menu past its opening, the language already chosen.</summary>
-	static TestGame Menu()
+	internal static TestGame Menu()
 	{
 		var game = new TestGame();
 		game.ToMenu();
