@@ -44,6 +44,7 @@ public class MenuShopTests
 		Assert.Equal(2, GV(50));
 		Assert.True(Widget("container13").enabled);
 		Assert.False(Widget("container12").enabled);
+		Assert.Equal("500M", Text("label31"));
 	}
 
 	[Fact]
