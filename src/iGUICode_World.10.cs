@@ -512,7 +512,7 @@ public partial class iGUICode_World : MonoBehaviour {
 		label148.label.text = "+" + (n*2).ToString();
 		
 		if((int)XML_DB.g_lis_GV_I[79].nValue == 1){
-			label146.label.text = "+" + ((int)((((int)XML_DB.g_lis_GV_I[76].nValue+1) * 2)* fMul)).ToString() + " (VIP)";
+			label146.label.text = "+" + ((int)((n * 2)* fMul)).ToString() + " (VIP)";
 		}
 		
 		

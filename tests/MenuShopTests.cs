@@ -224,6 +224,10 @@ public class MenuShopTests
 		Assert.Equal(2 + 6, GV(70));
 		Assert.Equal(2 + 4, GV(71));
 		Assert.Contains("VIP", Text("label141"));
+
+		XML_DB.g_lis_GV_I[76].nValue = 5;
+		game.Run("tap button87", "tap button88");
+		Assert.Equal("+15 (VIP)", Text("label146"));
 	}
 
 	[Fact]
