@@ -14,10 +14,11 @@ public static class Program
 	{
 		string data = null;
 		int seed = 0;
-		for (int i = 0; i + 1 < args.Length; i += 2)
+		for (int i = 0; i < args.Length; i++)
 		{
-			if (args[i] == "--data") data = args[i + 1];
-			else if (args[i] == "--seed") seed = int.Parse(args[i + 1]);
+			if (args[i] == "--offline") Offline = true;
+			else if (args[i] == "--data" && i + 1 < args.Length) data = args[++i];
+			else if (args[i] == "--seed" && i + 1 < args.Length) seed = int.Parse(args[++i]);
 		}
 		var commands = new Commands(Console.Out);
 		Boot(data ?? Application.persistentDataPath, seed);
@@ -27,6 +28,9 @@ public static class Program
 			if (!commands.Run(line)) break;
 		return 0;
 	}
+
+	/// <summary>--offline: the device has no network and the game-server stand-in is not started.</summary>
+	public static bool Offline;
 
 	/// <summary>A fresh start of the game, as a new process would be: the game's statics back to their first
 	/// values, the engine emptied, scene 0 loaded. Saves under dataPath stay.</summary>
@@ -38,7 +42,8 @@ public static class Program
 		AdSdk.Ad.Reset();
 		ResetStatics();
 		Application.persistentDataPath = dataPath;
-		HTTP.Request.ServerAddress = GameServer.Start();
+		Application.internetReachability = Offline ? NetworkReachability.NotReachable : NetworkReachability.ReachableViaLocalAreaNetwork;
+		HTTP.Request.ServerAddress = WWW.ServerAddress = Offline ? null : GameServer.Start();
 		UnityEngine.Random.seed = seed;
 		Scenes.Register();
 		Engine.Start();

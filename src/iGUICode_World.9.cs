@@ -865,25 +865,25 @@ public partial class iGUICode_World : MonoBehaviour
 					case 0:
 						break;
 					case 1:
-						dropDownList1.selectedIndex = 13;
+						dropDownList1.selectedIndex = 14;
 						break;
 					case 2:
 						dropDownList1.selectedIndex = 5;
 						break;
 					case 3:
-						dropDownList1.selectedIndex = 12;
+						dropDownList1.selectedIndex = 13;
 						break;
 					case 4:
-						dropDownList1.selectedIndex = 11;
+						dropDownList1.selectedIndex = 12;
 						break;
 					case 5:
-						dropDownList1.selectedIndex = 8;
-						break;
-					case 6:
 						dropDownList1.selectedIndex = 9;
 						break;
-					case 7:
+					case 6:
 						dropDownList1.selectedIndex = 10;
+						break;
+					case 7:
+						dropDownList1.selectedIndex = 11;
 						break;
 					case 8:
 						dropDownList1.selectedIndex = 0;
@@ -904,13 +904,19 @@ public partial class iGUICode_World : MonoBehaviour
 						dropDownList1.selectedIndex = 6;
 						break;
 					case 14:
-						dropDownList1.selectedIndex = 14;
+						dropDownList1.selectedIndex = 15;
 						break;
 					case 15:
 						dropDownList1.selectedIndex = 7;
 						break;
 					case 16:
-						dropDownList1.selectedIndex = 15;
+						dropDownList1.selectedIndex = 16;
+						break;
+					case 17:
+						dropDownList1.selectedIndex = 8;
+						break;
+					case 18:
+						dropDownList1.selectedIndex = 17;
 						break;
 			}
 		}

@@ -3,7 +3,8 @@
 // The request is made when Send() is called and has finished when it returns, so runs repeat.
 // Setting: ServerAddress, when set, sends every request there instead, with the original host and path after it
 // (https://host/path becomes ServerAddress/host/path), so the game's addresses reach the game-server stand-in on
-// this machine while the game's code keeps them.
+// this machine while the game's code keeps them. With the device offline (Application.internetReachability is
+// NotReachable) every request fails, as with no network.
 using System;
 using System.Linq;
 using System.Net.Http;
@@ -43,6 +44,11 @@ namespace HTTP
 		public object Send()
 		{
 			response = new Response();
+			if (Application.internetReachability == NetworkReachability.NotReachable)
+			{
+				Debug.Log("HTTP " + uri + ": no network");
+				return null;
+			}
 			try
 			{
 				var body = new FormUrlEncodedContent(form.fields.Select(f => new System.Collections.Generic.KeyValuePair<string, string>(f.name, f.value)));

@@ -222,18 +222,23 @@ namespace UnityEngine
 		public void AddField(string fieldName, int i) => fields.Add((fieldName, i.ToString()));
 	}
 
-	/// <summary>A download: a file:// address reads the file, an http(s) one is fetched; done a frame or more later.</summary>
+	/// <summary>A download: a file:// address reads the file, an http(s) one is fetched; done a frame or more later.
+	/// Setting: ServerAddress, when set, sends http(s) downloads there (https://host/path becomes ServerAddress/host/path),
+	/// so the game's picture addresses reach the game-server stand-in. With the device offline they fail.</summary>
 	public class WWW : CustomYieldInstruction
 	{
+		public static string ServerAddress;
 		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
 		readonly Task<byte[]> task;
 		public string url { get; }
 		public WWW(string url)
 		{
 			this.url = url;
-			task = url.StartsWith("file://")
-				? Task.Run(() => File.ReadAllBytes(new Uri(url).LocalPath))
-				: client.GetByteArrayAsync(url);
+			// As Unity does, what follows file:// is the path (so file:////tmp/a is //tmp/a).
+			task = url.StartsWith("file://") ? Task.Run(() => File.ReadAllBytes(url.Substring(7)))
+				: Application.internetReachability == NetworkReachability.NotReachable ? Task.FromException<byte[]>(new HttpRequestException("no network"))
+				: string.IsNullOrEmpty(ServerAddress) ? client.GetByteArrayAsync(url)
+				: client.GetByteArrayAsync(ServerAddress.TrimEnd('/') + "/" + new Uri(url).Host + new Uri(url).PathAndQuery);
 		}
 		public bool isDone => task.IsCompleted;
 		public override bool keepWaiting => !task.IsCompleted;
