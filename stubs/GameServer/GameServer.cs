@@ -25,7 +25,7 @@ public static class GameServer
 	public static string Address { get; private set; }
 
 	// The server's own settings.
-	public const string Key = "k7Qm2xT9pLw4Rz8vN3bYh6Dc";
+	const string Key = "k7Qm2xT9pLw4Rz8vN3bYh6Dc";
 	/// <summary>The newest release (clients below it are told of it) and the oldest still allowed (below it: "upgrade").</summary>
 	public static string LatestVersion = "1.1.5", MinVersion = "1.0.0";
 	/// <summary>Coins to take back from a player (by UID), sent once with its next game init.</summary>
