@@ -222,7 +222,8 @@ namespace UnityEngine
 		public void AddField(string fieldName, int i) => fields.Add((fieldName, i.ToString()));
 	}
 
-	/// <summary>A download: a file:// address reads the file, an http(s) one is fetched; done a frame or more later.
+	/// <summary>A download: a file:// address reads the file, an http(s) one is fetched. It is made when the WWW is
+	/// made and has finished when that returns (so runs repeat); a coroutine yielding on it goes on the next frame.
 	/// Setting: ServerAddress, when set, sends http(s) downloads there (https://host/path becomes ServerAddress/host/path),
 	/// so the game's picture addresses reach the game-server stand-in. With the device offline they fail.</summary>
 	public class WWW : CustomYieldInstruction
@@ -234,11 +235,15 @@ namespace UnityEngine
 		public WWW(string url)
 		{
 			this.url = url;
-			// As Unity does, what follows file:// is the path (so file:////tmp/a is //tmp/a).
-			task = url.StartsWith("file://") ? Task.Run(() => File.ReadAllBytes(url.Substring(7)))
-				: Application.internetReachability == NetworkReachability.NotReachable ? Task.FromException<byte[]>(new HttpRequestException("no network"))
-				: string.IsNullOrEmpty(ServerAddress) ? client.GetByteArrayAsync(url)
-				: client.GetByteArrayAsync(ServerAddress.TrimEnd('/') + "/" + new Uri(url).Host + new Uri(url).PathAndQuery);
+			try
+			{
+				// As Unity does, what follows file:// is the path (so file:////tmp/a is //tmp/a).
+				if (url.StartsWith("file://")) task = Task.FromResult(File.ReadAllBytes(url.Substring(7)));
+				else if (Application.internetReachability == NetworkReachability.NotReachable) throw new HttpRequestException("no network");
+				else task = Task.FromResult(client.GetByteArrayAsync(string.IsNullOrEmpty(ServerAddress) ? url
+					: ServerAddress.TrimEnd('/') + "/" + new Uri(url).Host + new Uri(url).PathAndQuery).GetAwaiter().GetResult());
+			}
+			catch (Exception ex) { task = Task.FromException<byte[]>(ex); }
 		}
 		public bool isDone => task.IsCompleted;
 		public override bool keepWaiting => !task.IsCompleted;
