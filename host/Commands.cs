@@ -31,7 +31,8 @@ public class Commands
 				case "seconds": Frames((int)Math.Ceiling(float.Parse(w[1], CultureInfo.InvariantCulture) / Time.frameStep)); break;
 				case "tap": Tap(Widget(w[1])); break;
 				case "touch":
-					Input.Touch(Center(Widget(w[1])), w.Length > 2 ? int.Parse(w[2]) : 1);
+					Input.Touch(At(Widget(w[1]), w.Length > 4 ? float.Parse(w[3], CultureInfo.InvariantCulture) : 0,
+						w.Length > 4 ? float.Parse(w[4], CultureInfo.InvariantCulture) : 0), w.Length > 2 ? int.Parse(w[2]) : 1);
 					Frames(w.Length > 2 ? int.Parse(w[2]) : 1);
 					break;
 				case "type": ((iGUITextfield)Widget(w[1])).value = string.Join(" ", w.Skip(2)); break;
@@ -81,8 +82,9 @@ public class Commands
 	static iGUIElement Widget(string name) =>
 		iGUIBinder.Find(name) ?? throw new ArgumentException("no widget named " + name);
 
-	/// <summary>The middle of a widget in Unity's screen coordinates (y up).</summary>
-	static Vector2 Center(iGUIElement e) => new Vector2(e.rect.x + e.rect.width / 2, UnityEngine.Screen.height - (e.rect.y + e.rect.height / 2));
+	/// <summary>A point of a widget in Unity's screen coordinates (y up): x and y from -1 to 1 (right, up) around its middle.</summary>
+	static Vector2 At(iGUIElement e, float x, float y) =>
+		new Vector2(e.rect.x + e.rect.width * (1 + x) / 2, UnityEngine.Screen.height - (e.rect.y + e.rect.height * (1 - y) / 2));
 
 	/// <summary>The user and the ad on the screen: a click leaves the app for some seconds (an interstitial is
 	/// closed on the way back); close shuts an interstitial.</summary>

@@ -12,6 +12,7 @@ public static class Scenes
 	{
 		Engine.AddScene("Welcome", Welcome);
 		Engine.AddScene("World", World);
+		BattleScene.Register();
 	}
 
 	/// <summary>A GameObject with the given scripts; iGUI scripts get their widgets bound.</summary>

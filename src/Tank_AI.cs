@@ -1,8 +1,10 @@
 using UnityEngine;
 
 /// <summary>
-/// Drives one tank in battle: the player's, an AI's or a remote player's. So far it holds what the network code
-/// (NetCoreWork, PhotonWork) writes into a remote player's tank; the driving itself comes with the battle scene.
+/// Drives one tank in battle: the player's, an AI's or a remote player's. The battle screen (iGUICode_Scence0) sets
+/// its part levels and items and, for the player's tank, steers it through g_v3_Steer_Dir and g_v3_Canon_Dir; the
+/// network code (NetCoreWork, PhotonWork) writes a remote player's tank. A shell that hits it lowers its armor; at
+/// zero it explodes and its object is gone, which is how the battle screen tells that a tank is destroyed.
 /// </summary>
 public class Tank_AI : MonoBehaviour {
 
@@ -19,6 +21,231 @@ public class Tank_AI : MonoBehaviour {
 	public int g_nArmorDefend = 0;
 	//Set when the player behind this tank has left the battle.
 	public bool g_b_Withdraw = false;
+
+	//Spawn order, set by the battle screen.
+	public int g_n_NavCubeID = 0;
+	public int g_n_CreateID = 0;
+	//false freezes the tank: it neither drives nor fires.
+	public bool g_b_AllowRun = false;
+	//true for the tank the battle screen steers.
+	public bool g_bPLayerControl = false;
+	//1 player, 0 AI.
+	public int g_nPlayerControlType = 0;
+	//0 in single play; online the local mode, or 15 for another player's tank.
+	public int g_nGameMode = 0;
+	public string g_str_DriverName = string.Empty;
+	//Part levels (car_detail nT 1 to 5).
+	public int g_n_CS0_Barrel, g_n_CS1_Turret, g_n_CS2_Armor, g_n_CS3_Engine, g_n_CS4_Tracks;
+	//Items in stock, and their levels (tlb_items2 nType 0 health, 1 air bomb, 2 tank bomb).
+	public int g_n_CS5_health, g_n_CS6_airbomb, g_n_CS7_tankbomb;
+	public int g_n_Health_Lv, g_n_AirBomb_Lv, g_n_TankBomb_Lv;
+	//Turning rates are multiplied by it (0.5 to 1.5).
+	public float g_f_Sensitive = 1.0f;
+	public int g_nSet_Accelero_Axis_Swap = 0;
+	//Camera view (setting 11): 0 chase with auto-aim, 1 gun sight.
+	public int g_n_ViewMode = 0;
+	public bool g_b_Allow_AutoAim = true;
+	public GameObject g_obj_Target;
+
+	//The tank's own armor before its parts (the prefab's; online, the car table's).
+	public int g_nArmorMax = 100;
+	//Working stats from Update_Inside_Property: full armor, shell power, speed in km/h.
+	public int g_PP_nDefend = 1;
+	public int g_PP_nAttack = 0;
+	public int g_PP_nSpeed = 0;
+	//Seconds left of the reload.
+	public float g_fReloadTime = 0.0f;
+	//The tank auto-aim has found, and where it is.
+	public bool g_b_FindTarget = false;
+	public Vector3 g_v3_TargetPos = Vector3.zero;
+	GameObject g_obj_AimTarget;
+
+	//The prefab's parts: the cannon's muzzle, the shell and the explosion.
+	public Transform g_tr_FirePoint;
+	public GameObject g_obj_Bullet;
+	public GameObject g_obj_Explosion;
+
+	public float g_f_ReloadSec = 3.0f;
+	//Degrees a second at full stick.
+	public float g_f_TurnRate = 60.0f;
+	public float g_f_TurretRate = 60.0f;
+	public float g_f_PitchRate = 20.0f;
+	//The cannon's pitch and its limits (negative is up).
+	float g_f_CannonPitch = 0.0f;
+	public float g_f_PitchUp = -15.0f;
+	public float g_f_PitchDown = 5.0f;
+	public float g_f_ShellSpeed = 150.0f;
+	//Auto-aim looks this far, this many degrees either side of the turret.
+	public float g_f_AimRange = 200.0f;
+	public float g_f_AimAngle = 15.0f;
+
+	void Start()
+	{
+		//The player's camera looks from the cannon's muzzle.
+		if (g_bPLayerControl)
+		{
+			camfollow f = Camera.main.GetComponent(typeof(camfollow)) as camfollow;
+			f.GunPoint = g_tr_FirePoint;
+		}
+	}
+
+	void Update()
+	{
+		if (g_b_Withdraw)
+		{
+			Destroy(this.gameObject);
+			return;
+		}
+		g_fReloadTime = Mathf.Max(0.0f, g_fReloadTime - Time.deltaTime);
+
+		if (!g_bPLayerControl)
+		{
+			return;
+		}
+		if (!g_b_AllowRun)
+		{
+			rigidbody.velocity = Vector3.zero;
+			g_b_FindTarget = false;
+			return;
+		}
+
+		float dt = Time.deltaTime;
+		transform.Rotate(0, g_v3_Steer_Dir.x * g_f_TurnRate * g_f_Sensitive * dt, 0);
+		rigidbody.velocity = transform.forward * (g_v3_Steer_Dir.z * g_PP_nSpeed / 3.6f);
+
+		g_obj_Turret.transform.Rotate(0, g_v3_Canon_Dir.y * g_f_TurretRate * g_f_Sensitive * dt, 0);
+		g_f_CannonPitch = Mathf.Clamp(g_f_CannonPitch + g_v3_Canon_Dir.x * g_f_PitchRate * g_f_Sensitive * dt, g_f_PitchUp, g_f_PitchDown);
+		g_obj_Cannon.transform.localEulerAngles = new Vector3(g_f_CannonPitch, 0, 0);
+
+		Find_Target();
+	}
+
+	//Auto-aim: the nearest other tank in range, near the turret's heading.
+	void Find_Target()
+	{
+		g_b_FindTarget = false;
+		g_obj_AimTarget = null;
+		if (!g_b_Allow_AutoAim || g_n_ViewMode != 0)
+		{
+			return;
+		}
+		float fBest = g_f_AimRange;
+		foreach (Tank_AI tank in FindObjectsOfType(typeof(Tank_AI)))
+		{
+			Vector3 v3Dir = tank.transform.position - transform.position;
+			if (tank != this && v3Dir.magnitude < fBest &&
+				Vector3.Angle(g_obj_Turret.transform.forward, new Vector3(v3Dir.x, 0, v3Dir.z)) < g_f_AimAngle)
+			{
+				fBest = v3Dir.magnitude;
+				g_obj_AimTarget = tank.gameObject;
+			}
+		}
+		if (g_obj_AimTarget)
+		{
+			g_b_FindTarget = true;
+			g_v3_TargetPos = g_obj_AimTarget.transform.position + new Vector3(0.0f, 0.5f, 0.0f);
+		}
+	}
+
+	//Derives the working stats from the part levels, as the garage sums them: attack is the barrel's and the
+	//turret's, the full armor is the tank's own plus the barrel's and the turret's defence (the armor part adds to
+	//the turret's), and the speed is the armor's, the engine's and the tracks' (the tracks add to the turret's attack).
+	public void Update_Inside_Property()
+	{
+		int[] nBarrel = Part(1, g_n_CS0_Barrel);
+		int[] nTurret = Part(2, g_n_CS1_Turret);
+		int[] nArmor = Part(3, g_n_CS2_Armor);
+		int[] nEngine = Part(4, g_n_CS3_Engine);
+		int[] nTracks = Part(5, g_n_CS4_Tracks);
+
+		g_PP_nAttack = nBarrel[0] + nTurret[0] + nTracks[1];
+		g_PP_nDefend = g_nArmorMax + nBarrel[1] + nTurret[1] + nArmor[0];
+		g_PP_nSpeed = nArmor[1] + nEngine[0] + nTracks[0];
+		g_nArmorDefend = g_PP_nDefend;
+	}
+
+	//The two values ("a_b") of a part at a level; a level the table lacks adds nothing.
+	int[] Part(int nT, int nLv)
+	{
+		int[] nRet = new int[2];
+		for (int i = 0; i < XML_DB.g_lis_cardetail.Count; i++)
+		{
+			if ((int)XML_DB.g_lis_cardetail[i].nT == nT && (int)XML_DB.g_lis_cardetail[i].nLv == nLv)
+			{
+				string[] strArr = ((string)XML_DB.g_lis_cardetail[i].strContent).Split('_');
+				nRet[0] = int.Parse(strArr[0]);
+				nRet[1] = int.Parse(strArr[1]);
+			}
+		}
+		return nRet;
+	}
+
+	//Fires a shell from the muzzle; in the chase view (0) it homes on the tank auto-aim found. The shell's name
+	//carries its power ("Bullet(Clone)_20").
+	public void Fire(int nViewMode)
+	{
+		if (!g_b_AllowRun || g_fReloadTime > 0)
+		{
+			return;
+		}
+		g_fReloadTime = g_f_ReloadSec;
+
+		GameObject objShell = Instantiate(g_obj_Bullet, g_tr_FirePoint.position, g_tr_FirePoint.rotation) as GameObject;
+		objShell.name = objShell.name + "_" + g_PP_nAttack;
+		objShell.rigidbody.velocity = g_tr_FirePoint.forward * g_f_ShellSpeed;
+		if (nViewMode == 0 && g_b_FindTarget)
+		{
+			objShell.GetComponent<bullet>().g_obj_Target = g_obj_AimTarget;
+		}
+	}
+
+	//Uses an item; true when it was used. 0: health gives back its percent (tlb_items2) of the full armor.
+	public bool TriggerItem(int nType)
+	{
+		if (!g_b_AllowRun)
+		{
+			return false;
+		}
+		switch (nType)
+		{
+			case 0:
+				if (g_n_CS5_health <= 0 || g_nArmorDefend >= g_PP_nDefend)
+				{
+					return false;
+				}
+				int nPercent = int.Parse(XML_DB.Get_ItemTNK_Param(0, g_n_Health_Lv));
+				g_nArmorDefend = Mathf.Min(g_PP_nDefend, g_nArmorDefend + g_PP_nDefend * nPercent / 100);
+				g_n_CS5_health--;
+				return true;
+		}
+		return false;
+	}
+
+	//A shell takes its power off the armor.
+	void OnCollisionEnter(Collision collision)
+	{
+		string strName = collision.gameObject.name;
+		if (strName.Contains("Bullet"))
+		{
+			Hurt(int.Parse(strName.Substring(strName.LastIndexOf('_') + 1)));
+		}
+	}
+
+	//At zero armor the tank explodes and is gone.
+	void Hurt(int nPower)
+	{
+		if (g_nArmorDefend <= 0)
+		{
+			return;
+		}
+		g_nArmorDefend -= nPower;
+		if (g_nArmorDefend <= 0)
+		{
+			g_nArmorDefend = 0;
+			Instantiate(g_obj_Explosion, transform.position, transform.rotation);
+			Destroy(this.gameObject);
+		}
+	}
 
 	//A remote player's shot.
 	public void Fire_Net(int nType, Vector3 v3HitPos, Quaternion quaHitRot, string strBulletName, Vector3 v3FirePos, Quaternion quaFireRot)
