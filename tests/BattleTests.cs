@@ -58,8 +58,14 @@ public class BattleTests
 	{
 		using var game = Battle();
 		var player = Tank(0);
-		Assert.True(Widget("image57").enabled);
 		var camera = Camera.main;
+		// The aim marker shows the tank at Pos1, straight ahead, while auto-aim is on.
+		Assert.True(Widget("image57").enabled);
+		game.Run("touch image58", "frames 1");
+		Assert.False(player.g_b_Allow_AutoAim);
+		Assert.False(Widget("image57").enabled);
+		game.Run("touch image58", "frames 1");
+		Assert.True(Widget("image57").enabled);
 
 		game.Run("touch image96 50 0 0.5");
 		// Half stick at 60 km/h for one second.
@@ -100,7 +106,8 @@ public class BattleTests
 		var enemy = Tank(1);
 		int armor = enemy.g_nArmorDefend;
 
-		game.Run("touch button10", "seconds 1");
+		// Turned 10 degrees off the tank at Pos1, 60 ahead: auto-aim still finds it and the shell homes on it.
+		game.Run("touch image3 17 0.5 0", "touch button10", "seconds 1");
 		Assert.Equal(armor - player.g_PP_nAttack, enemy.g_nArmorDefend);
 		Assert.NotNull(GameObject.Find("Hit(Clone)"));
 		Assert.Empty(UnityEngine.Object.FindObjectsOfType(typeof(bullet)));
@@ -111,9 +118,9 @@ public class BattleTests
 		Assert.NotNull(GameObject.Find("Explosion(Clone)"));
 		Assert.False(Widget("image16").enabled);
 
-		// A shell fired to the right breaks the tree at x 20.
+		// A shell fired to the right (the turret turned 90 degrees) breaks the tree at x 20.
 		var tree = GameObject.Find("Tree0");
-		game.Run("seconds 2", "touch image3 150 0.5 0", "touch button10", "seconds 1");
+		game.Run("seconds 2", "touch image3 133 0.5 0", "touch button10", "seconds 1");
 		Assert.True(tree == null);
 		Assert.Empty(Engine.Errors);
 	}
