@@ -1,7 +1,6 @@
 // What the battle scenes and their prefabs hold: one scene per track of Resources/xml/tlb_scenes.xml, named by its
 // LoadScene and at build index track + 2, then "MDone"; each tank's prefab (PreFab/<PreFabName>), the shell, the
 // hit and explosion effects and the air bomb (items/ABomb). No game rule lives here.
-using System;
 using UnityEngine;
 
 public static class BattleScene
@@ -24,7 +23,12 @@ public static class BattleScene
 		}
 		Engine.AddPrefab("PreFab/Bullet", Bullet);
 		Engine.AddPrefab("PreFab/Hit", () => Effect("Hit"));
-		Engine.AddPrefab("PreFab/Explosion", () => Effect("Explosion", typeof(explo)));
+		Engine.AddPrefab("PreFab/Explosion", () =>
+		{
+			var explosion = Effect("Explosion");
+			explosion.AddComponent<explo>().g_as_explo = explosion.audio;
+			return explosion;
+		});
 		Engine.AddPrefab("items/ABomb", ABomb);
 	}
 
@@ -107,12 +111,10 @@ public static class BattleScene
 	}
 
 	/// <summary>A hit or explosion effect: its sound, gone after 3 s.</summary>
-	static GameObject Effect(string name, params Type[] scripts)
+	static GameObject Effect(string name)
 	{
 		var effect = new GameObject(name, typeof(AudioSource), typeof(Time2Del));
 		effect.audio.clip = new AudioClip { name = name };
-		foreach (var t in scripts) effect.AddComponent(t);
-		if (effect.GetComponent<explo>()) effect.GetComponent<explo>().g_as_explo = effect.audio;
 		return effect;
 	}
 

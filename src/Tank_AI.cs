@@ -65,19 +65,19 @@ public class Tank_AI : MonoBehaviour {
 	public GameObject g_obj_Bullet;
 	public GameObject g_obj_Explosion;
 
-	public float g_f_ReloadSec = 3.0f;
+	float g_f_ReloadSec = 3.0f;
 	//Degrees a second at full stick.
-	public float g_f_TurnRate = 60.0f;
-	public float g_f_TurretRate = 60.0f;
-	public float g_f_PitchRate = 20.0f;
+	float g_f_TurnRate = 60.0f;
+	float g_f_TurretRate = 60.0f;
+	float g_f_PitchRate = 20.0f;
 	//The cannon's pitch and its limits (negative is up).
 	float g_f_CannonPitch = 0.0f;
-	public float g_f_PitchUp = -15.0f;
-	public float g_f_PitchDown = 5.0f;
-	public float g_f_ShellSpeed = 150.0f;
+	float g_f_PitchUp = -15.0f;
+	float g_f_PitchDown = 5.0f;
+	float g_f_ShellSpeed = 150.0f;
 	//Auto-aim looks this far, this many degrees either side of the turret.
-	public float g_f_AimRange = 200.0f;
-	public float g_f_AimAngle = 15.0f;
+	float g_f_AimRange = 200.0f;
+	float g_f_AimAngle = 15.0f;
 
 	void Start()
 	{

@@ -26,19 +26,20 @@ public class BattleTests
 	{
 		using var game = Battle(() =>
 		{
-			XML_DB.lis_CarData[0].nL_Barrel = 1;
+			XML_DB.g_lis_GV_I[33].nValue = 1;
+			XML_DB.lis_CarData[1].nL_Barrel = 2;
 			XML_DB.g_lis_GV_I[70].nValue = 2;
 		});
 		Assert.Equal("Battle0", Application.loadedLevelName);
 		Assert.Equal(4, UnityEngine.Object.FindObjectsOfType(typeof(Tank_AI)).Length);
 		var player = Tank(0);
-		Assert.StartsWith("Tank_0(Clone)_ID0_Player", player.name);
-		Assert.Equal(1, player.g_n_CS0_Barrel);
-		// Barrel 1 (14_3), turret 0 (8_4), armor 0 (20_0), engine 0 (40_0), tracks 0 (20_2) on 100 armor.
-		Assert.Equal(14 + 8 + 2, player.g_PP_nAttack);
-		Assert.Equal(100 + 3 + 4 + 20, player.g_PP_nDefend);
+		Assert.Equal("Tank_1(Clone)_ID0_Player", player.name);
+		Assert.Equal(2, player.g_n_CS0_Barrel);
+		// Barrel 2 (18_4), turret 1 (11_5), armor 1 (28_0), engine 1 (46_0), tracks 1 (22_3) on the tank's 150.
+		Assert.Equal(18 + 11 + 3, player.g_PP_nAttack);
+		Assert.Equal(150 + 4 + 5 + 28, player.g_PP_nDefend);
 		Assert.Equal(player.g_PP_nDefend, player.g_nArmorDefend);
-		Assert.Equal(60, player.g_PP_nSpeed);
+		Assert.Equal(46 + 22, player.g_PP_nSpeed);
 
 		Assert.Equal(1000f, ((iGUI.iGUIProgressBar)Widget("progressBar1")).value);
 		Assert.False(Widget("progressBar2").enabled);
