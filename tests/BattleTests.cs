@@ -55,6 +55,24 @@ public class BattleTests
 	}
 
 	[Fact]
+	public void Restart_in_the_pause_menu_loads_the_same_tracks_battle_again()
+	{
+		using var game = Battle(() =>
+		{
+			XML_DB.lis_SceneData[1].nLock = 0;
+			XML_DB.g_lis_GV_I[51].nValue = 1;
+		});
+		Assert.Equal("Battle1", Application.loadedLevelName);
+		var first = Tank(0);
+		game.Run("tap image5", "tap button14", "seconds 2");
+		Assert.Equal(3, Application.loadedLevel);
+		Assert.Equal("Battle1", Application.loadedLevelName);
+		Assert.True(first == null);
+		Assert.NotNull(Tank(0));
+		Assert.Empty(Engine.Errors);
+	}
+
+	[Fact]
 	public void The_pads_drive_and_turn_the_turret_the_fire_button_fires_and_the_view_and_zoom_change()
 	{
 		using var game = Battle();
