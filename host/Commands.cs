@@ -29,6 +29,7 @@ public class Commands
 			{
 				case "frames": Frames(w.Length > 1 ? int.Parse(w[1]) : 1); break;
 				case "seconds": Frames((int)Math.Ceiling(float.Parse(w[1], CultureInfo.InvariantCulture) / Time.frameStep)); break;
+				case "live": Live(float.Parse(w[1], CultureInfo.InvariantCulture), w.Length > 2 ? w[2] : null, string.Join(" ", w.Skip(3))); break;
 				case "tap": Tap(Widget(w[1])); break;
 				case "touch":
 					Input.Touch(Center(Widget(w[1])), w.Length > 2 ? int.Parse(w[2]) : 1);
@@ -68,6 +69,21 @@ public class Commands
 			Engine.Step();
 			Report();
 		}
+	}
+
+	/// <summary>Runs frames at the speed of the clock for up to S seconds, for play with another copy of the game; with a
+	/// widget, until its text holds the given text.</summary>
+	void Live(float seconds, string widget, string text)
+	{
+		var clock = System.Diagnostics.Stopwatch.StartNew();
+		for (int i = 0; i * Time.frameStep < seconds && !Engine.QuitRequested; i++)
+		{
+			if (widget != null && Widget(widget).label.text.Contains(text)) return;
+			Frames(1);
+			int wait = (int)((i + 1) * Time.frameStep * 1000 - clock.ElapsedMilliseconds);
+			if (wait > 0) System.Threading.Thread.Sleep(wait);
+		}
+		if (widget != null) output.WriteLine($"{widget} did not show \"{text}\" in {seconds} s");
 	}
 
 	/// <summary>Says when the scene has changed.</summary>

@@ -30,7 +30,7 @@ public static class Scenes
 		Object("iGUI", typeof(iGUICode_Welcome));
 	}
 
-	/// <summary>Scene 1: the menu, with the garage's tank models and the lobby's screen.</summary>
+	/// <summary>Scene 1: the menu, with the garage's tank models, the lobby's screen and the network objects.</summary>
 	static void World()
 	{
 		var camera = MainCamera();
@@ -39,7 +39,6 @@ public static class Scenes
 		camera.transform.LookAt(Vector3.zero);
 		Object("XML_DB", typeof(XML_DB)).GetComponent<XML_DB>().g_obj_camera = camera;
 		Object("gpic", typeof(gpic));
-		Object("NetCoreWork", typeof(NetCoreWork), typeof(NetworkView));
 
 		var gui = Object("iGUI", typeof(iGUICode_World), typeof(AudioSource));
 		var world = gui.GetComponent<iGUICode_World>();
@@ -48,8 +47,7 @@ public static class Scenes
 		world.bgmMusic.loop = true;
 		world.container38.enabled = false;
 		world.dropDownList1.options = Enumerable.Range(0, 18).Select(i => new GUIContent("board " + i)).ToArray();
-		Object("iGUI_ggs", typeof(iGUICode_ggs));
-		iGUICode_ggs.root2.enabled = false;
+		LobbyScene.Build();
 
 		for (int i = 0; i < Tanks; i++) TankModel(i);
 		for (int i = 0; i < 2; i++)

@@ -207,7 +207,7 @@ public class NetCoreWork : MonoBehaviour
             {
                 g_b_WiFIUDP_Join = false;
                 print("del udp");
-                udp_client.DropMulticastGroup(group_address);
+                udp_client.Client.SetSocketOption(SocketOptionLevel.IP, SocketOptionName.DropMembership, new MulticastOption(group_address, Network.LanInterface));
             }
             if ((int)XML_DB.g_lis_GV_I[50].nValue == 20) //wifi host only
             {
@@ -236,7 +236,7 @@ public class NetCoreWork : MonoBehaviour
                 g_f_Time2LoadLevel = 0.0f;
                 g_b_ReqLoadLevel = false;
 
-                string str = XML_DB.g_lis_Scene[g_n_Sel_Track].strLoadScene;
+                string str = XML_DB.g_lis_Scene[g_n_Sel_TrackMulti].strLoadScene;
                 Application.LoadLevel(str);
             }
         }
@@ -278,7 +278,7 @@ public class NetCoreWork : MonoBehaviour
             remote_end = new IPEndPoint(IPAddress.Any, startup_port);
             
             udp_client = new UdpClient(remote_end);
-            udp_client.JoinMulticastGroup(group_address);
+            udp_client.JoinMulticastGroup(group_address, Network.LanInterface);
             udp_client.BeginReceive(new AsyncCallback(ServerLookup), null);
             g_b_WiFIUDP_Join = true;
         }
@@ -289,7 +289,8 @@ public class NetCoreWork : MonoBehaviour
     IEnumerator StartBroadcast()
     {
         udp_client = new UdpClient();
-        udp_client.JoinMulticastGroup(group_address);
+        udp_client.JoinMulticastGroup(group_address, Network.LanInterface);
+        udp_client.Client.SetSocketOption(SocketOptionLevel.IP, SocketOptionName.MulticastInterface, Network.LanInterface.GetAddressBytes());
 
         remote_end = new IPEndPoint(group_address, startup_port);
 
@@ -758,7 +759,7 @@ public class NetCoreWork : MonoBehaviour
         {
             if (nMode == 0)
             {
-                g_networkView.RPC("NetMsg2", RPCMode.Server, new object[] { g_str_PlayerID, sA, sB, sC, sD });
+                g_networkView.RPC("NetMsg2", RPCMode.All, new object[] { g_str_PlayerID, sA, sB, sC, sD });
             }
             else
             {

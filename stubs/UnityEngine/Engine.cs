@@ -19,6 +19,7 @@ namespace UnityEngine
 		static readonly Dictionary<string, Func<GameObject>> prefabBuilders = new Dictionary<string, Func<GameObject>>();
 		static readonly Dictionary<string, GameObject> prefabs = new Dictionary<string, GameObject>();
 		static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
+		static readonly System.Collections.Concurrent.ConcurrentQueue<Action> posted = new System.Collections.Concurrent.ConcurrentQueue<Action>();
 		static int pendingLevel = -1;
 		static AsyncOperation pendingOp;
 		static float fixedAccum;
@@ -53,12 +54,20 @@ namespace UnityEngine
 		/// <summary>Forgets every object, scene and prefab: a fresh start of the player.</summary>
 		public static void Reset()
 		{
+			Resetting?.Invoke();
+			posted.Clear();
 			objects.Clear(); behaviours.Clear(); coroutines.Clear(); toDestroy.Clear();
 			scenes.Clear(); prefabBuilders.Clear(); prefabs.Clear(); Errors.Clear();
 			pendingLevel = -1; pendingOp = null; fixedAccum = 0; LoadedLevel = -1; QuitRequested = false;
 			buildingPrefab = deferAwake = inFixedUpdate = false;
 			Time.Reset(); Input.Reset();
 		}
+
+		/// <summary>Raised by Reset: the network stand-ins close what they hold open.</summary>
+		public static event Action Resetting;
+
+		/// <summary>Work handed over by another thread (a network stand-in); it runs on the main thread before Update.</summary>
+		public static void Post(Action work) => posted.Enqueue(work);
 
 		/// <summary>Loads scene 0, as the player does at start.</summary>
 		public static void Start() => LoadNow(0);
@@ -182,6 +191,8 @@ namespace UnityEngine
 				inFixedUpdate = false;
 			}
 
+			while (posted.TryDequeue(out var work))
+				try { work(); } catch (Exception ex) { Fail(ex); }
 			ForEachStarted("Update");
 			foreach (var c in coroutines.ToList())
 			{
