@@ -143,13 +143,14 @@ public class PhotonClient
 		var h = hall;
 		if (h == null) return false;
 		bool wasMaster = isMasterClient;
+		var gone = new PhotonPlayer { ID = player.ID, name = player.name };
 		h.players.Remove(this);
 		hall = null;
 		player.ID = -1;
 		if (h.players.Count == 0) halls.Remove(h);
 		foreach (var p in h.players.ToList())
 		{
-			p.Callback("OnPhotonPlayerDisconnected", player);
+			p.Callback("OnPhotonPlayerDisconnected", gone);
 			if (wasMaster) p.Callback("OnMasterClientSwitched", h.players[0].player);
 		}
 		Callback("OnLeftRoom");
