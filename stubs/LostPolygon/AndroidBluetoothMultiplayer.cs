@@ -169,7 +169,7 @@ namespace LostPolygon.AndroidBluetoothMultiplayer
 			linkDevice = null;
 			mode = BluetoothMultiplayerMode.None;
 			generation++;
-			if (listening) Raise(() => ListeningStopped?.Invoke());
+			if (listening) Engine.Post(() => ListeningStopped?.Invoke());
 			return true;
 		}
 
