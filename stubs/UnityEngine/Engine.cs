@@ -64,10 +64,10 @@ namespace UnityEngine
 		}
 
 		/// <summary>Raised by Reset: the network stand-ins close what they hold open.</summary>
-		public static event Action Resetting;
+		internal static event Action Resetting;
 
 		/// <summary>Work handed over by another thread (a network stand-in); it runs on the main thread before Update.</summary>
-		public static void Post(Action work) => posted.Enqueue(work);
+		internal static void Post(Action work) => posted.Enqueue(work);
 
 		/// <summary>Loads scene 0, as the player does at start.</summary>
 		public static void Start() => LoadNow(0);
