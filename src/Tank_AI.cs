@@ -97,6 +97,7 @@ public class Tank_AI : MonoBehaviour {
 			return;
 		}
 		g_fReloadTime = Mathf.Max(0.0f, g_fReloadTime - Time.deltaTime);
+		if (Net_Follow()) return;
 
 		if (!g_bPLayerControl)
 		{
@@ -118,6 +119,7 @@ public class Tank_AI : MonoBehaviour {
 		g_obj_Cannon.transform.localEulerAngles = new Vector3(g_f_CannonPitch, 0, 0);
 
 		Find_Target();
+		Net_Send_CarInfo();
 	}
 
 	//Auto-aim: the nearest other tank in range, near the turret's heading.
@@ -197,11 +199,13 @@ public class Tank_AI : MonoBehaviour {
 		{
 			objShell.GetComponent<bullet>().g_obj_Target = g_obj_AimTarget;
 		}
+		Net_Send_Shoot(0, objShell);
 	}
 
 	//Uses an item; true when it was used. 0: health gives back its percent (tlb_items2) of the full armor.
 	public bool TriggerItem(int nType)
 	{
+		if (Net_Local() && !g_b_Net_ItemSent) return Net_TriggerItem(nType);
 		if (!g_b_AllowRun)
 		{
 			return false;
@@ -234,6 +238,7 @@ public class Tank_AI : MonoBehaviour {
 	//At zero armor the tank explodes and is gone.
 	void Hurt(int nPower)
 	{
+		if (Net_Remote()) return;
 		if (g_nArmorDefend <= 0)
 		{
 			return;
@@ -245,15 +250,110 @@ public class Tank_AI : MonoBehaviour {
 			Instantiate(g_obj_Explosion, transform.position, transform.rotation);
 			Destroy(this.gameObject);
 		}
+		Net_Send_Hurt();
 	}
 
-	//A remote player's shot.
+	//---------------------------------------------------------------------------------------------------------
+	//  Network play (modes 15, 20, 25). The local player's tank tells the others its state each frame, its shots,
+	//  its items and its armor when it drops; another player's tank (mode 15, not player controlled) follows what
+	//  arrives (NetCoreWork/PhotonWork NetMsg_Car write its state) and takes no damage here: its owner reports it.
+
+	//Set while an item of the local tank is being used, so that it is told to the others once.
+	bool g_b_Net_ItemSent = false;
+
+	bool Net_Local()
+	{
+		return g_bPLayerControl && (g_nGameMode == 15 || g_nGameMode == 20 || g_nGameMode == 25);
+	}
+
+	bool Net_Remote()
+	{
+		return !g_bPLayerControl && g_nGameMode == 15;
+	}
+
+	//Another player's tank: frozen as the others until the battle starts, then turns as its steering says between
+	//states, and explodes when its owner reports no armor. True when this is such a tank.
+	bool Net_Follow()
+	{
+		if (!Net_Remote())
+		{
+			return false;
+		}
+		if (g_nArmorDefend <= 0)
+		{
+			Instantiate(g_obj_Explosion, transform.position, transform.rotation);
+			Destroy(this.gameObject);
+			return true;
+		}
+		if (!g_b_AllowRun)
+		{
+			rigidbody.velocity = Vector3.zero;
+			return true;
+		}
+		transform.Rotate(0, g_v3_Steer_Dir.x * g_f_TurnRate * g_f_Sensitive * Time.deltaTime, 0);
+		return true;
+	}
+
+	void Net_Send_CarInfo()
+	{
+		if (Net_Local())
+		{
+			NetCoreWork.Send2O_CarInfo(++g_nSID, rigidbody.velocity, transform.position, transform.rotation, g_v3_Steer_Dir, g_v3_Canon_Dir,
+				g_obj_Turret.transform.localEulerAngles, g_obj_Cannon.transform.localEulerAngles);
+		}
+	}
+
+	//The shot's aim: the tank auto-aim found, or straight ahead.
+	void Net_Send_Shoot(int nType, GameObject objShell)
+	{
+		if (!Net_Local())
+		{
+			return;
+		}
+		Vector3 v3HitPos = g_b_FindTarget ? g_v3_TargetPos : g_tr_FirePoint.position + g_tr_FirePoint.forward * g_f_AimRange;
+		NetCoreWork.Send2O_CarShoot(nType, v3HitPos, Quaternion.LookRotation(v3HitPos - g_tr_FirePoint.position), objShell.name,
+			g_tr_FirePoint.position, g_tr_FirePoint.rotation);
+	}
+
+	bool Net_TriggerItem(int nType)
+	{
+		g_b_Net_ItemSent = true;
+		bool bUsed = TriggerItem(nType);
+		g_b_Net_ItemSent = false;
+		if (bUsed)
+		{
+			NetCoreWork.Send2O_ItemsTNK(nType, transform.position);
+		}
+		return bUsed;
+	}
+
+	void Net_Send_Hurt()
+	{
+		if (Net_Local())
+		{
+			NetCoreWork.S2O_IamHurt(g_nArmorDefend);
+		}
+	}
+
+	//A remote player's shot, as it left the muzzle; it homes on the tank at the aim point, as the sender's did.
 	public void Fire_Net(int nType, Vector3 v3HitPos, Quaternion quaHitRot, string strBulletName, Vector3 v3FirePos, Quaternion quaFireRot)
 	{
+		g_fReloadTime = g_f_ReloadSec;
+		GameObject objShell = Instantiate(g_obj_Bullet, v3FirePos, quaFireRot) as GameObject;
+		objShell.name = strBulletName;
+		objShell.rigidbody.velocity = quaFireRot * Vector3.forward * g_f_ShellSpeed;
+		foreach (Tank_AI tank in FindObjectsOfType(typeof(Tank_AI)))
+		{
+			if (tank != this && Vector3.Distance(tank.transform.position + new Vector3(0.0f, 0.5f, 0.0f), v3HitPos) < 5.0f)
+			{
+				objShell.GetComponent<bullet>().g_obj_Target = tank.gameObject;
+			}
+		}
 	}
 
-	//A remote player's item.
+	//A remote player's item: used on its tank here too.
 	public void TriggerItemsTNK_Net(int nType, Vector3 v3Pos)
 	{
+		TriggerItem(nType);
 	}
 }
