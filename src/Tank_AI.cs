@@ -315,6 +315,7 @@ public class Tank_AI : MonoBehaviour {
 			g_tr_FirePoint.position, g_tr_FirePoint.rotation);
 	}
 
+	//The local tank's item of any type: used through TriggerItem once more, then told to the others if it was used.
 	bool Net_TriggerItem(int nType)
 	{
 		g_b_Net_ItemSent = true;
@@ -335,7 +336,8 @@ public class Tank_AI : MonoBehaviour {
 		}
 	}
 
-	//A remote player's shot, as it left the muzzle; it homes on the tank at the aim point, as the sender's did.
+	//A remote player's shot (type 0, the cannon's shell), as it left the muzzle; it homes on the tank at the aim point, as
+	//the sender's did.
 	public void Fire_Net(int nType, Vector3 v3HitPos, Quaternion quaHitRot, string strBulletName, Vector3 v3FirePos, Quaternion quaFireRot)
 	{
 		g_fReloadTime = g_f_ReloadSec;
