@@ -1,6 +1,6 @@
 // What the battle scenes and their prefabs hold: one scene per track of Resources/xml/tlb_scenes.xml, named by its
 // LoadScene and at build index track + 2, then "MDone"; each tank's prefab (PreFab/<PreFabName>), the shell, the
-// hit and explosion effects and the air bomb (items/ABomb). No game rule lives here.
+// hit and explosion effects, the air bomb's plane (items/APlane) and its bomb (items/ABomb). No game rule lives here.
 using UnityEngine;
 
 public static class BattleScene
@@ -30,6 +30,7 @@ public static class BattleScene
 			return explosion;
 		});
 		Engine.AddPrefab("items/ABomb", ABomb);
+		Engine.AddPrefab("items/APlane", APlane);
 	}
 
 	/// <summary>Spawn points Pos0 (the player's) to Pos5: place and heading.</summary>
@@ -78,10 +79,11 @@ public static class BattleScene
 	}
 
 	/// <summary>A tank: hull (3 x 3 x 5 box) with its turret, the cannon on the turret and the muzzle at the cannon's
-	/// end. The tank's own armor is its row's Armor in tlb_cars.xml.</summary>
+	/// end. The tank's own armor is its row's Armor in tlb_cars.xml. Tanks carry the tag the air bomb's plane looks for.</summary>
 	static GameObject Tank(int car)
 	{
 		var tank = new GameObject("Tank_" + car, typeof(Tank_AI), typeof(Rigidbody), typeof(BoxCollider), typeof(MeshRenderer));
+		tank.tag = "Player";
 		tank.GetComponent<BoxCollider>().size = new Vector3(3, 3, 5);
 		tank.GetComponent<BoxCollider>().center = new Vector3(0, 0.5f, 0);
 		var ai = tank.GetComponent<Tank_AI>();
@@ -118,12 +120,26 @@ public static class BattleScene
 		return effect;
 	}
 
+	/// <summary>The bomb: it falls (the physics stand-in has no gravity) and is gone after 3 s if it hits nothing.</summary>
 	static GameObject ABomb()
 	{
-		var bomb = new GameObject("ABomb", typeof(MeshRenderer), typeof(Rigidbody), typeof(SphereCollider), typeof(ABomb), typeof(AudioSource));
+		var bomb = new GameObject("ABomb", typeof(MeshRenderer), typeof(Rigidbody), typeof(SphereCollider), typeof(ABomb), typeof(AudioSource), typeof(Time2Del));
+		bomb.rigidbody.velocity = new Vector3(0, -30, 0);
 		var script = bomb.GetComponent<ABomb>();
 		script.g_as_dropping = script.g_as_explo = bomb.audio;
 		script.g_obj_expo = Engine.Prefab("PreFab/Explosion");
 		return bomb;
+	}
+
+	/// <summary>The air bomb's plane: engine sound, propeller and the bomb's drop point under it; no collider.</summary>
+	static GameObject APlane()
+	{
+		var plane = new GameObject("APlane", typeof(MeshRenderer), typeof(APlane), typeof(AudioSource));
+		var script = plane.GetComponent<APlane>();
+		script.g_as_engine = plane.audio;
+		script.g_obj_prop = Part(plane, "Prop", new Vector3(0, 0, 2));
+		script.g_obj_TankBombDropPos = Part(plane, "DropPos", new Vector3(0, -1, 0));
+		script.g_obj_expo = Engine.Prefab("PreFab/Explosion");
+		return plane;
 	}
 }

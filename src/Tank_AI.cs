@@ -46,6 +46,8 @@ public class Tank_AI : MonoBehaviour {
 	public int g_n_ViewMode = 0;
 	public bool g_b_Allow_AutoAim = true;
 	public GameObject g_obj_Target;
+	//Held brake: the tank stands.
+	public bool g_b_Brake = false;
 
 	//The tank's own armor before its parts (the prefab's; online, the car table's).
 	public int g_nArmorMax = 100;
@@ -78,6 +80,9 @@ public class Tank_AI : MonoBehaviour {
 	//Auto-aim looks this far, this many degrees either side of the turret.
 	float g_f_AimRange = 200.0f;
 	float g_f_AimAngle = 15.0f;
+	//An AI tank stops this far from its target, and fires when its turret is this many degrees off it.
+	float g_f_AI_StopDist = 30.0f;
+	float g_f_AI_FireAngle = 2.0f;
 
 	void Start()
 	{
@@ -98,7 +103,8 @@ public class Tank_AI : MonoBehaviour {
 		}
 		g_fReloadTime = Mathf.Max(0.0f, g_fReloadTime - Time.deltaTime);
 
-		if (!g_bPLayerControl)
+		//A remote player's tank is moved by the network code.
+		if (!g_bPLayerControl && g_nGameMode == 15)
 		{
 			return;
 		}
@@ -110,14 +116,75 @@ public class Tank_AI : MonoBehaviour {
 		}
 
 		float dt = Time.deltaTime;
+		if (!g_bPLayerControl)
+		{
+			AI_Run(dt);
+			return;
+		}
 		transform.Rotate(0, g_v3_Steer_Dir.x * g_f_TurnRate * g_f_Sensitive * dt, 0);
-		rigidbody.velocity = transform.forward * (g_v3_Steer_Dir.z * g_PP_nSpeed / 3.6f);
+		rigidbody.velocity = g_b_Brake ? Vector3.zero : transform.forward * (g_v3_Steer_Dir.z * g_PP_nSpeed / 3.6f);
 
 		g_obj_Turret.transform.Rotate(0, g_v3_Canon_Dir.y * g_f_TurretRate * g_f_Sensitive * dt, 0);
 		g_f_CannonPitch = Mathf.Clamp(g_f_CannonPitch + g_v3_Canon_Dir.x * g_f_PitchRate * g_f_Sensitive * dt, g_f_PitchUp, g_f_PitchDown);
 		g_obj_Cannon.transform.localEulerAngles = new Vector3(g_f_CannonPitch, 0, 0);
 
 		Find_Target();
+	}
+
+	//An AI tank: finds the player's tank, turns and drives to it until close, turns the turret on it and fires
+	//when the turret points at it.
+	void AI_Run(float dt)
+	{
+		if (!g_obj_Target)
+		{
+			foreach (Tank_AI tank in FindObjectsOfType(typeof(Tank_AI)))
+			{
+				if (tank.g_bPLayerControl)
+				{
+					g_obj_Target = tank.gameObject;
+				}
+			}
+		}
+		if (!g_obj_Target)
+		{
+			rigidbody.velocity = Vector3.zero;
+			return;
+		}
+		Vector3 v3Dir = g_obj_Target.transform.position - transform.position;
+		v3Dir.y = 0;
+		transform.Rotate(0, Mathf.Clamp(Yaw(transform.forward, v3Dir), -g_f_TurnRate * dt, g_f_TurnRate * dt), 0);
+		rigidbody.velocity = v3Dir.magnitude > g_f_AI_StopDist ? transform.forward * (g_PP_nSpeed / 3.6f) : Vector3.zero;
+
+		float fTurret = Yaw(g_obj_Turret.transform.forward, v3Dir);
+		g_obj_Turret.transform.Rotate(0, Mathf.Clamp(fTurret, -g_f_TurretRate * dt, g_f_TurretRate * dt), 0);
+		if (Mathf.Abs(fTurret) < g_f_AI_FireAngle && v3Dir.magnitude < g_f_AimRange)
+		{
+			Fire(1);
+		}
+	}
+
+	//Degrees to turn (right positive) from one heading to another, flat.
+	float Yaw(Vector3 v3From, Vector3 v3To)
+	{
+		v3From.y = 0;
+		float fAngle = Vector3.Angle(v3From, v3To);
+		return Vector3.Cross(v3From, v3To).y < 0 ? -fAngle : fAngle;
+	}
+
+	//The nearest other tank within the range, or null.
+	GameObject Nearest(float fRange)
+	{
+		GameObject objNear = null;
+		foreach (Tank_AI tank in FindObjectsOfType(typeof(Tank_AI)))
+		{
+			float fDist = (tank.transform.position - transform.position).magnitude;
+			if (tank != this && fDist < fRange)
+			{
+				fRange = fDist;
+				objNear = tank.gameObject;
+			}
+		}
+		return objNear;
 	}
 
 	//Auto-aim: the nearest other tank in range, near the turret's heading.
@@ -189,14 +256,38 @@ public class Tank_AI : MonoBehaviour {
 			return;
 		}
 		g_fReloadTime = g_f_ReloadSec;
+		Shoot(g_PP_nAttack, nViewMode == 0 && g_b_FindTarget ? g_obj_AimTarget : null);
+	}
 
+	//A shell of the given power from the muzzle, homing on the target when there is one.
+	void Shoot(int nPower, GameObject objTarget)
+	{
 		GameObject objShell = Instantiate(g_obj_Bullet, g_tr_FirePoint.position, g_tr_FirePoint.rotation) as GameObject;
-		objShell.name = objShell.name + "_" + g_PP_nAttack;
+		objShell.name = objShell.name + "_" + nPower;
 		objShell.rigidbody.velocity = g_tr_FirePoint.forward * g_f_ShellSpeed;
-		if (nViewMode == 0 && g_b_FindTarget)
+		objShell.GetComponent<bullet>().g_obj_Target = objTarget;
+	}
+
+	//A machine-gun round along the cannon; it needs no reload. True when fired.
+	public bool Fire_Gun(int nPower)
+	{
+		if (!g_b_AllowRun)
 		{
-			objShell.GetComponent<bullet>().g_obj_Target = g_obj_AimTarget;
+			return false;
 		}
+		Shoot(nPower, null);
+		return true;
+	}
+
+	//A missile: a ground missile homes on the nearest tank within its range, an air one flies straight. True when fired.
+	public bool Fire_Missile(int nPower, float fRange, bool bGround)
+	{
+		if (!g_b_AllowRun)
+		{
+			return false;
+		}
+		Shoot(nPower, bGround ? Nearest(fRange) : null);
+		return true;
 	}
 
 	//Uses an item; true when it was used. 0: health gives back its percent (tlb_items2) of the full armor.
@@ -217,15 +308,46 @@ public class Tank_AI : MonoBehaviour {
 				g_nArmorDefend = Mathf.Min(g_PP_nDefend, g_nArmorDefend + g_PP_nDefend * nPercent / 100);
 				g_n_CS5_health--;
 				return true;
+			case 1:
+				//The air bomb: a plane passes over the tank toward the nearest other tank and drops its bombs
+				//("power_count") on the first tank ahead of it.
+				if (g_n_CS6_airbomb <= 0)
+				{
+					return false;
+				}
+				string[] strAir = XML_DB.Get_ItemTNK_Param(1, g_n_AirBomb_Lv).Split('_');
+				GameObject objNear = Nearest(10000.0f);
+				Vector3 v3Head = objNear ? objNear.transform.position - transform.position : transform.forward;
+				v3Head.y = 0;
+				GameObject objPlane = Instantiate(Resources.Load("items/APlane", typeof(GameObject)), transform.position + new Vector3(0, 8, 0), Quaternion.LookRotation(v3Head)) as GameObject;
+				APlane plane = objPlane.GetComponent<APlane>();
+				plane.g_n_AirBomb_Power = int.Parse(strAir[0]);
+				plane.g_n_AirBomb_Qty = int.Parse(strAir[1]);
+				g_n_CS6_airbomb--;
+				return true;
+			case 2:
+				//The tank bomb: laid behind the tank, it blows up the first tank that touches it within its seconds
+				//("power_seconds").
+				if (g_n_CS7_tankbomb <= 0)
+				{
+					return false;
+				}
+				string[] strTank = XML_DB.Get_ItemTNK_Param(2, g_n_TankBomb_Lv).Split('_');
+				GameObject objBomb = Instantiate(Resources.Load("items/ABomb", typeof(GameObject)), transform.position - transform.forward * 5, transform.rotation) as GameObject;
+				objBomb.name = objBomb.name + "_" + strTank[0];
+				objBomb.rigidbody.velocity = Vector3.zero;
+				objBomb.GetComponent<Time2Del>().g_fTimeSec2Del = float.Parse(strTank[1]);
+				g_n_CS7_tankbomb--;
+				return true;
 		}
 		return false;
 	}
 
-	//A shell takes its power off the armor.
+	//A shell or a bomb takes its power off the armor.
 	void OnCollisionEnter(Collision collision)
 	{
 		string strName = collision.gameObject.name;
-		if (strName.Contains("Bullet"))
+		if (strName.Contains("Bullet") || strName.Contains("ABomb"))
 		{
 			Hurt(int.Parse(strName.Substring(strName.LastIndexOf('_') + 1)));
 		}

@@ -65,9 +65,9 @@ public class camfollow : MonoBehaviour
             x = 0.0f;
             y = 0.0f;
 
-            // Setting 7 picks the far clip of 450, 800 or 2000; any other value keeps the current
-            // far clip.
-            int nTmp = (int)XML_DB.g_lis_GV_I[7].nValue;
+            // Setting 17 (the draw distance beside the fog setting) picks the far clip of 450, 800 or
+            // 2000; any other value keeps the current far clip.
+            int nTmp = (int)XML_DB.g_lis_GV_I[17].nValue;
             if (nTmp == 0)
             {
                 camera.farClipPlane = 450.0f;

@@ -35,6 +35,12 @@ public class cdo_adv_work : MonoBehaviour {
 		DontDestroyOnLoad(this);
 	}
 
+	//An interstitial is loaded from the start, so a lost battle can offer one.
+	void Start()
+	{
+		Act_Load_InterAd();
+	}
+
 	void Update()
 	{
 		g_f_Time2ReloadInterAdv += Time.deltaTime;

@@ -407,6 +407,10 @@ public class iGUICode_Scence0 : MonoBehaviour
 
   private int g_nTg_Dist;
   private int g_nTg_Award;
+  // Race modes: metres the player's tank has covered, and where it was at the last count.
+  private float g_f_RunDist;
+  private Vector3 g_v3_RunLastPos;
+  private bool g_b_RunCount;
   private string g_str_niceTime = "none";
 
   private int g_n_1dollarItemType;
@@ -911,7 +915,17 @@ public class iGUICode_Scence0 : MonoBehaviour
     {
       return;
     }
-
+    // One round of the equipped gun (weapon_detail 2: flags, then attack) from the stock in GV_I[1].
+    if (!g_scpt_PlayerAI || (int)XML_DB.g_lis_GV_I[1].nValue <= 0)
+    {
+      return;
+    }
+    string[] strArr = XML_DB.Get_WeaponDetail_Content(2, 0, XML_DB.lis_CarData[g_nCarSel].nWD_L_Gun).Split('_');
+    if (g_scpt_PlayerAI.Fire_Gun(int.Parse(strArr[3])))
+    {
+      XML_DB.g_lis_GV_I[1].nValue--;
+      button11.label.text = XML_DB.g_lis_GV_I[1].nValue.ToString();
+    }
 
   }
 
@@ -955,6 +969,7 @@ public class iGUICode_Scence0 : MonoBehaviour
     {
       return;
     }
+    if (g_scpt_PlayerAI) g_scpt_PlayerAI.g_b_Brake = true;
 
   }
 
@@ -968,6 +983,7 @@ public class iGUICode_Scence0 : MonoBehaviour
     {
       return;
     }
+    if (g_scpt_PlayerAI) g_scpt_PlayerAI.g_b_Brake = false;
 
   }
 
@@ -1037,7 +1053,39 @@ public class iGUICode_Scence0 : MonoBehaviour
     {
       return;
     }
-
+    if (!g_scpt_PlayerAI)
+    {
+      return;
+    }
+    // _MisType 1 long-range, 2 anti-missile; _Type 0 ground, 1 air: the rocket kinds 2 to 5 of weapon_detail.
+    // The equipped launcher's flags (ground, long range, air, anti-missile) allow them as the garage does.
+    XML_DB.clsCarData car = XML_DB.lis_CarData[g_nCarSel];
+    string[] strL = XML_DB.Get_WeaponDetail_Content(0, 0, car.nWD_L_Launcher).Split('_');
+    int nKind = (_MisType == 1 ? 2 : 4) + _Type;
+    bool bAllow = _MisType == 2 ? strL[3] == "1" : _Type == 1 ? strL[2] == "1" : (strL[0] == "1" || strL[1] == "1");
+    int[] nSeq = { 0, 0, car.nWD_L_Rocket_LRKM_Ground, car.nWD_L_Rocket_LRKM_Sky, car.nWD_L_Rocket_AntiM_Ground, car.nWD_L_Rocket_AntiM_Sky };
+    ObscuredInt[] nStock = { 0, 0, g_nRec_Item_Missile_LRCM_G, g_nRec_Item_Missile_LRCM_S, g_nRec_Item_Missile_AMM_G, g_nRec_Item_Missile_AMM_S };
+    if (!bAllow || nStock[nKind] <= 0)
+    {
+      return;
+    }
+    // The rocket's attack and range.
+    string[] strR = XML_DB.Get_WeaponDetail_Content(1, nKind, nSeq[nKind]).Split('_');
+    if (!g_scpt_PlayerAI.Fire_Missile(int.Parse(strR[0]), int.Parse(strR[1]), _Type == 0))
+    {
+      return;
+    }
+    switch (nKind)
+    {
+      case 2: g_nRec_Item_Missile_LRCM_G--; break;
+      case 3: g_nRec_Item_Missile_LRCM_S--; break;
+      case 4: g_nRec_Item_Missile_AMM_G--; break;
+      case 5: g_nRec_Item_Missile_AMM_S--; break;
+    }
+    button26.label.text = g_nRec_Item_Missile_LRCM_G.ToString();
+    button25.label.text = g_nRec_Item_Missile_LRCM_S.ToString();
+    button28.label.text = g_nRec_Item_Missile_AMM_G.ToString();
+    button27.label.text = g_nRec_Item_Missile_AMM_S.ToString();
 
   }
 
@@ -2387,10 +2435,18 @@ public class iGUICode_Scence0 : MonoBehaviour
   //@Parm       : 
   private void Racing_Menu_Info()
   {
-
-
-
-
+    // Race modes: counts the distance the player's tank has covered and shows it against the target.
+    if ((int)XML_DB.g_lis_GV_I[50].nValue != 2 && (int)XML_DB.g_lis_GV_I[50].nValue != 3) return;
+    if (g_nBattleStage != 1 || !g_scpt_PlayerAI)
+    {
+      g_b_RunCount = false;
+      return;
+    }
+    Vector3 v3Pos = g_scpt_PlayerAI.transform.position;
+    if (g_b_RunCount) g_f_RunDist += (v3Pos - g_v3_RunLastPos).magnitude;
+    g_b_RunCount = true;
+    g_v3_RunLastPos = v3Pos;
+    label62.label.text = XML_Get_ITEM_Text("label62", 0) + " : " + (gDat_Battle.g_s_nSceneID + 1) + "  " + (int)g_f_RunDist + " / " + g_nTg_Dist + "M";
   }
 
   private string Int_2_Time(int _nTime)
@@ -2411,8 +2467,50 @@ public class iGUICode_Scence0 : MonoBehaviour
   //@Parm       : 
   private void Running_diff_mode()
   {
+    // Race modes: the run ends once the player's tank has covered the distance. Its time is the score (hundredths
+    // of a second, kept when better than the best), and the award is paid.
+    int nMode = (int)XML_DB.g_lis_GV_I[50].nValue;
+    if (nMode != 2 && nMode != 3) return;
+    if (container2.enabled || g_nBattleStage != 1 || !g_scpt_PlayerAI || g_f_BattleTime <= 0) return;
+    if (g_f_RunDist < g_nTg_Dist) return;
 
+    int nIdx = gDat_Battle.g_s_nSceneID;
+    int nTime = (int)((XML_DB.g_lis_Scene[nIdx].MTime - g_f_BattleTime) * 100);
+    XML_DB.clsSceneData scene = XML_DB.lis_SceneData[nIdx];
+    int nBest = nMode == 2 ? scene.nScore2 : scene.nScore3;
+    if (nBest == 0 || nTime < nBest)
+    {
+      if (nMode == 2) scene.nScore2 = nTime; else scene.nScore3 = nTime;
+    }
 
+    for (int i = 0; i < g_nTotalCar; i++)
+    {
+      if (gobjs_Car[i]) gobjs_Car[i].GetComponent<Tank_AI>().g_b_AllowRun = false;
+    }
+    cdo_adv_work.Act_Load_InterAd();
+    camfollow.CamFOV = 35.0f;
+    container1.setEnabled(false);
+    container2.setEnabled(true);
+    g_nBattleStage = 2; //battle over
+    XML_DB.g_lis_GV_I[11].nValue = 2;//from camera view
+
+    label19.label.text = XML_Get_ITEM_Text("label29", nMode);
+    label19.labelColor = Color.white;
+    label20.label.text = XML_Get_ITEM_Text("label20", 1) + "\n" + Int_2_Time(nTime) + "\n";
+    label21.label.text = "\n" + g_nTg_Dist + "M";
+    label28.label.text = XML_Get_ITEM_Text("label28", 2) + " " + g_nTg_Award + "\n";
+    label8.label.text = XML_Get_ITEM_Text("label28", 2) + " " + g_nTg_Award;
+    image32.setEnabled(false);
+    button5.setEnabled(true); //next button
+    if ((int)XML_DB.g_lis_GV_I[14].nValue == 1)
+    {
+      bgmMusic.Stop();
+      Music_Win.loop = true;
+      Music_Win.Play();
+    }
+    button16.setEnabled(!XML_DB.g_b_Hide_Game_FB);
+    button18.setEnabled(!XML_DB.g_b_Hide_Game_FB);
+    Get_Award(g_nTg_Award);
   }
 
 
@@ -2629,9 +2727,10 @@ public class iGUICode_Scence0 : MonoBehaviour
     #endregion
 
     #region "Failed"
-    // No enemies left means this call either just showed the win screen or already ended.
-    // Returning here keeps the fail check below from overriding a win in the same call.
-    if (nCarCount == 0) return;
+    // In mode 1 no enemies left means this call either just showed the win screen or already ended.
+    // Returning here keeps the fail check below from overriding a win in the same call. The race modes
+    // fail on the checks below whatever the enemies.
+    if (nCarCount == 0 && (int)XML_DB.g_lis_GV_I[50].nValue == 1) return;
     #endregion
     #region "Failed"
     bool bFail = false;
@@ -4065,9 +4164,13 @@ public class iGUICode_Scence0 : MonoBehaviour
 
 
 
-    // Only the release is handled. bTouchCanon_mg is never acted on for a press here, so
-    // g_b_button11_lock is set nowhere in this method.
-    if (!bTouchCanon_mg && g_b_button11_lock == true)
+    // The machine gun fires once per press.
+    if (bTouchCanon_mg && g_b_button11_lock == false)
+    {
+      g_b_button11_lock = true;
+      Act_Gun_KeyDown(0);
+    }
+    else if (!bTouchCanon_mg && g_b_button11_lock == true)
     {
       g_b_button11_lock = false;
 
@@ -4105,6 +4208,26 @@ public class iGUICode_Scence0 : MonoBehaviour
     if (!bTouchItemMine && g_b_image56_lock)
     {
       g_b_image56_lock = false;
+    }
+
+    // The air bomb (image41) and the tank bomb (image42), once per press.
+    if (bTouchItemRocket && !g_b_image41_lock)
+    {
+      g_b_image41_lock = true;
+      if (g_scpt_PlayerAI.TriggerItem(1)) XML_DB.SndEffect_Play(1);
+    }
+    else if (!bTouchItemRocket) g_b_image41_lock = false;
+    if (bTouchItemHealth && !g_b_image42_lock)
+    {
+      g_b_image42_lock = true;
+      if (g_scpt_PlayerAI.TriggerItem(2)) XML_DB.SndEffect_Play(1);
+    }
+    else if (!bTouchItemHealth) g_b_image42_lock = false;
+
+    // The brake region holds the brake.
+    if (bTouchBrake != g_scpt_PlayerAI.g_b_Brake)
+    {
+      if (bTouchBrake) Act_Brake_KeyDown(); else Act_Brake_KeyUp();
     }
 
     // The auto-aim toggle works only in view mode 0. In mode 1 the button is hidden.
@@ -4573,6 +4696,15 @@ public class iGUICode_Scence0 : MonoBehaviour
 
   private void Save_Weapon()
   {
+    // The weapon stock InitG read, back into the saved values.
+    XML_DB.g_lis_GV_I[4].nValue = g_nRec_Item_Mine;
+    XML_DB.g_lis_GV_I[10].nValue = g_nRec_Item_Gun_S;
+    XML_DB.g_lis_GV_I[5].nValue = g_nRec_Item_Missile_SRAM_S;
+    XML_DB.g_lis_GV_I[6].nValue = g_nRec_Item_Missile_LRCM_G;
+    XML_DB.g_lis_GV_I[7].nValue = g_nRec_Item_Missile_LRCM_S;
+    XML_DB.g_lis_GV_I[8].nValue = g_nRec_Item_Missile_AMM_G;
+    XML_DB.g_lis_GV_I[9].nValue = g_nRec_Item_Missile_AMM_S;
+    XML_DB.GV_Save();
   }
 
   private void OneDollarItemAdd()
@@ -4719,6 +4851,7 @@ public class iGUICode_Scence0 : MonoBehaviour
 
 
     button31.label.text = XML_Get_ITEM_Text("button31", g_nAntiSlipOut);
+    XML_DB.g_lis_GV_I[34].nValue = g_nAntiSlipOut;
     XML_DB.GV_Save();
   }
 
@@ -4863,6 +4996,12 @@ public class iGUICode_Scence0 : MonoBehaviour
     tankAi.g_n_CS2_Armor = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nL_Armor;
     tankAi.g_n_CS3_Engine = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nL_Engine;
     tankAi.g_n_CS4_Tracks = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nL_Tracks;
+    tankAi.g_n_CS5_health = (int)XML_DB.g_lis_GV_I[70].nValue;
+    tankAi.g_n_CS6_airbomb = (int)XML_DB.g_lis_GV_I[71].nValue;
+    tankAi.g_n_CS7_tankbomb = (int)XML_DB.g_lis_GV_I[72].nValue;
+    tankAi.g_n_Health_Lv = (int)XML_DB.g_lis_GV_I[73].nValue;
+    tankAi.g_n_AirBomb_Lv = (int)XML_DB.g_lis_GV_I[74].nValue;
+    tankAi.g_n_TankBomb_Lv = (int)XML_DB.g_lis_GV_I[75].nValue;
     tankAi.Update_Inside_Property();
 
     camfollow f = Camera.main.GetComponent(typeof(camfollow)) as camfollow;

@@ -6,19 +6,26 @@ using static TestGame;
 
 public class BattleTests
 {
-	/// <summary>A battle of the first track, started from the menu with Fight, past its opening.</summary>
-	static TestGame Battle(Action beforeFight = null)
+	/// <summary>A battle of the first track in the mode of the menu's mode button, started from the menu with Fight, past
+	/// its opening. The enemy tanks stand still unless live.</summary>
+	internal static TestGame Battle(Action beforeFight = null, string mode = "button12", bool live = false)
 	{
 		var game = new TestGame();
 		game.ToMenu();
 		game.Run("seconds 4", "tap image43", "tap button61", "frames 1");
 		beforeFight?.Invoke();
-		game.Run("tap button98", "tap button12", "tap button16", "tap button29", "seconds 2");
+		game.Run("tap button98", "tap " + mode, "tap button16", "tap button29");
+		for (int i = 0; i < 100; i++)
+		{
+			game.Frames(1);
+			foreach (Tank_AI t in UnityEngine.Object.FindObjectsOfType(typeof(Tank_AI)))
+				if (!live && !t.g_bPLayerControl) t.g_b_AllowRun = false;
+		}
 		return game;
 	}
 
 	/// <summary>The tank of a spawn slot (0 is the player's).</summary>
-	static Tank_AI Tank(int slot) =>
+	internal static Tank_AI Tank(int slot) =>
 		UnityEngine.Object.FindObjectsOfType(typeof(Tank_AI)).Cast<Tank_AI>().FirstOrDefault(t => t.name.Contains("_ID" + slot + "_"));
 
 	[Fact]

@@ -1,4 +1,4 @@
-// Stand-in for the game's web server (game init, rankings, score submits, region, cloud backup, promotion pictures):
+// Stand-in for the game's web server (game init, rankings, score submits, region, cloud backup, promotion pictures, and the sign-in service's profile pictures):
 // a small HTTP server on this machine's loopback that keeps what it is sent in memory while the process runs. The
 // HTTP client's and WWW's ServerAddress setting bring the game's addresses here as /host/path; the file name at the
 // end of the path picks the job. Replies are in the formats the game parses. Posts are checked against their hash
@@ -105,6 +105,8 @@ public static class GameServer
 		bool Signed(params string[] names) => F("hash") == Hash(string.Concat(names.Select(F)) + Key);
 		var promo = Promos.FirstOrDefault(p => path.EndsWith("/pic/" + p.Name + ".png"));
 		if (promo != null) return UnityEngine.Png.Blank(promo.Width, promo.Height);
+		// The sign-in service's profile picture of a user.
+		if (path.EndsWith("/picture")) return UnityEngine.Png.Blank(200, 200);
 		string text = "";
 		switch (Path.GetFileName(path))
 		{
