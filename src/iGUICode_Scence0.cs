@@ -407,7 +407,8 @@ public class iGUICode_Scence0 : MonoBehaviour
 
   private int g_nTg_Dist;
   private int g_nTg_Award;
-  // Race modes: metres the player's tank has covered, and where it was at the last count.
+  // Race modes: when the run started, the metres the player's tank has covered, and where it was at the last count.
+  private float g_f_RunStart;
   private float g_f_RunDist;
   private Vector3 g_v3_RunLastPos;
   private bool g_b_RunCount;
@@ -2313,6 +2314,7 @@ public class iGUICode_Scence0 : MonoBehaviour
         g_nTg_Dist = int.Parse(StrArr[0]);
         g_nTg_Award = int.Parse(StrArr[1]);
       }
+      g_f_RunStart = Time.time;
       g_nBattleStart = 1;
     }
   }
@@ -2475,7 +2477,7 @@ public class iGUICode_Scence0 : MonoBehaviour
     if (g_f_RunDist < g_nTg_Dist) return;
 
     int nIdx = gDat_Battle.g_s_nSceneID;
-    int nTime = (int)((XML_DB.g_lis_Scene[nIdx].MTime - g_f_BattleTime) * 100);
+    int nTime = (int)((Time.time - g_f_RunStart) * 100);
     XML_DB.clsSceneData scene = XML_DB.lis_SceneData[nIdx];
     int nBest = nMode == 2 ? scene.nScore2 : scene.nScore3;
     if (nBest == 0 || nTime < nBest)
