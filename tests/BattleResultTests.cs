@@ -93,6 +93,8 @@ public class BattleResultTests
 
 		var player = Tank(0);
 		Assert.NotNull(player);
+		// Half the track's 3 minutes added.
+		Assert.Matches("^4:2", Text("label3"));
 		Assert.Equal(new Vector3(0, 1, 0), player.transform.position);
 		Assert.Equal(player.g_PP_nDefend, player.g_nArmorDefend);
 		Assert.True(Widget("container1").enabled);
