@@ -44,10 +44,11 @@ public class BattleResultTests
 	[Fact]
 	public void Destroying_every_enemy_wins_coins_with_the_VIP_bonus_and_unlocks_the_next_track_Next_Retry_and_Menu_load_their_scenes()
 	{
-		int coins = 0;
+		int coins = 0, score = 0;
 		using var game = Battle(() =>
 		{
 			coins = XML_DB.g_lis_GV_I[0].nValue;
+			score = XML_DB.g_lis_GV_I[49].nValue;
 			XML_DB.g_lis_GV_LG[4].lValue = DateTime.Now.Ticks / TimeSpan.TicksPerSecond;
 		});
 		TimeLeft(100.5f);
@@ -58,6 +59,7 @@ public class BattleResultTests
 		Assert.Equal("Track 1 cleared", Text("label19"));
 		// (3 tanks * 1000 + 100 s * 20 + 50 armor * 10) on the first track (+0 %), VIP +50 %.
 		Assert.Equal(coins + 5500 * 150 / 100, (int)XML_DB.g_lis_GV_I[0].nValue);
+		Assert.Equal(score + 5500, (int)XML_DB.g_lis_GV_I[49].nValue);
 		Assert.Equal(0, XML_DB.lis_SceneData[1].nLock);
 		Assert.True(Widget("label6").enabled);
 
