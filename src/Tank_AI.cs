@@ -168,16 +168,18 @@ public class Tank_AI : MonoBehaviour {
 		return Vector3.Cross(v3From, v3To).y < 0 ? -fAngle : fAngle;
 	}
 
-	//The nearest other tank within the range, or null.
-	GameObject Nearest(float fRange)
+	//The nearest other tank within the range, or null; with an angle, only one that far at most either side of the
+	//turret's heading.
+	GameObject Nearest(float fRange, float fAngle = 360.0f)
 	{
 		GameObject objNear = null;
 		foreach (Tank_AI tank in FindObjectsOfType(typeof(Tank_AI)))
 		{
-			float fDist = (tank.transform.position - transform.position).magnitude;
-			if (tank != this && fDist < fRange)
+			Vector3 v3Dir = tank.transform.position - transform.position;
+			if (tank != this && v3Dir.magnitude < fRange &&
+				Vector3.Angle(g_obj_Turret.transform.forward, new Vector3(v3Dir.x, 0, v3Dir.z)) < fAngle)
 			{
-				fRange = fDist;
+				fRange = v3Dir.magnitude;
 				objNear = tank.gameObject;
 			}
 		}
@@ -193,17 +195,7 @@ public class Tank_AI : MonoBehaviour {
 		{
 			return;
 		}
-		float fBest = g_f_AimRange;
-		foreach (Tank_AI tank in FindObjectsOfType(typeof(Tank_AI)))
-		{
-			Vector3 v3Dir = tank.transform.position - transform.position;
-			if (tank != this && v3Dir.magnitude < fBest &&
-				Vector3.Angle(g_obj_Turret.transform.forward, new Vector3(v3Dir.x, 0, v3Dir.z)) < g_f_AimAngle)
-			{
-				fBest = v3Dir.magnitude;
-				g_obj_AimTarget = tank.gameObject;
-			}
-		}
+		g_obj_AimTarget = Nearest(g_f_AimRange, g_f_AimAngle);
 		if (g_obj_AimTarget)
 		{
 			g_b_FindTarget = true;
@@ -288,10 +280,20 @@ public class Tank_AI : MonoBehaviour {
 		return true;
 	}
 
-	//Uses an item; true when it was used. 0: health gives back its percent (tlb_items2) of the full armor.
+	//Uses an item; true when it was used. The local player's tank in network play tells the others.
 	public bool TriggerItem(int nType)
 	{
-		if (Net_Local() && !g_b_Net_ItemSent) return Net_TriggerItem(nType);
+		bool bUsed = Use_Item(nType);
+		if (bUsed && Net_Local())
+		{
+			NetCoreWork.Send2O_ItemsTNK(nType, transform.position);
+		}
+		return bUsed;
+	}
+
+	//0: health gives back its percent (tlb_items2) of the full armor.
+	bool Use_Item(int nType)
+	{
 		if (!g_b_AllowRun)
 		{
 			return false;
@@ -352,6 +354,12 @@ public class Tank_AI : MonoBehaviour {
 		}
 	}
 
+	void Explode()
+	{
+		Instantiate(g_obj_Explosion, transform.position, transform.rotation);
+		Destroy(this.gameObject);
+	}
+
 	//At zero armor the tank explodes and is gone.
 	void Hurt(int nPower)
 	{
@@ -364,8 +372,7 @@ public class Tank_AI : MonoBehaviour {
 		if (g_nArmorDefend <= 0)
 		{
 			g_nArmorDefend = 0;
-			Instantiate(g_obj_Explosion, transform.position, transform.rotation);
-			Destroy(this.gameObject);
+			Explode();
 		}
 		Net_Send_Hurt();
 	}
@@ -374,9 +381,6 @@ public class Tank_AI : MonoBehaviour {
 	//  Network play (modes 15, 20, 25). The local player's tank tells the others its state each frame, its shots,
 	//  its items and its armor when it drops; another player's tank (mode 15, not player controlled) follows what
 	//  arrives (NetCoreWork/PhotonWork NetMsg_Car write its state) and takes no damage here: its owner reports it.
-
-	//Set while an item of the local tank is being used, so that it is told to the others once.
-	bool g_b_Net_ItemSent = false;
 
 	bool Net_Local()
 	{
@@ -398,8 +402,7 @@ public class Tank_AI : MonoBehaviour {
 		}
 		if (g_nArmorDefend <= 0)
 		{
-			Instantiate(g_obj_Explosion, transform.position, transform.rotation);
-			Destroy(this.gameObject);
+			Explode();
 			return true;
 		}
 		if (!g_b_AllowRun)
@@ -431,19 +434,6 @@ public class Tank_AI : MonoBehaviour {
 			: g_tr_FirePoint.position + g_tr_FirePoint.forward * g_f_AimRange;
 		NetCoreWork.Send2O_CarShoot(nType, v3HitPos, Quaternion.LookRotation(v3HitPos - g_tr_FirePoint.position), objShell.name,
 			g_tr_FirePoint.position, g_tr_FirePoint.rotation);
-	}
-
-	//The local tank's item of any type: used through TriggerItem once more, then told to the others if it was used.
-	bool Net_TriggerItem(int nType)
-	{
-		g_b_Net_ItemSent = true;
-		bool bUsed = TriggerItem(nType);
-		g_b_Net_ItemSent = false;
-		if (bUsed)
-		{
-			NetCoreWork.Send2O_ItemsTNK(nType, transform.position);
-		}
-		return bUsed;
 	}
 
 	void Net_Send_Hurt()
