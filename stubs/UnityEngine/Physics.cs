@@ -10,9 +10,8 @@ namespace UnityEngine
 {
 	public class Rigidbody : Component
 	{
-		public Vector3 velocity, angularVelocity;
-		public bool isKinematic, useGravity = true;
-		public float mass = 1, drag, angularDrag = 0.05f;
+		public Vector3 velocity;
+		public bool isKinematic;
 	}
 
 	public class Collider : Component
@@ -78,16 +77,16 @@ namespace UnityEngine
 			var bodies = Object.FindObjectsOfType(typeof(Rigidbody)).Cast<Rigidbody>().Where(rb => !rb.isKinematic).ToList();
 			float far = bodies.Select(rb => rb.velocity.magnitude * dt).DefaultIfEmpty(0).Max();
 			int n = Math.Max(1, (int)Math.Ceiling(far / MaxMove));
+			var all = Object.FindObjectsOfType(typeof(Collider)).Cast<Collider>().ToList();
 			for (int k = 1; k <= n; k++)
 			{
 				foreach (var rb in bodies) if (rb && !rb.isKinematic) rb.transform.position += rb.velocity * (dt / n);
-				Contacts(k == n);
+				Contacts(all.Where(c => c && c.enabled).ToList(), k == n);
 			}
 		}
 
-		static void Contacts(bool stay)
+		static void Contacts(List<Collider> all, bool stay)
 		{
-			var all = Object.FindObjectsOfType(typeof(Collider)).Cast<Collider>().Where(c => c.enabled).ToList();
 			var now = new HashSet<(Collider, Collider)>();
 			for (int i = 0; i < all.Count; i++)
 				for (int j = i + 1; j < all.Count; j++)
