@@ -5,8 +5,6 @@ using static TestGame;
 /// <summary>The menu's tracks, garage, parts, paint, weapons, shops and rewards.</summary>
 public class MenuShopTests
 {
-	static int GV(int i) => XML_DB.g_lis_GV_I[i].nValue;
-
 	/// <summary>A menu past its first-run popups (language, VIP offer, daily reward).</summary>
 	static TestGame Shop()
 	{

@@ -8,14 +8,6 @@ using static TestGame;
 /// <summary>The menu's posts to the game's server, answered by the game-server stand-in the host starts.</summary>
 public class OnlineTests
 {
-	static TestGame Menu()
-	{
-		var game = new TestGame();
-		game.ToMenu();
-		game.Run("seconds 4", "tap image43", "tap button61", "frames 1");
-		return game;
-	}
-
 	/// <summary>Starts the game again, to the menu past its opening.</summary>
 	static void Again(TestGame game)
 	{
@@ -23,8 +15,6 @@ public class OnlineTests
 		game.ToMenu();
 		game.Run("seconds 7");
 	}
-
-	static int GV(int i) => XML_DB.g_lis_GV_I[i].nValue;
 
 	static Texture Image(string name) => ((iGUI.iGUIImage)Widget(name)).image;
 
@@ -34,7 +24,7 @@ public class OnlineTests
 	[Fact]
 	public void Game_init_takes_the_server_time_gap_the_coins_taken_back_and_the_version_status()
 	{
-		using var game = Menu();
+		using var game = MenuTests.Menu();
 		XML_DB.g_lis_GV_I[25].nValue = 4400;
 		XML_DB.GV_Save();
 		GameServer.LatestVersion = GameServer.MinVersion = "1.2.0";
@@ -63,7 +53,7 @@ public class OnlineTests
 	[Fact]
 	public void A_battle_score_submitted_shows_on_the_boards_by_type_and_scope_with_name_score_and_tank()
 	{
-		using var game = Menu();
+		using var game = MenuTests.Menu();
 		XML_DB.g_lis_GV_I[18].nValue = 1000;
 		XML_DB.g_lis_GV_I[44].nValue = 1;
 		XML_DB.g_lis_GV_I[49].nValue = 700;
@@ -95,7 +85,7 @@ public class OnlineTests
 	[Fact]
 	public void A_reward_submit_refuses_a_short_name_and_keeps_the_uid_the_server_gives()
 	{
-		using var game = Menu();
+		using var game = MenuTests.Menu();
 		game.Run("tap button71", "ad click 20", "seconds 3");
 		Assert.True(Widget("container19").enabled);
 		game.Run("type textfield1 ab", "tap button41", "frames 2");
@@ -114,7 +104,7 @@ public class OnlineTests
 	[Fact]
 	public void A_player_with_a_uid_and_no_region_posts_it_and_keeps_the_region_the_server_gives()
 	{
-		using var game = Menu();
+		using var game = MenuTests.Menu();
 		XML_DB.g_lis_GV_I[25].nValue = 4321;
 		XML_DB.GV_Save();
 		Assert.Equal("", XML_DB.g_str_Region);
@@ -131,7 +121,7 @@ public class OnlineTests
 		SignIn.Social.DeviceAccount = "2" + Guid.NewGuid().ToString("N");
 		try
 		{
-			using var game = Menu();
+			using var game = MenuTests.Menu();
 			game.Run("tap button65", "tap button141", "frames 1");
 			Assert.Equal("Restore failed.", Text("label217"));
 
@@ -150,7 +140,7 @@ public class OnlineTests
 	[Fact]
 	public void Promo_pictures_are_fetched_cached_and_shown_and_a_promo_opens_its_link()
 	{
-		using var game = Menu();
+		using var game = MenuTests.Menu();
 		game.Run("seconds 1");
 		Assert.Equal(256, Image("image38").width);
 		Assert.Equal(200, Image("image83").width);
@@ -169,7 +159,7 @@ public class OnlineTests
 		Program.Offline = true;
 		try
 		{
-			using var game = Menu();
+			using var game = MenuTests.Menu();
 			Assert.Equal(0, XML_DB.g_lis_GV_LG[2].lValue);
 			game.Run("tap button6", "frames 1");
 			Assert.True(Widget("image201").enabled);

@@ -39,6 +39,9 @@ public sealed class TestGame : IDisposable
 
 	public static string Text(string name) => Widget(name).label.text;
 
+	/// <summary>A saved game value, XML_DB.g_lis_GV_I[i].</summary>
+	public static int GV(int i) => XML_DB.g_lis_GV_I[i].nValue;
+
 	public void Dispose()
 	{
 		if (Directory.Exists(Data)) Directory.Delete(Data, true);
