@@ -47,6 +47,7 @@ public static class Scenes
 		world.bgmMusic.clip = new AudioClip { name = "bgm" };
 		world.bgmMusic.loop = true;
 		world.container38.enabled = false;
+		world.button102.label.text = "Equip";
 		world.dropDownList1.options = Enumerable.Range(0, 18).Select(i => new GUIContent("board " + i)).ToArray();
 		LobbyScene.Build();
 

@@ -491,7 +491,7 @@ public partial class iGUICode_World : MonoBehaviour
 
     private void Shop_Buy_Item()
     {
-        if (g_nBuy_Amount < (int)XML_DB.g_lis_GV_I[22].nValue)
+        if (g_nBuy_Amount <= (int)XML_DB.g_lis_GV_I[22].nValue)
         {
             XML_DB.g_lis_GV_I[22].nValue -= g_nBuy_Amount;
             switch (g_nItemTypeSel)
@@ -597,7 +597,7 @@ public partial class iGUICode_World : MonoBehaviour
         g_nBuy_Amount = g_nBuy_Qty * g_nBuy_SinglePrice;
         label14.label.text = g_nBuy_Amount.ToString();
 
-        if (g_nBuy_Amount < (int)XML_DB.g_lis_GV_I[22].nValue)
+        if (g_nBuy_Amount <= (int)XML_DB.g_lis_GV_I[22].nValue)
         {
             button54.setEnabled(true);
         }

@@ -521,9 +521,8 @@ public partial class iGUICode_World : MonoBehaviour {
 		label14.label.text = g_nBuy_Amount.ToString();
 		label13.label.text = g_nBuy_Qty.ToString();
 
-		// Buying is enabled only when the amount is strictly below the GV 22 balance. An amount
-		// equal to the balance disables button54.
-		if (g_nBuy_Amount < XML_DB.g_lis_GV_I[22].nValue) {	// You got MONEY 
+		// Buying is enabled only when the amount is within the GV 22 balance.
+		if (g_nBuy_Amount <= XML_DB.g_lis_GV_I[22].nValue) {	// You got MONEY 
 			button54.setEnabled(true);
 		} else {
 			button54.setEnabled(false);
@@ -540,7 +539,7 @@ public partial class iGUICode_World : MonoBehaviour {
 		g_nBuy_Amount = g_nBuy_Qty * g_nBuy_SinglePrice;
 		label14.label.text = g_nBuy_Amount.ToString();
 		label13.label.text = g_nBuy_Qty.ToString();
-		if (g_nBuy_Amount < XML_DB.g_lis_GV_I[22].nValue) {	// You got MONEY 
+		if (g_nBuy_Amount <= XML_DB.g_lis_GV_I[22].nValue) {	// You got MONEY 
 			button54.setEnabled(true);
 		} else {
 			button54.setEnabled(false);

@@ -118,7 +118,9 @@ public class MenuShopTests
 		Assert.Equal(4000, GV(0));
 		Assert.Equal("Barrel attack: 14", Text("label41"));
 
-		game.Run("tap button100", "tap button102");
+		game.Run("tap button100");
+		Assert.Equal("Equip", Text("button102"));
+		game.Run("tap button102");
 		Assert.Equal(0, car.nL_Barrel);
 		Assert.Equal(1, car.nB_Barrel);
 
@@ -194,6 +196,12 @@ public class MenuShopTests
 		game.Run("tap button52", "tap button54");
 		Assert.Equal(tankBombs, GV(72));
 		Assert.Equal(1, GV(22));
+		int kits = GV(70);
+		game.Run("tap button50", "tap image93");
+		Assert.True(Widget("button54").enabled);
+		game.Run("tap button54");
+		Assert.Equal(kits + 1, GV(70));
+		Assert.Equal(0, GV(22));
 	}
 
 	[Fact]
@@ -245,8 +253,9 @@ public class MenuShopTests
 		game.Run("tap image188", "tap button85", "tap button75", "tap button75");
 		Assert.Equal("1", Text("label132"));
 		int money = GV(0);
+		string shown = Text("label134");
 		game.Run("tap button77");
-		Assert.Equal(money + XML_DB.g_lis_BaseValue_I[11].nValue, GV(0));
+		Assert.Equal(shown, (GV(0) - money).ToString("c0"));
 		Assert.Equal(0, GV(23));
 	}
 

@@ -74,11 +74,13 @@ public class OnlineTests
 		Assert.True(Widget("image" + (250 + row)).enabled);
 		Assert.NotNull(Image("image" + (250 + row)));
 
-		game.Run("select dropDownList1 0", "frames 1");
-		Assert.Equal(8, GV(24));
+		game.Run("select dropDownList1 5", "frames 1");
+		Assert.Equal(2, GV(24));
+		Assert.Equal("Today: Score", ((iGUI.iGUIDropDownList)Widget("dropDownList1")).options[5].text);
+		Assert.Equal("Score", Text("label79"));
 		row = Row("Gunner");
 		Assert.Equal("700", Text("label" + (204 + row)));
-		Assert.False(Widget("image" + (250 + row)).enabled);
+		Assert.True(Widget("image" + (250 + row)).enabled);
 		Assert.False(Widget("image201").enabled);
 	}
 
