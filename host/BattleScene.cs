@@ -51,6 +51,7 @@ public static class BattleScene
 		screen.bgmMusic = Sound(gui, "bgm", true);
 		screen.Music_Win = Sound(gui, "win", false);
 		screen.Music_Fail = Sound(gui, "fail", false);
+		screen.label6.enabled = false;
 
 		for (int i = 0; i < Spawns.GetLength(0); i++)
 		{
@@ -58,7 +59,9 @@ public static class BattleScene
 			pos.tag = "Pos" + i;
 			pos.transform.position = new Vector3(Spawns[i, 0], 0, Spawns[i, 1]);
 			pos.transform.eulerAngles = new Vector3(0, Spawns[i, 2], 0);
-			Scenes.Object("MultiPos_" + i).transform.position = pos.transform.position;
+			var multiPos = Scenes.Object("MultiPos_" + i).transform;
+			multiPos.position = pos.transform.position;
+			multiPos.rotation = pos.transform.rotation;
 		}
 		for (int i = 0; i < Trees.GetLength(0); i++)
 		{

@@ -10,7 +10,7 @@ using UnityEngine;
 public class Commands
 {
 	readonly TextWriter output;
-	int shownLevel = -1;
+	int shownLoads;
 
 	public Commands(TextWriter output)
 	{
@@ -39,7 +39,7 @@ public class Commands
 				case "type": ((iGUITextfield)Widget(w[1])).value = string.Join(" ", w.Skip(2)); break;
 				case "slide":
 					var slider = (iGUIIntHorizontalSlider)Widget(w[1]);
-					slider.value = int.Parse(w[2]);
+					slider.value = Math.Clamp(int.Parse(w[2]), slider.allowedMin, slider.allowedMax);
 					Raise(slider, "_DragEnd");
 					break;
 				case "select":
@@ -91,8 +91,8 @@ public class Commands
 	/// <summary>Says when the scene has changed.</summary>
 	public void Report()
 	{
-		if (Engine.LoadedLevel == shownLevel) return;
-		shownLevel = Engine.LoadedLevel;
+		if (Engine.Loads == shownLoads) return;
+		shownLoads = Engine.Loads;
 		output.WriteLine($"[scene {Engine.LoadedLevel} {Engine.LoadedLevelName}] (frame {Time.frameCount})");
 	}
 

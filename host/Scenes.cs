@@ -48,6 +48,7 @@ public static class Scenes
 		world.bgmMusic.loop = true;
 		world.container38.enabled = false;
 		world.button102.label.text = "Equip";
+		foreach (var slider in new[] { world.intHorizontalSlider1, world.intHorizontalSlider2 }) slider.min = slider.allowedMin = 1;
 		world.dropDownList1.options = Enumerable.Range(0, 18).Select(i => new GUIContent("board " + i)).ToArray();
 		LobbyScene.Build();
 

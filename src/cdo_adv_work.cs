@@ -8,7 +8,7 @@ using AdSdk;
 /// </summary>
 public class cdo_adv_work : MonoBehaviour {
 
-	//1 once an interstitial has loaded.
+	//1 once an interstitial has loaded; a closed one is followed by a freshly loaded one.
 	public static int g_n_InterReceive = 0;
 	//1 while an interstitial is on screen, -1 once it has been closed, 0 when handled.
 	public static int g_n_InterPresentScreen = 0;
@@ -97,7 +97,7 @@ public class cdo_adv_work : MonoBehaviour {
 		g_inter = new InterstitialAd();
 		g_inter.OnLoaded += Inter_Loaded;
 		g_inter.OnOpened += () => g_n_InterPresentScreen = 1;
-		g_inter.OnClosed += () => { g_n_InterPresentScreen = -1; g_n_InterReceive = 0; };
+		g_inter.OnClosed += () => { g_n_InterPresentScreen = -1; Act_Load_InterAd(); };
 		g_inter.OnLeftApplication += () => g_n_InterLeaveApp = 1;
 		g_inter.Load();
 	}

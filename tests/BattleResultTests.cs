@@ -72,8 +72,10 @@ public class BattleResultTests
 		game.Run("seconds 1");
 		Assert.Equal("Track 2 failed", Text("label19"));
 		Assert.Equal("Time over", Text("label8"));
+		Assert.False(Widget("label6").enabled);
 		game.Run("tap button4", "frames 1");
 		Assert.Equal(3, Application.loadedLevel);
+		Assert.Equal(2, game.Output.ToString().Split("[scene 3 Battle1]").Length - 1);
 		game.Run("seconds 2");
 		UnityEngine.Object.Destroy(Tank(0).gameObject);
 		game.Run("seconds 1", "tap button3", "frames 2");
@@ -103,6 +105,12 @@ public class BattleResultTests
 		Assert.True(Enemies().All(t => t.g_b_AllowRun && t.g_obj_Target == player.gameObject));
 		Assert.Equal(2, player.g_n_CS5_health);
 		Assert.Equal(3, (int)XML_DB.g_lis_GV_I[71].nValue);
+
+		// Quit to the menu and fight again: a new loss offers the continue again.
+		game.Run("tap image5", "tap button15", "seconds 1", "tap button16", "tap button29", "seconds 2");
+		UnityEngine.Object.Destroy(Tank(0).gameObject);
+		game.Run("seconds 1");
+		Assert.True(Widget("label5").enabled);
 		Assert.Empty(Engine.Errors);
 	}
 

@@ -35,6 +35,9 @@ public class MenuShopTests
 		Assert.False(Widget("image109").enabled);
 		game.Run("slide intHorizontalSlider1 1");
 		Assert.Equal(0, GV(51));
+		game.Run("slide intHorizontalSlider1 7");
+		Assert.Equal(2, GV(51));
+		game.Run("slide intHorizontalSlider1 0");
 		game.Run("swipe right");
 		Assert.Equal(0, GV(51));
 

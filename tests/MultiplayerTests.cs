@@ -80,13 +80,13 @@ public class MultiplayerTests
 		Assert.Equal("Battle0", Application.loadedLevelName);
 		Assert.Equal(1, (int)XML_DB.g_lis_GV_I[62].nValue);
 
-		// The host's countdown frees both tanks; the other copy's tank drives forward and fires.
+		// The host's countdown frees both tanks; the other copy's tank drives forward, towards the host's, and fires.
 		Tank_AI mine = Tank(0), bobs = Tank(1);
 		Assert.False(mine.g_b_AllowRun);
 		host.Run("live 6");
 		Assert.True(mine.g_b_AllowRun && bobs.g_b_AllowRun);
-		LiveUntil(host, () => bobs.transform.position.z > 65 && UnityEngine.Object.FindObjectsOfType(typeof(bullet)).Length > 0, 20);
-		Assert.True(bobs.transform.position.z > 65, "Bob's tank at " + bobs.transform.position);
+		LiveUntil(host, () => bobs.transform.position.z < 55 && UnityEngine.Object.FindObjectsOfType(typeof(bullet)).Length > 0, 20);
+		Assert.True(bobs.transform.position.z < 55, "Bob's tank at " + bobs.transform.position);
 		Assert.NotEmpty(UnityEngine.Object.FindObjectsOfType(typeof(bullet)));
 
 		// One shell that can destroy it: the other copy's tank takes it, says so, and is gone here too. The battle is
@@ -153,6 +153,7 @@ public class MultiplayerTests
 		// power off her armor, which she reports.
 		game.Run("seconds 5");
 		Tank_AI mine = Tank(0), bobs = Tank(1);
+		Assert.Equal(180f, bobs.transform.eulerAngles.y, 1);
 		Assert.Contains(bob.Received, m => m.name == "NetMsg2" && (string)m.args[1] == "60" && (string)m.args[2] == "5");
 		Assert.True(mine.g_b_AllowRun && bobs.g_b_AllowRun);
 		bob.RPC("Photon", "NetMsg_Car", PhotonTargets.Others, 1, new Vector3(0, 0, 5), "_2_", 1, new Vector3(0, 1, 70), Quaternion.identity,

@@ -32,6 +32,8 @@ namespace UnityEngine
 		public static Action<string> Output = s => Console.WriteLine(s);
 		public static bool QuitRequested { get; internal set; }
 		public static int LoadedLevel { get; private set; } = -1;
+		/// <summary>Scene loads so far, so a reload of the same scene can be told apart.</summary>
+		public static int Loads { get; private set; }
 		public static string LoadedLevelName => LoadedLevel >= 0 ? scenes[LoadedLevel].name : "";
 
 		// ---- tables the host fills ----
@@ -58,7 +60,7 @@ namespace UnityEngine
 			posted.Clear();
 			objects.Clear(); behaviours.Clear(); coroutines.Clear(); toDestroy.Clear();
 			scenes.Clear(); prefabBuilders.Clear(); prefabs.Clear(); Errors.Clear();
-			pendingLevel = -1; pendingOp = null; fixedAccum = 0; LoadedLevel = -1; QuitRequested = false;
+			pendingLevel = -1; pendingOp = null; fixedAccum = 0; LoadedLevel = -1; Loads = 0; QuitRequested = false;
 			buildingPrefab = deferAwake = inFixedUpdate = false;
 			Time.Reset(); Input.Reset();
 		}
@@ -285,6 +287,7 @@ namespace UnityEngine
 			behaviours.RemoveAll(b => !b);
 			toDestroy.RemoveAll(d => !d.obj);
 			LoadedLevel = index;
+			Loads++;
 			Build(scenes[index].build);
 			if (pendingOp != null) { pendingOp.isDone = true; pendingOp.progress = 1; pendingOp = null; }
 		}
