@@ -5,7 +5,7 @@ using LostPolygon.AndroidBluetoothMultiplayer.Examples;
 /// <summary>
 /// The multiplayer lobby's screen. The menu reaches it through these statics: its root and pages, the room-name
 /// header and the request to reload its texts after a language change. container1 is the lobby (the player's name,
-/// host or join for the mode the menu chose: 15 Bluetooth, 20 Wi-Fi, 25 online), container3 the room (its players,
+/// the track to host, host or join for the mode the menu chose: 15 Bluetooth, 20 Wi-Fi, 25 online), container3 the room (its players,
 /// chat, ready, the host's fight, leave).
 /// </summary>
 public class iGUICode_ggs : MonoBehaviour {
@@ -20,9 +20,12 @@ public class iGUICode_ggs : MonoBehaviour {
 	public static bool g_bReq_LangUpdate = false;
 	public static string g_str_OnlineRoom_Header = string.Empty;
 
-	// container1: the mode and the online rooms, the player's name, the room's name (online), host, join, back.
+	// container1: the mode and the online rooms, the player's name, the room's name (online), the track (the host's),
+	// host, join, back.
 	[HideInInspector]
 	public iGUILabel label226;
+	[HideInInspector]
+	public iGUIDropDownList dropDownList2;
 	[HideInInspector]
 	public iGUITextfield textfield3;
 	[HideInInspector]
@@ -54,13 +57,15 @@ public class iGUICode_ggs : MonoBehaviour {
 	void Start () {
 		textfield3.value = XML_DB.g_Rec_Name;
 		textfield4.value = XML_DB.g_strOnlineRoomName;
+		dropDownList2.options = new GUIContent[XML_DB.g_lis_SceneMulti.Count];
+		for( int i = 0; i < dropDownList2.options.Length; i++ ) dropDownList2.options[i] = new GUIContent("Track " + (XML_DB.g_lis_SceneMulti[i].SceneID + 1));
 	}
 
 	void Update () {
 		if( !root2.enabled ) return;
 
 		// A page's widgets show with it; fight is the host's.
-		label226.enabled = textfield3.enabled = button141.enabled = button142.enabled = button143.enabled = container1.enabled;
+		label226.enabled = dropDownList2.enabled = textfield3.enabled = button141.enabled = button142.enabled = button143.enabled = container1.enabled;
 		textfield4.enabled = container1.enabled && GO2_mode == 25;
 		label227.enabled = label228.enabled = textfield5.enabled = button144.enabled = button145.enabled = button147.enabled = container3.enabled;
 		button146.enabled = container3.enabled && NetCoreWork.g_n_Server == 1;
@@ -70,6 +75,12 @@ public class iGUICode_ggs : MonoBehaviour {
 		if( GO2_mode == 25 ) {
 			PhotonCore.Init();
 			label226.label.text = "Online\n" + PhotonCore.g_str_Msg2;
+		}
+
+		// A room whose host is gone is left.
+		if( container3.enabled && NetCoreWork.g_n_ServerDown == 1 ) {
+			Leave();
+			return;
 		}
 
 		// The room's texts are made again every frame, which meets a request to update them.
@@ -110,6 +121,7 @@ public class iGUICode_ggs : MonoBehaviour {
 	// host
 	public void button141_ClickUp (iGUIButton caller) {
 		Enter_Room();
+		NetCoreWork.g_n_Sel_TrackMulti = XML_DB.g_lis_SceneMulti[dropDownList2.selectedIndex].SceneID;
 		if( GO2_mode == 15 ) BTooth.CreateServer();
 		if( GO2_mode == 20 ) NetCoreWork.g_n_WIFI_ConStage = 1;
 		if( GO2_mode == 25 ) PhotonCore.CreateRoom(g_str_OnlineRoom_Header + textfield4.value);
@@ -143,9 +155,10 @@ public class iGUICode_ggs : MonoBehaviour {
 		NetCoreWork.Send2All_Car_Set();
 	}
 
-	// fight: the host starts the battle
+	// fight: the host starts the battle when every seated player, the host included, is ready
 	public void button146_ClickUp (iGUIButton caller) {
 		if( NetCoreWork.g_n_Server != 1 ) return;
+		foreach( NetCoreWork.clsRoomMember w in NetCoreWork.g_lis_RoomMemeber ) if( w.bUse && w.nStatus != 1 ) return;
 		XML_DB.SndEffect_Play(0);
 		NetCoreWork.Send2AllFight();
 	}
@@ -166,7 +179,7 @@ public class iGUICode_ggs : MonoBehaviour {
 		if( GO2_mode == 20 ) {
 			// The discovery socket closes once it has done its work (a client's lookup still waiting keeps it).
 			NetCoreWork.g_b_WiFIUDP_BroadCast = false;
-			if( NetCoreWork.g_n_WIFI_ConStage == 2 || (NetCoreWork.g_n_WIFI_ConStage == 12 && Network.peerType != NetworkPeerType.Disconnected) ) NetCoreWork.g_b_Req_Del_UDP = true;
+			if( NetCoreWork.g_n_WIFI_ConStage == 2 || (NetCoreWork.g_n_WIFI_ConStage == 12 && (Network.peerType != NetworkPeerType.Disconnected || NetCoreWork.g_n_ServerDown == 1)) ) NetCoreWork.g_b_Req_Del_UDP = true;
 			NetCoreWork.g_n_WIFI_ConStage = 0;
 			Network.Disconnect();
 		}

@@ -140,6 +140,9 @@ public class MultiplayerTests
 		bob.RPC("Photon", "NetMsg2", PhotonTargets.All, "_2_", "021", "_2_", "Bob", "1_0");
 		bob.RPC("Photon", "NetMsg2", PhotonTargets.All, "_2_", "035", "_2_", "0", "0_0_0_0_0_0_1_0_0_0_0_0_");
 		XML_DB.g_lis_GV_I[70].nValue = 1;
+		// Fight waits until the host is ready too.
+		game.Run("tap button146", "frames 1");
+		Assert.DoesNotContain(bob.Received, m => m.name == "NetMsg2" && (string)m.args[1] == "038");
 		game.Run("tap button145", "frames 2");
 		Assert.Equal("0. Alice (host) ready\n1. Bob ready\n", Text("label227"));
 
@@ -198,6 +201,25 @@ public class MultiplayerTests
 		Assert.Equal(1, (int)XML_DB.g_lis_GV_I[66].nValue);
 		game.Run("tap button3");
 		Assert.Contains(bob.Received, m => m.name == "NetMsg2" && (string)m.args[1] == "101");
+		Assert.Empty(Engine.Errors);
+	}
+
+	[Fact]
+	public void The_hosts_track_reaches_who_joins_and_the_host_who_quits_leaves_the_guest_out_of_the_dead_room()
+	{
+		NetCoreWork.g_n_Sel_TrackMulti = 0;
+		using var game = Lobby("button138", "Bob");
+		using var other = new Copy("seconds 4", "tap image43", "tap button61", "frames 1", "tap button138", "frames 1",
+			"type textfield3 Alice", "select dropDownList2 2", "tap button141", "live 30 label227 Bob", "live 1", "quit");
+		game.Run("tap button142");
+		LiveUntil(game, () => Text("label227").Contains("Alice"), 30);
+		Assert.Equal("0. Alice (host) waiting\n1. Bob waiting\n", Text("label227"));
+		Assert.Equal(2, NetCoreWork.g_n_Sel_TrackMulti);
+
+		other.Finish();
+		LiveUntil(game, () => !iGUICode_ggs.root2.enabled, 10);
+		Assert.True(iGUICode_World.root1.enabled);
+		Assert.Equal(0, NetCoreWork.g_n_ServerDown);
 		Assert.Empty(Engine.Errors);
 	}
 
