@@ -129,7 +129,9 @@ public static class BattleScene
 		var bomb = new GameObject("ABomb", typeof(MeshRenderer), typeof(Rigidbody), typeof(SphereCollider), typeof(ABomb), typeof(AudioSource), typeof(Time2Del));
 		bomb.rigidbody.velocity = new Vector3(0, -30, 0);
 		var script = bomb.GetComponent<ABomb>();
-		script.g_as_dropping = script.g_as_explo = bomb.audio;
+		script.g_as_dropping = bomb.audio;
+		script.g_as_explo = bomb.AddComponent<AudioSource>();
+		script.g_as_explo.clip = new AudioClip { name = "ABomb" };
 		script.g_obj_expo = Engine.Prefab("PreFab/Explosion");
 		return bomb;
 	}

@@ -36,7 +36,8 @@ public class ABomb : MonoBehaviour {
 
 		if( XML_DB.g_bLoad_Done == true && (int)XML_DB.g_lis_GV_I[13].nValue == 1 )
 		{
-			g_as_explo.Play();		
+			// The bomb is gone at the end of the frame, so the sound plays from its own object.
+			AudioSource.PlayClipAtPoint(g_as_explo.clip, transform.position);
 		}		
 	}
 
@@ -48,7 +49,7 @@ public class ABomb : MonoBehaviour {
 		
 		if( XML_DB.g_bLoad_Done == true && (int)XML_DB.g_lis_GV_I[13].nValue == 1 )
 		{
-			g_as_explo.Play();		
+			AudioSource.PlayClipAtPoint(g_as_explo.clip, transform.position);
 		}		
 	}
 }

@@ -11,6 +11,7 @@ public class WheelRot : MonoBehaviour {
 	void Start () {
 	
 		g_v3LastPos = Vector3.zero;
+		g_fLastY = this.transform.parent.rotation.eulerAngles.y;
 	}
 	
 	// Update is called once per frame
@@ -37,9 +38,9 @@ public class WheelRot : MonoBehaviour {
 		}
 		
 		//Calc Rot Y
-		float fRotY = 
-			this.transform.parent.rotation.eulerAngles.y - 
-				g_fLastY;
+		float fRotY = Mathf.DeltaAngle(
+			g_fLastY,
+				this.transform.parent.rotation.eulerAngles.y);
 		
 		
 		this.transform.rotation = 

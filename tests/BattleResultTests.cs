@@ -231,6 +231,9 @@ public class BattleResultTests
 		game.Run("frames 2");
 		Assert.True(other == null || other.g_nArmorDefend == armor - 150);
 		Assert.NotNull(GameObject.Find("Explosion(Clone)"));
+		// The bomb's explosion sound outlives the bomb.
+		var boom = Engine.Prefab("items/ABomb").GetComponent<ABomb>().g_as_explo.clip;
+		Assert.Contains(UnityEngine.Object.FindObjectsOfType(typeof(AudioSource)), a => ((AudioSource)a).clip == boom && ((AudioSource)a).isPlaying);
 		Assert.Empty(Engine.Errors);
 	}
 

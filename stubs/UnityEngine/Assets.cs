@@ -122,6 +122,15 @@ namespace UnityEngine
 		}
 		public void Stop() => playing = false;
 		public void Pause() => playing = false;
+		/// <summary>Plays the clip from a new object at the point, gone when the clip ends.</summary>
+		public static void PlayClipAtPoint(AudioClip clip, Vector3 position)
+		{
+			var go = new GameObject("One shot audio", typeof(AudioSource));
+			go.transform.position = position;
+			go.audio.clip = clip;
+			go.audio.Play();
+			Destroy(go, clip.length);
+		}
 	}
 
 	public class AudioListener : Behaviour
