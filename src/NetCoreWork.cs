@@ -312,9 +312,11 @@ public class NetCoreWork : MonoBehaviour
     {
         byte[] buffer = udp_client.EndReceive(ar, ref remote_end);
 
-        server_ip = remote_end.Address.ToString();
+        string ip = remote_end.Address.ToString();
 
-        g_str_Msg0 += "Server: " + server_ip + "\n";
+        // The address goes last: MakeConnection appends to g_str_Msg0 once it sees it.
+        g_str_Msg0 += "Server: " + ip + "\n";
+        server_ip = ip;
     }
 
     //------------------------------------
