@@ -1083,7 +1083,7 @@ public partial class XML_DB : MonoBehaviour {
 		*/
 		if(nAdvID == 0 || nAdvID == 3)//ARHD
 		{
-			switch(g_n_PlatformID)
+			switch(nPlatform)
 			{			
 				case 0://AOS
 					Application.OpenURL("https://play.google.com/store/apps/details?id=com.wellador.armoredcarhd");

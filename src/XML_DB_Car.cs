@@ -18,7 +18,7 @@ public partial class XML_DB : MonoBehaviour
 		+g_lis_Car[0].Speed+"#"
 		+g_lis_Car[0].Acc+"#"
 		+g_lis_Car[0].Control+"#"
-		+g_lis_Car[0].fHeadPoint+"#"
+		+g_lis_Car[0].fHeadPoint.ToString(System.Globalization.CultureInfo.InvariantCulture)+"#"
 		+g_lis_Car[0].PreFabName+"#"
 		+g_lis_Car[0].nam_eng+"#"
 		+g_lis_Car[0].nam_big5+"#"
@@ -43,7 +43,7 @@ public partial class XML_DB : MonoBehaviour
 			+g_lis_Car[i].Speed+"#"
 			+g_lis_Car[i].Acc+"#"
 			+g_lis_Car[i].Control+"#"
-			+g_lis_Car[i].fHeadPoint+"#"
+			+g_lis_Car[i].fHeadPoint.ToString(System.Globalization.CultureInfo.InvariantCulture)+"#"
 			+g_lis_Car[i].PreFabName+"#"
 			+g_lis_Car[i].nam_eng+"#"
 			+g_lis_Car[i].nam_big5+"#"
@@ -85,9 +85,9 @@ public partial class XML_DB : MonoBehaviour
 				dCar.Speed   = int.Parse(arr_str[4+(17*i)]);			
 				dCar.Acc = int.Parse(arr_str[5+(17*i)]);
 				dCar.Control = int.Parse(arr_str[6+(17*i)]);
-				// This parse uses the current culture, so fHeadPoint must have been written under
-				// one with the same decimal mark.
-				dCar.fHeadPoint   = float.Parse(arr_str[7+(17*i)]);
+				// fHeadPoint is written and parsed with the invariant culture, so the bundled file reads
+				// the same on any device.
+				dCar.fHeadPoint   = float.Parse(arr_str[7+(17*i)], System.Globalization.CultureInfo.InvariantCulture);
 				dCar.PreFabName = arr_str[8+(17*i)];				
 				dCar.nam_eng = arr_str[9+(17*i)];
 				dCar.nam_big5 = arr_str[10+(17*i)];

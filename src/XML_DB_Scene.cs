@@ -18,7 +18,7 @@ public partial class XML_DB : MonoBehaviour
 		+g_lis_Scene[0].PrizeType1+"#"
 		+g_lis_Scene[0].PrizeType2+"#"
 		+g_lis_Scene[0].PosMapName+"#"
-		+g_lis_Scene[0].PosMapSizeW+"#"
+		+g_lis_Scene[0].PosMapSizeW.ToString(System.Globalization.CultureInfo.InvariantCulture)+"#"
 		+g_lis_Scene[0].AntiSODir+"#"
 		+g_lis_Scene[0].PriceT0+"#"
 		+g_lis_Scene[0].PriceT1+"#"
@@ -36,7 +36,7 @@ public partial class XML_DB : MonoBehaviour
 			g_lis_Scene[i].PrizeType1+"#"+
 			g_lis_Scene[i].PrizeType2+"#"+
 			g_lis_Scene[i].PosMapName+"#"+
-			g_lis_Scene[i].PosMapSizeW+"#"+
+			g_lis_Scene[i].PosMapSizeW.ToString(System.Globalization.CultureInfo.InvariantCulture)+"#"+
 			g_lis_Scene[i].AntiSODir+"#"+
 			g_lis_Scene[i].PriceT0+"#"+
 			g_lis_Scene[i].PriceT1+"#"+
@@ -74,8 +74,8 @@ public partial class XML_DB : MonoBehaviour
 				dScene.PrizeType1   = arr_str[5+(14*i)];
 				dScene.PrizeType2   = arr_str[6+(14*i)];
 				dScene.PosMapName   = arr_str[7+(14*i)];
-				// This parse uses the current culture, the same as the write side.
-				dScene.PosMapSizeW   = float.Parse(arr_str[8+(14*i)]);
+				// This parse uses the invariant culture, the same as the write side.
+				dScene.PosMapSizeW   = float.Parse(arr_str[8+(14*i)], System.Globalization.CultureInfo.InvariantCulture);
 				dScene.AntiSODir   = int.Parse(arr_str[9+(14*i)]);
 				dScene.PriceT0 = arr_str[10+(14*i)];
 				dScene.PriceT1 = arr_str[11+(14*i)];

@@ -10,7 +10,8 @@ public class gpic : MonoBehaviour
 {
 
     /// <summary>
-    /// nStatus flow: 1 or 11 queued, 3 or 13 loading, 8 downloaded, 18 loaded from disk.
+    /// nStatus flow: 1 or 11 queued, 3 or 13 loading (kept by a failed load, retried at the next launch), 8 downloaded,
+    /// 18 loaded from disk.
     /// </summary>
     public class clsGPData
     {
@@ -49,11 +50,11 @@ public class gpic : MonoBehaviour
 
 
             Texture2D TexTmp = new Texture2D(2, 2, TextureFormat.ARGB32, false);
-            www.LoadImageIntoTexture(TexTmp);
+            bool bDecoded = TexTmp.LoadImage(www.bytes);
 
             print("save texture 0");
             // Only a decoded image is kept and written; failed decodes leave the status unchanged.
-            if (TexTmp.texelSize.x > 0.0f)
+            if (bDecoded)
             {
                 print("save texture 1");
                 Tex2D_Pic = TexTmp;               
@@ -247,9 +248,9 @@ public class gpic : MonoBehaviour
         {
             if (gpic.g_lis_GPData[j].nVisible == 1)
             {
-                // Only entries that finished before reload again; missing files are downloaded
-                // afresh.
-                if (gpic.g_lis_GPData[j].nStatus == 8 || gpic.g_lis_GPData[j].nStatus == 18)
+                // Entries that finished, or were still loading when saved (a quit, a failed download),
+                // load again; missing files are downloaded afresh.
+                if (gpic.g_lis_GPData[j].nStatus == 8 || gpic.g_lis_GPData[j].nStatus == 18 || gpic.g_lis_GPData[j].nStatus == 3 || gpic.g_lis_GPData[j].nStatus == 13)
                 {
                     if (System.IO.File.Exists(Application.persistentDataPath + "/" + gpic.g_lis_GPData[j].strPicName + ".png") == true)
                     {

@@ -156,6 +156,20 @@ public class OnlineTests
 	}
 
 	[Fact]
+	public void A_promo_picture_whose_download_failed_is_fetched_at_the_next_start()
+	{
+		using var game = new TestGame();
+		WWW.ServerAddress = "http://127.0.0.1:1/";
+		game.ToMenu();
+		game.Run("seconds 4", "tap image43", "tap button61", "seconds 1");
+		Assert.All(gpic.g_lis_GPData, d => Assert.Equal(3, d.nStatus));
+
+		Again(game);
+		Assert.Equal(256, Image("image38")?.width);
+		Assert.All(gpic.g_lis_GPData, d => Assert.Equal(8, d.nStatus));
+	}
+
+	[Fact]
 	public void Offline_the_board_shows_its_error_image_and_backups_and_submits_fail()
 	{
 		Program.Offline = true;
