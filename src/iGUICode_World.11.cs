@@ -501,13 +501,13 @@ public partial class iGUICode_World : MonoBehaviour {
 		button100.setEnabled( true );
 		button101.setEnabled( true );
 		
-		// The previous/next buttons are limited to the range 0 to _max-1. Because of the else-if,
-		// when there is a single level (_max 1, _select 0) only button100 is disabled. On the
-		// overview (_select -1), both stay enabled.
+		// The previous/next buttons are limited to the range 0 to _max-1. With a single level
+		// (_max 1, _select 0) both are disabled.
 		int _max = XML_DB.Get_Max_CarDetail_Parts( _type );
 		if( _select == 0 ){
 			button100.setEnabled( false );
-		}else if( _select == _max - 1 ){
+		}
+		if( _select == _max - 1 ){
 			button101.setEnabled( false );			
 		}	
 	}

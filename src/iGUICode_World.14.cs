@@ -214,6 +214,7 @@ public partial class iGUICode_World : MonoBehaviour {
 		
 		if (_id_first == 0)
 		{
+			_sel_id = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Launcher;
 			_P = XML_DB.Get_WeaponDetail_Price(_id_first, _id_second, XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Launcher);
 			if (WeaponDetail_Buy_inner(_type, _P, XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Launcher))
 			{
@@ -226,6 +227,7 @@ public partial class iGUICode_World : MonoBehaviour {
 		{
 			if (_id_second == 0)
 			{
+				_sel_id = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_SRKM_Ground;
 				_P = XML_DB.Get_WeaponDetail_Price(_id_first, _id_second, XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_SRKM_Ground);
 				if (WeaponDetail_Buy_inner(_type, _P, XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_SRKM_Ground))
 				{
@@ -236,6 +238,7 @@ public partial class iGUICode_World : MonoBehaviour {
 			}
 			else if (_id_second == 1)
 			{
+				_sel_id = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_SRKM_Sky;
 				_P = XML_DB.Get_WeaponDetail_Price(_id_first, _id_second, XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_SRKM_Sky);
 				if (WeaponDetail_Buy_inner(_type, _P, XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_SRKM_Sky))
 				{
@@ -246,6 +249,7 @@ public partial class iGUICode_World : MonoBehaviour {
 			}
 			else if (_id_second == 2)
 			{
+				_sel_id = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_LRKM_Ground;
 				_P = XML_DB.Get_WeaponDetail_Price(_id_first, _id_second, XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_LRKM_Ground);
 				if (WeaponDetail_Buy_inner(_type, _P, XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_LRKM_Ground))
 				{
@@ -256,6 +260,7 @@ public partial class iGUICode_World : MonoBehaviour {
 			}
 			else if (_id_second == 3)
 			{
+				_sel_id = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_LRKM_Sky;
 				_P = XML_DB.Get_WeaponDetail_Price(_id_first, _id_second, XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_LRKM_Sky);
 				if (WeaponDetail_Buy_inner(_type, _P, XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_LRKM_Sky))
 				{
@@ -266,6 +271,7 @@ public partial class iGUICode_World : MonoBehaviour {
 			}
 			else if (_id_second == 4)
 			{
+				_sel_id = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_AntiM_Ground;
 				_P = XML_DB.Get_WeaponDetail_Price(_id_first, _id_second, XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_AntiM_Ground);
 				if (WeaponDetail_Buy_inner(_type, _P, XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_AntiM_Ground))
 				{
@@ -276,6 +282,7 @@ public partial class iGUICode_World : MonoBehaviour {
 			}				
 			else if (_id_second == 5)
 			{
+				_sel_id = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_AntiM_Sky;
 				_P = XML_DB.Get_WeaponDetail_Price(_id_first, _id_second, XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_AntiM_Sky);
 				if (WeaponDetail_Buy_inner(_type, _P, XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_AntiM_Sky))
 				{
@@ -287,6 +294,7 @@ public partial class iGUICode_World : MonoBehaviour {
 		}
 		else if (_id_first == 2)
 		{
+			_sel_id = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Gun;
 			_P = XML_DB.Get_WeaponDetail_Price(_id_first, _id_second, XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Gun);
 			if (WeaponDetail_Buy_inner(_type, _P, XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Gun))
 			{
@@ -297,6 +305,7 @@ public partial class iGUICode_World : MonoBehaviour {
 		}
 		else if (_id_first == 3)
 		{
+			_sel_id = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Mine;
 			_P = XML_DB.Get_WeaponDetail_Price(_id_first, _id_second, XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Mine);
 			if (WeaponDetail_Buy_inner(_type, _P, XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Mine))
 			{

@@ -62,6 +62,7 @@ public partial class iGUICode_World : MonoBehaviour {
         else {
             //Backup_fail
             label217.label.text = XML_Get_ITEM_Text("label217", 5);
+            button140.setEnabled(true);
         }
     }
 
@@ -109,6 +110,11 @@ public partial class iGUICode_World : MonoBehaviour {
                 label217.label.text = XML_Get_ITEM_Text("label217", 6);
             }        
 
+        }
+        else {
+            //Restore_fail
+            label217.label.text = XML_Get_ITEM_Text("label217", 6);
+            button141.setEnabled(true);
         }
     }
 

@@ -177,6 +177,13 @@ public class MenuShopTests
 		Assert.Equal(money - 500, GV(0));
 		Assert.Equal(0, GV(22));
 		Assert.True(XML_DB.WeaponDetail_Buy_Check(0, 2, 0, 1));
+
+		// The server takes coins back while the next gun is on screen: the buy fails and the gun stays shown.
+		game.Run("tap image235");
+		XML_DB.g_lis_GV_I[0].nValue = 0;
+		game.Run("tap button127");
+		Assert.Equal(1, car.nWD_L_Gun);
+		Assert.True(Widget("button127").enabled && Widget("image234").enabled);
 	}
 
 	[Fact]

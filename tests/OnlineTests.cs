@@ -124,7 +124,15 @@ public class OnlineTests
 		try
 		{
 			using var game = MenuTests.Menu();
+			// With the server out of reach, restore and backup fail and can be tried again.
+			HTTP.Request.ServerAddress = "http://127.0.0.1:1/";
 			game.Run("tap button65", "tap button141", "frames 1");
+			Assert.Equal("Restore failed.", Text("label217"));
+			game.Run("tap button140", "frames 1");
+			Assert.Equal("Backup failed.", Text("label217"));
+			HTTP.Request.ServerAddress = GameServer.Address;
+			Assert.True(Widget("button140").enabled && Widget("button141").enabled);
+			game.Run("tap button141", "frames 1");
 			Assert.Equal("Restore failed.", Text("label217"));
 
 			Again(game);
