@@ -107,15 +107,15 @@ public class Commands
 	/// closed on the way back); close shuts an interstitial.</summary>
 	void Ad(string action, float seconds)
 	{
-		var ad = AdSdk.Ad.Showing;
+		var ad = GoogleMobileAds.Api.Ad.Showing;
 		if (ad == null) { output.WriteLine("no ad on the screen"); return; }
 		if (action == "click")
 		{
 			ad.Click();
 			Engine.Background(seconds);
-			if (ad is AdSdk.InterstitialAd) ad.Close();
+			if (ad is GoogleMobileAds.Api.InterstitialAd) ad.Close();
 		}
-		else if (action == "close" && ad is AdSdk.InterstitialAd) ad.Close();
+		else if (action == "close" && ad is GoogleMobileAds.Api.InterstitialAd) ad.Close();
 		else output.WriteLine("ad click SECONDS | ad close");
 	}
 

@@ -39,7 +39,7 @@ public static class Program
 		CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 		Engine.Reset();
 		iGUI.iGUIBinder.Elements.Clear();
-		AdSdk.Ad.Reset();
+		GoogleMobileAds.Api.Ad.Reset();
 		ResetStatics();
 		Application.persistentDataPath = dataPath;
 		Application.internetReachability = Offline ? NetworkReachability.NotReachable : NetworkReachability.ReachableViaLocalAreaNetwork;

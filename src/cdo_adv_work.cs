@@ -1,5 +1,5 @@
 using UnityEngine;
-using AdSdk;
+using GoogleMobileAds.Api;
 
 /// <summary>
 /// The game's ad wrapper: a banner and an interstitial over the ad SDK. Callers poll its static state.

@@ -1,5 +1,5 @@
 using UnityEngine;
-using SignIn;
+using Facebook;
 
 /// <summary>
 /// The game's Facebook wrapper over the sign-in SDK: the user's id, sharing a story about the game and posting a
@@ -20,13 +20,13 @@ public class cdo_fb_work {
 	//Signs the user in if nobody is, and takes the user's id.
 	public static void Act_LoadUserData()
 	{
-		if (!Social.IsLoggedIn)
+		if (!FB.IsLoggedIn)
 		{
-			Social.LogIn(bOK => g_n_loginFail = bOK ? 0 : 1);
+			FB.LogIn(bOK => g_n_loginFail = bOK ? 0 : 1);
 		}
-		if (Social.IsLoggedIn)
+		if (FB.IsLoggedIn)
 		{
-			g_str_User_ID = Social.UserId;
+			g_str_User_ID = FB.UserId;
 		}
 	}
 
@@ -37,12 +37,12 @@ public class cdo_fb_work {
 
 	public static string Act_Get_ID()
 	{
-		return Social.IsLoggedIn ? Social.UserId : string.Empty;
+		return FB.IsLoggedIn ? FB.UserId : string.Empty;
 	}
 
 	public static void Act_Logout()
 	{
-		Social.LogOut();
+		FB.LogOut();
 		g_str_User_ID = string.Empty;
 	}
 
@@ -50,13 +50,13 @@ public class cdo_fb_work {
 	public static void ShareMessage(int nPlatformID)
 	{
 		Act_LoadUserData();
-		Social.ShareStory("Tank battle " + nPlatformID, bOK => { if (bOK) g_n_storypost = 1; });
+		FB.ShareStory("Tank battle " + nPlatformID, bOK => { if (bOK) g_n_storypost = 1; });
 	}
 
 	public static void Act_Post_Image(Texture2D tex)
 	{
 		Act_LoadUserData();
-		Social.PostPicture(tex != null ? tex.EncodeToPNG() : null, "Tank battle", bOK =>
+		FB.PostPicture(tex != null ? tex.EncodeToPNG() : null, "Tank battle", bOK =>
 		{
 			if (bOK)
 			{

@@ -120,7 +120,7 @@ public class OnlineTests
 	[Fact]
 	public void Cloud_restore_brings_back_the_progress_backed_up_under_the_signed_in_account()
 	{
-		SignIn.Social.DeviceAccount = "2" + Guid.NewGuid().ToString("N");
+		Facebook.FB.DeviceAccount = "2" + Guid.NewGuid().ToString("N");
 		try
 		{
 			using var game = MenuTests.Menu();
@@ -144,7 +144,7 @@ public class OnlineTests
 			Assert.Equal("Restore complete!", Text("label217"));
 			Assert.Equal(money, GV(0));
 		}
-		finally { SignIn.Social.DeviceAccount = "100000000000001"; }
+		finally { Facebook.FB.DeviceAccount = "100000000000001"; }
 	}
 
 	[Fact]

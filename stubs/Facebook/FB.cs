@@ -1,11 +1,11 @@
-// Stand-in for the social sign-in SDK (Facebook) behind the game's own wrapper cdo_fb_work: no service is reached.
-// Nobody is signed in until the game asks the user to sign in; then the device's account (DeviceAccount) signs in
-// at once. A story share or a picture post by a signed-in user completes at once.
+// Stand-in for the Facebook SDK (namespace Facebook, class FB) behind the game's own wrapper cdo_fb_work: no
+// service is reached. Nobody is signed in until the game asks the user to sign in; then the device's account
+// (DeviceAccount) signs in at once. A story share or a picture post by a signed-in user completes at once.
 using System;
 
-namespace SignIn
+namespace Facebook
 {
-	public static class Social
+	public static class FB
 	{
 		/// <summary>The id of the account on this device.</summary>
 		public static string DeviceAccount = "100000000000001";

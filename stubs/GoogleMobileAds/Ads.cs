@@ -1,10 +1,10 @@
-// Stand-in for the mobile ad SDK that the game's own ad wrapper (cdo_adv_work) drives: banner and interstitial ads
-// that load at once and show nothing. No ad service is reached. The device's user is played by the host: Ad.Showing
-// is the ad on the screen, Click() is the user tapping it (its page opens outside the app), Close() the user
-// closing an interstitial.
+// Stand-in for the Google Mobile Ads SDK (namespace GoogleMobileAds.Api) that the game's own ad wrapper
+// (cdo_adv_work) drives: banner and interstitial ads that load at once and show nothing. No ad service is reached.
+// The device's user is played by the host: Ad.Showing is the ad on the screen, Click() is the user tapping it (its
+// page opens outside the app), Close() the user closing an interstitial.
 using System;
 
-namespace AdSdk
+namespace GoogleMobileAds.Api
 {
 	public class Ad
 	{
