@@ -1188,13 +1188,9 @@ public class iGUICode_Scence0 : MonoBehaviour
     }
     XML_DB.g_lis_GV_I[11].nValue = (ObscuredInt)0; //from camera view
 
-    GameObject carObj;
     int i;
-    string[] strArr, strArr2;
-    int nTmpC;
+    string[] strArr;
     int nSceneID = gDat_Battle.g_s_nSceneID;
-    int nV1, nV2;
-    int nTmpScene;
     int nCarID = 0;
     int nCarIdx = 0;
     string strPosKey = "none";
@@ -1245,7 +1241,6 @@ public class iGUICode_Scence0 : MonoBehaviour
           }
 
           Quaternion xRrotation = Quaternion.Euler(vTreRotate);
-          int nSceneID2 = gDat_Battle.g_s_nSceneID;
           vTrePos.y += 1;
 
           // strEquip must hold at least 12 underscore-separated integers: car id, then barrel,
@@ -1262,7 +1257,6 @@ public class iGUICode_Scence0 : MonoBehaviour
           gobjs_Car[nCarIdx].name = gobjs_Car[nCarIdx].name + "ID" + i.ToString() + "_";
           NetCoreWork.g_lis_RoomMemeber[i].g_obj = gobjs_Car[nCarIdx];
 
-          int n;
           Tank_AI tankAi = gobjs_Car[nCarIdx].GetComponent<Tank_AI>();
           // The nav and create ids use the spawn order, not the room slot. Minimap code looks
           // members up by room slot instead.
@@ -1362,8 +1356,6 @@ public class iGUICode_Scence0 : MonoBehaviour
 
     GameObject carObj;
     int i;
-    string[] StrArr, strArr2;
-    int nTmpC;
     int nSceneID = gDat_Battle.g_s_nSceneID;
 
     // Modes 2 and 3 run alone or with one other tank. Auto-run forces 2 tanks. Mode 1 then
@@ -1410,7 +1402,6 @@ public class iGUICode_Scence0 : MonoBehaviour
           rotate.y = carObj.transform.eulerAngles.y;
         }
         Quaternion xRrotation = Quaternion.Euler(rotate);
-        int nSceneID2 = gDat_Battle.g_s_nSceneID;
         pos.y += 1;
         int nCarId;
         if (i == 0)
@@ -1438,7 +1429,6 @@ public class iGUICode_Scence0 : MonoBehaviour
           gobjs_Car[i].name += "Player";
         }
 
-        int n;
         Tank_AI tankAi = gobjs_Car[i].GetComponent<Tank_AI>();
         tankAi.g_n_NavCubeID = i;
         tankAi.g_n_CreateID = i;
@@ -1658,11 +1648,6 @@ public class iGUICode_Scence0 : MonoBehaviour
 
 
 
-    // The scale values computed here are not used later in this method.
-    float fTmp = Screen.width / 800.0f;
-    float fTmpMarginX = (72 + 18) * Screen.width / 800.0f;
-
-    fTmp = (1.0f + (0.5f * ((float)Screen.width - 800.0f) / 480.0f));
     gobjs_Car = new GameObject[7];
 
     button11.label.text = XML_DB.g_lis_GV_I[1].nValue.ToString();
@@ -2458,9 +2443,7 @@ public class iGUICode_Scence0 : MonoBehaviour
     int nDis1 = (_nTime - (nDisMin * 60 * 100)) / 100;
     int nDis2 = (_nTime - (nDisMin * 60 * 100) - nDis1 * 100) % 100;
 
-    string strTmpS = string.Format("{0:0}:{1:00}:{2:00}", nDisMin, nDis1, nDis2);
-
-    return strTmpS;
+    return string.Format("{0:0}:{1:00}:{2:00}", nDisMin, nDis1, nDis2);
   }
 
   //*****************************************************
@@ -2561,13 +2544,10 @@ public class iGUICode_Scence0 : MonoBehaviour
     #endregion
 
 
-    string strLang = "ENG";
-
     #region "Best Time Result"
     string strTmp;
     string[] strArr;
     int nGolNum;
-    int nTg;
     int nTmpLevel;
     int nTmp;
 
@@ -2575,7 +2555,6 @@ public class iGUICode_Scence0 : MonoBehaviour
 
 
     int nScore, nScore2;
-    int nScore3;
 
 
     //*Kill All Tank GoHome!
@@ -2615,10 +2594,6 @@ public class iGUICode_Scence0 : MonoBehaviour
       nAT = g_scpt_PlayerAI.g_nArmorDefend;
 
       label20.label.text = XML_Get_ITEM_Text("label20", 0) + "\n" + nKT + "\n" + XML_Get_ITEM_Text("label20", 1) + "\n" + nRT + "\n" + XML_Get_ITEM_Text("label20", 2) + "\n" + nAT + "\n";
-      // Unused here. The shown bonus is applied through nScore below: 5% per scene index, with
-      // index 0 for the first level.
-      float fMultiplier = (100 + 5 * nTmp) / 100.0f;
-
       // Win score weights: 1000 per required kill, 20 per remaining second, 10 per remaining armor
       // point. Example: 3 kills, 40 s, 50 armor gives 3000 + 800 + 500 = 4300.
       nKT *= 1000;
@@ -2886,21 +2861,13 @@ public class iGUICode_Scence0 : MonoBehaviour
     #endregion
 
 
-    string strLang = "ENG";
-
     #region "Best Time Result"
-    string strTmp;
-    string[] strArr;
-    int nGolNum;
-    int nTg;
-    int nTmpLevel;
     int nTmp;
 
-    int nKT, nRT, nAT;
+    int nKT, nAT;
 
 
-    int nScore, nScore2;
-    int nScore3;
+    int nScore2;
 
 
     //*Mulit_Mode
@@ -2945,14 +2912,11 @@ public class iGUICode_Scence0 : MonoBehaviour
           nTmp = gDat_Battle.g_s_nSceneID; // scene id => 0 is [ 1 ]
 
           nKT = nTotalCar;
-          nRT = (int)g_f_BattleTime;
           nAT = g_scpt_PlayerAI.g_nArmorDefend;
 
           label20.label.text = XML_Get_ITEM_Text("label20", 0) + "\n" + nKT + "\n\n" + XML_Get_ITEM_Text("label20", 2) + "\n" + nAT + "\n";
-          float fMultiplier = (100 + 5 * nTmp) / 100.0f;
 
           nKT *= 1000;
-          nRT *= 20;
           nAT *= 10;
           label21.label.text = "\n" + nKT + "\n\n\n" + nAT;
 
@@ -2966,7 +2930,6 @@ public class iGUICode_Scence0 : MonoBehaviour
 
 
           #region "Normal Mode"
-          System.DateTime xTime = System.DateTime.Now;
           long lTmp = System.DateTime.Now.Ticks / System.TimeSpan.TicksPerSecond;
 
 
@@ -3148,10 +3111,10 @@ public class iGUICode_Scence0 : MonoBehaviour
     float fTmpP2 = 0.0f;
     // Reload ratio over a 3 second reload. The bar value is scaled by 1000. At 1.5 s remaining the
     // ratio is 0.5 and the colour is yellow.
-    float fTmpP = ((float)g_scpt_PlayerAI.g_fReloadTime / 3.0f);
+    float fTmpP = (g_scpt_PlayerAI.g_fReloadTime / 3.0f);
     if (g_scpt_PlayerAI.g_fReloadTime > 0)
     {
-      fTmpP2 = ((float)g_scpt_PlayerAI.g_fReloadTime / 3.0f) * 1000.0f;
+      fTmpP2 = (g_scpt_PlayerAI.g_fReloadTime / 3.0f) * 1000.0f;
       progressBar2.color.r = 1.0f;
       progressBar2.color.g = 0.0f;
       progressBar2.color.b = 0.0f;
@@ -3916,11 +3879,7 @@ public class iGUICode_Scence0 : MonoBehaviour
       return;
     }
 
-    bool bTouchJoystick = false;
     bool bTouchSteering_R = false;
-    bool bTouchSteering_R_Flap = false;
-    bool bTouchSteering_L = false;
-    bool bTouchSteering_L_Flap = false;
     bool bTouchCanon = false;
     bool bTouchBrake = false;
     bool bTouchSpeedUp = false;
@@ -3934,7 +3893,6 @@ public class iGUICode_Scence0 : MonoBehaviour
     bool bTouchZoomIn = false;
     bool bTouchZoomOut = false;
     bool bTouchViewChange = false;
-    bool bTouchView2Change = false;
 
 
     Rect imgTurnBtnStatus = image96.getAbsoluteRect();
@@ -3958,8 +3916,6 @@ public class iGUICode_Scence0 : MonoBehaviour
 
 
 
-    bool bTouchTilt = false;
-
     Vector2 v2TmpPos = rectJoystick_Canon_Btn.position;
     foreach (Touch tmpTouch in Input.touches)
     {
@@ -3980,8 +3936,8 @@ public class iGUICode_Scence0 : MonoBehaviour
         // Touch is normalized against the pad centre to [-1, 1] on each axis. Y is flipped because
         // touch Y was already turned into top-down GUI space. Example: a touch at the right edge
         // gives x = 1.
-        g_v2_DeltaTouch.x = (float)(v3Touch.x - imgTurnBtnStatus.x - imgTurnBtnStatus.width / 2f) / (imgTurnBtnStatus.width / 2f);
-        g_v2_DeltaTouch.y = (float)(v3Touch.y - imgTurnBtnStatus.y - imgTurnBtnStatus.height / 2f) / (imgTurnBtnStatus.height / 2f) * -1;
+        g_v2_DeltaTouch.x = (v3Touch.x - imgTurnBtnStatus.x - imgTurnBtnStatus.width / 2f) / (imgTurnBtnStatus.width / 2f);
+        g_v2_DeltaTouch.y = (v3Touch.y - imgTurnBtnStatus.y - imgTurnBtnStatus.height / 2f) / (imgTurnBtnStatus.height / 2f) * -1;
       }
       if (image3.rect.Contains(v3Touch))
       {
@@ -3990,8 +3946,8 @@ public class iGUICode_Scence0 : MonoBehaviour
         v2TmpPos.x = v3Touch.x - rectJoystick2_Canon.width / 2.0f;
         v2TmpPos.y = v3Touch.y - rectJoystick2_Canon.height / 2.0f;
 
-        v2DeltaTouch.x = (float)(v3Touch.x - rectJoystick_Canon_Btn.x - rectJoystick_Canon_Btn.width / 2f) / (rectJoystick_Canon_Btn.width / 2f);
-        v2DeltaTouch.y = (float)(v3Touch.y - rectJoystick_Canon_Btn.y - rectJoystick_Canon_Btn.height / 2f) / (rectJoystick_Canon_Btn.height / 2f) * -1;
+        v2DeltaTouch.x = (v3Touch.x - rectJoystick_Canon_Btn.x - rectJoystick_Canon_Btn.width / 2f) / (rectJoystick_Canon_Btn.width / 2f);
+        v2DeltaTouch.y = (v3Touch.y - rectJoystick_Canon_Btn.y - rectJoystick_Canon_Btn.height / 2f) / (rectJoystick_Canon_Btn.height / 2f) * -1;
       }
 
 
@@ -4035,10 +3991,6 @@ public class iGUICode_Scence0 : MonoBehaviour
       if (image42.rect.Contains(v3Touch))
       {
         bTouchItemHealth = true;
-      }
-      if (image79.rect.Contains(v3Touch))
-      {
-        bTouchView2Change = true;
       }
       if (image58.rect.Contains(v3Touch))
       {
@@ -4948,15 +4900,7 @@ public class iGUICode_Scence0 : MonoBehaviour
   {
     GameObject carObj;
 
-    string[] StrArr, strArr2;
-    int nTmpC;
-
-
-    int nSceneID = gDat_Battle.g_s_nSceneID;
-
     int i;
-    int nTmp = 0;
-    int nTmp2 = 0;
     int nCarId;
     i = 0;
     // Throws if no object is tagged Pos0. The new tank spawns there raised by 1.
@@ -4964,7 +4908,6 @@ public class iGUICode_Scence0 : MonoBehaviour
     Vector3 pos = carObj.transform.position;
     Vector3 rotate = new Vector3(0, carObj.transform.eulerAngles.y, 0);
     Quaternion xRrotation = Quaternion.Euler(rotate);
-    int nSceneID2 = gDat_Battle.g_s_nSceneID;
     pos.y += 1;
     nCarId = g_nCarSel;
 
