@@ -8,10 +8,10 @@ public partial class iGUICode_World : MonoBehaviour{
 	/// others.
 	/// </summary>
 	void Car_Action(string _actType, string _PriceType){
-		if(((ObscuredString)_actType)==((ObscuredString)XML_DB.g_lis_BaseValue_S[79].sValue)){
+		if(((ObscuredString)_actType)==XML_DB.g_lis_BaseValue_S[79].sValue){
 			string s_hand = XML_Get_ITEM_Text("button66",0);
 			string[] sArr_pasePrice;
-			if(((ObscuredString)_PriceType)==((ObscuredString)XML_DB.g_lis_BaseValue_S[181].sValue)){
+			if(((ObscuredString)_PriceType)==XML_DB.g_lis_BaseValue_S[181].sValue){
 				string sPrice = XML_DB.g_lis_Car[(int)XML_DB.g_lis_GV_I[33].nValue].PriceT0;
 				// PriceT0 holds three '_'-separated integers, charged against GV_I[0], GV_I[22]
 				// and GV_I[23] in that order. For example, "500_20_3" shows "$500", then
@@ -20,27 +20,27 @@ public partial class iGUICode_World : MonoBehaviour{
 				sArr_pasePrice = sPrice.Split('_');
 				button66.label.text = s_hand+" $"+sArr_pasePrice[0]+XML_DB.g_lis_BaseValue_S[70].sValue+sArr_pasePrice[1]+" FBs: "+sArr_pasePrice[2];
 			}
-			else if(((ObscuredString)_PriceType)==((ObscuredString)XML_DB.g_lis_BaseValue_S[182].sValue)){
+			else if(((ObscuredString)_PriceType)==XML_DB.g_lis_BaseValue_S[182].sValue){
 				string sPrice = XML_DB.g_lis_Car[(int)XML_DB.g_lis_GV_I[33].nValue].PriceT1;
 				// PriceT1 holds two parts, charged against GV_I[0] and GV_I[22], for example
 				// "800_5".
 				sArr_pasePrice = sPrice.Split('_');
 				button67.label.text = s_hand+" $"+sArr_pasePrice[0]+XML_DB.g_lis_BaseValue_S[70].sValue+sArr_pasePrice[1];
 			}
-			else if(((ObscuredString)_PriceType)==((ObscuredString)XML_DB.g_lis_BaseValue_S[183].sValue)){
+			else if(((ObscuredString)_PriceType)==XML_DB.g_lis_BaseValue_S[183].sValue){
 				button67.label.text = s_hand+" $"+XML_DB.g_lis_Car[(int)XML_DB.g_lis_GV_I[33].nValue].Price.ToString();
 			}
-			else if(((ObscuredString)_PriceType)==((ObscuredString)XML_DB.g_lis_BaseValue_S[80].sValue)){
+			else if(((ObscuredString)_PriceType)==XML_DB.g_lis_BaseValue_S[80].sValue){
 				button66.label.text = s_hand+" "+XML_DB.g_lis_Car[(int)XML_DB.g_lis_GV_I[33].nValue].Price.ToString("c0");
 			}
-			else if(((ObscuredString)_PriceType)==((ObscuredString)XML_DB.g_lis_BaseValue_S[81].sValue)){
+			else if(((ObscuredString)_PriceType)==XML_DB.g_lis_BaseValue_S[81].sValue){
 				// Price_PLAY also holds two parts. The first is parsed so it can be shown with
 				// "c0", a culture-dependent currency format with no decimals; under en-US, 1500
 				// shows as "$1,500". A non-numeric part makes int.Parse throw FormatException.
 				string sPrice = XML_DB.g_lis_Car[(int)XML_DB.g_lis_GV_I[33].nValue].Price_PLAY;
 				sArr_pasePrice = sPrice.Split('_');
 				int iPrice=int.Parse(sArr_pasePrice[0]);
-				button67.label.text = s_hand+" "+((int)iPrice).ToString("c0")+XML_DB.g_lis_BaseValue_S[70].sValue+sArr_pasePrice[1];
+				button67.label.text = s_hand+" "+iPrice.ToString("c0")+XML_DB.g_lis_BaseValue_S[70].sValue+sArr_pasePrice[1];
 			}
 			// The car's state has three cases. nLock 0 means owned, and all purchase controls go
 			// off. nLock 1 with EnB 1 leaves only button31 on. nLock 1 with EnB 0 is the buyable
@@ -68,18 +68,18 @@ public partial class iGUICode_World : MonoBehaviour{
 				if(!g_b_Hide_Add_Button){
 					button32.setEnabled(true);
 				}
-				if(((ObscuredString)_PriceType)==((ObscuredString)XML_DB.g_lis_BaseValue_S[80].sValue)){
+				if(((ObscuredString)_PriceType)==XML_DB.g_lis_BaseValue_S[80].sValue){
 					button66.setEnabled(true);
 					// The button is shown but stays passive until GV_I[0] covers the price. A
 					// price of 0 or less keeps it passive, so an item with no positive price can't
 					// be bought from here.
 					button66.passive=true;
-					if(((ObscuredInt)XML_DB.g_lis_GV_I[0].nValue)>=((ObscuredInt)XML_DB.g_lis_Car[(int)XML_DB.g_lis_GV_I[33].nValue].Price) &&
+					if(XML_DB.g_lis_GV_I[0].nValue>=XML_DB.g_lis_Car[(int)XML_DB.g_lis_GV_I[33].nValue].Price &&
 					   XML_DB.g_lis_Car[(int)XML_DB.g_lis_GV_I[33].nValue].Price>0){
 						button66.passive=false;
 					}
 				}
-				if(((ObscuredString)_PriceType)==((ObscuredString)XML_DB.g_lis_BaseValue_S[81].sValue)){
+				if(((ObscuredString)_PriceType)==XML_DB.g_lis_BaseValue_S[81].sValue){
 					// The button is set passive before it is enabled, so it never accepts input
 					// before the affordability check below.
 					button67.passive=true;
@@ -89,19 +89,19 @@ public partial class iGUICode_World : MonoBehaviour{
 					sArr_pasePrice = sPrice.Split('_');
 					int iPrice=int.Parse(sArr_pasePrice[0]);
 					int iPrice2=int.Parse(sArr_pasePrice[1]);
-					if(((ObscuredInt)XML_DB.g_lis_GV_I[0].nValue)>=((ObscuredInt)iPrice) &&
-					   ((ObscuredInt)XML_DB.g_lis_GV_I[22].nValue)>=((ObscuredInt)iPrice2) && iPrice>0){
+					if(XML_DB.g_lis_GV_I[0].nValue>=((ObscuredInt)iPrice) &&
+					   XML_DB.g_lis_GV_I[22].nValue>=((ObscuredInt)iPrice2) && iPrice>0){
 						button67.passive=false;
 						// Once the item is affordable, label122 follows button66's enabled state.
 						// If it isn't affordable, label122 keeps the enabled state set above.
-						if(((iGUI.iGUIElement)button66).enabled){
+						if(button66.enabled){
 							label122.setEnabled(true);
 						}else{
 							label122.setEnabled(false);
 						}
 					}
 				}
-				if(((ObscuredString)_PriceType)==((ObscuredString)XML_DB.g_lis_BaseValue_S[181].sValue)){
+				if(((ObscuredString)_PriceType)==XML_DB.g_lis_BaseValue_S[181].sValue){
 					button66.setEnabled(true);
 					button66.passive=true;
 					string sPrice = XML_DB.g_lis_Car[(int)XML_DB.g_lis_GV_I[33].nValue].PriceT0;
@@ -109,13 +109,13 @@ public partial class iGUICode_World : MonoBehaviour{
 					int iPrice=int.Parse(sArr_pasePrice[0]);
 					int iPrice2=int.Parse(sArr_pasePrice[1]);
 					int iPrice3=int.Parse(sArr_pasePrice[2]);
-					if(((ObscuredInt)XML_DB.g_lis_GV_I[0].nValue)>=((ObscuredInt)iPrice) &&
-					   ((ObscuredInt)XML_DB.g_lis_GV_I[22].nValue)>=((ObscuredInt)iPrice2) &&
-					   ((ObscuredInt)XML_DB.g_lis_GV_I[23].nValue)>=((ObscuredInt)iPrice3) && iPrice>0){
+					if(XML_DB.g_lis_GV_I[0].nValue>=((ObscuredInt)iPrice) &&
+					   XML_DB.g_lis_GV_I[22].nValue>=((ObscuredInt)iPrice2) &&
+					   XML_DB.g_lis_GV_I[23].nValue>=((ObscuredInt)iPrice3) && iPrice>0){
 						button66.passive=false;
 					}
 				}
-				if(((ObscuredString)_PriceType)==((ObscuredString)XML_DB.g_lis_BaseValue_S[182].sValue)){
+				if(((ObscuredString)_PriceType)==XML_DB.g_lis_BaseValue_S[182].sValue){
 					button67.passive=true;
 					button67.setEnabled(true);
 					label122.setEnabled(true);
@@ -123,10 +123,10 @@ public partial class iGUICode_World : MonoBehaviour{
 					sArr_pasePrice = sPrice.Split('_');
 					int iPrice=int.Parse(sArr_pasePrice[0]);
 					int iPrice2=int.Parse(sArr_pasePrice[1]);
-					if(((ObscuredInt)XML_DB.g_lis_GV_I[0].nValue)>=((ObscuredInt)iPrice) &&
-					   ((ObscuredInt)XML_DB.g_lis_GV_I[22].nValue)>=((ObscuredInt)iPrice2) && iPrice>0){
+					if(XML_DB.g_lis_GV_I[0].nValue>=((ObscuredInt)iPrice) &&
+					   XML_DB.g_lis_GV_I[22].nValue>=((ObscuredInt)iPrice2) && iPrice>0){
 						button67.passive=false;
-						if(((iGUI.iGUIElement)button66).enabled){
+						if(button66.enabled){
 							label122.setEnabled(true);
 						}else{
 							label122.setEnabled(false);
@@ -135,7 +135,7 @@ public partial class iGUICode_World : MonoBehaviour{
 				}
 			}
 		}
-		if(((ObscuredString)_actType)==((ObscuredString)XML_DB.g_lis_BaseValue_S[114].sValue)){
+		if(((ObscuredString)_actType)==XML_DB.g_lis_BaseValue_S[114].sValue){
 			if(!g_b_Hide_Add_Button){
 				button32.setEnabled(true);
 			}
@@ -143,8 +143,8 @@ public partial class iGUICode_World : MonoBehaviour{
 				// The buy path checks the balances and the positive price again rather than
 				// relying on the button state. A request the player can't afford changes nothing;
 				// it only falls through to the refresh at the end.
-				if((((ObscuredString)_PriceType)==((ObscuredString)XML_DB.g_lis_BaseValue_S[80].sValue) &&
-					(((ObscuredInt)XML_DB.g_lis_GV_I[0].nValue))>=((ObscuredInt)XML_DB.g_lis_Car[(int)XML_DB.g_lis_GV_I[33].nValue].Price) &&
+				if((((ObscuredString)_PriceType)==XML_DB.g_lis_BaseValue_S[80].sValue &&
+					XML_DB.g_lis_GV_I[0].nValue>=XML_DB.g_lis_Car[(int)XML_DB.g_lis_GV_I[33].nValue].Price &&
 				   	XML_DB.g_lis_Car[(int)XML_DB.g_lis_GV_I[33].nValue].Price>0)){
 					// The deduction, the unlock, the counter and the save run only inside the
 					// passed balance check, so they are saved together.
@@ -155,13 +155,13 @@ public partial class iGUICode_World : MonoBehaviour{
 					XML_DB.GV_Save();	
 					RankInputShow(2);
 				}
-				if(((ObscuredString)_PriceType)==((ObscuredString)XML_DB.g_lis_BaseValue_S[81].sValue)){
+				if(((ObscuredString)_PriceType)==XML_DB.g_lis_BaseValue_S[81].sValue){
 					string sPrice = XML_DB.g_lis_Car[(int)XML_DB.g_lis_GV_I[33].nValue].Price_PLAY;
 					string[] sArr = sPrice.Split('_');
 					int iPrice=int.Parse(sArr[0]);
 					int iPrice2=int.Parse(sArr[1]);
-					if(((ObscuredInt)XML_DB.g_lis_GV_I[0].nValue)>=((ObscuredInt)iPrice) &&
-					   ((ObscuredInt)XML_DB.g_lis_GV_I[22].nValue)>=((ObscuredInt)iPrice2) && iPrice>0){
+					if(XML_DB.g_lis_GV_I[0].nValue>=((ObscuredInt)iPrice) &&
+					   XML_DB.g_lis_GV_I[22].nValue>=((ObscuredInt)iPrice2) && iPrice>0){
 						XML_DB.g_lis_GV_I[0].nValue-=iPrice;//花錢買車所以錢要扣掉
 						XML_DB.g_lis_GV_I[22].nValue-=iPrice2;//花錢買車所以陌葵錢要扣掉
 						XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nLock=0;
@@ -170,15 +170,15 @@ public partial class iGUICode_World : MonoBehaviour{
 						RankInputShow(2);
 					}
 				}
-				if(((ObscuredString)_PriceType)==((ObscuredString)XML_DB.g_lis_BaseValue_S[181].sValue)){
+				if(((ObscuredString)_PriceType)==XML_DB.g_lis_BaseValue_S[181].sValue){
 					string sPrice = XML_DB.g_lis_Car[(int)XML_DB.g_lis_GV_I[33].nValue].PriceT0;
 					string[] sArr = sPrice.Split('_');
 					int iPrice=int.Parse(sArr[0]);
 					int iPrice2=int.Parse(sArr[1]);
 					int iPrice3=int.Parse(sArr[2]);
-					if(((ObscuredInt)XML_DB.g_lis_GV_I[0].nValue)>=((ObscuredInt)iPrice) &&
-					   ((ObscuredInt)XML_DB.g_lis_GV_I[22].nValue)>=((ObscuredInt)iPrice2) &&
-					   ((ObscuredInt)XML_DB.g_lis_GV_I[23].nValue)>=((ObscuredInt)iPrice3) && iPrice>0){
+					if(XML_DB.g_lis_GV_I[0].nValue>=((ObscuredInt)iPrice) &&
+					   XML_DB.g_lis_GV_I[22].nValue>=((ObscuredInt)iPrice2) &&
+					   XML_DB.g_lis_GV_I[23].nValue>=((ObscuredInt)iPrice3) && iPrice>0){
 						XML_DB.g_lis_GV_I[0].nValue-=iPrice;//花錢買車所以錢要扣掉
 						XML_DB.g_lis_GV_I[22].nValue-=iPrice2;//花錢買車所以陌葵錢要扣掉
 						XML_DB.g_lis_GV_I[23].nValue-=iPrice3;//花錢買車所以飛馬布團要扣掉
@@ -188,13 +188,13 @@ public partial class iGUICode_World : MonoBehaviour{
 						RankInputShow(2);
 					}
 				}
-				if(((ObscuredString)_PriceType)==((ObscuredString)XML_DB.g_lis_BaseValue_S[182].sValue)){
+				if(((ObscuredString)_PriceType)==XML_DB.g_lis_BaseValue_S[182].sValue){
 					string sPrice = XML_DB.g_lis_Car[(int)XML_DB.g_lis_GV_I[33].nValue].PriceT1;
 					string[] sArr = sPrice.Split('_');
 					int iPrice=int.Parse(sArr[0]);
 					int iPrice2=int.Parse(sArr[1]);
-					if(((ObscuredInt)XML_DB.g_lis_GV_I[0].nValue)>=((ObscuredInt)iPrice) &&
-					   ((ObscuredInt)XML_DB.g_lis_GV_I[22].nValue)>=((ObscuredInt)iPrice2) && iPrice>0){
+					if(XML_DB.g_lis_GV_I[0].nValue>=((ObscuredInt)iPrice) &&
+					   XML_DB.g_lis_GV_I[22].nValue>=((ObscuredInt)iPrice2) && iPrice>0){
 						XML_DB.g_lis_GV_I[0].nValue-=iPrice;//花錢買車所以錢要扣掉
 						XML_DB.g_lis_GV_I[22].nValue-=iPrice2;//花錢買車所以陌葵錢要扣掉
 						XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nLock=0;
@@ -216,27 +216,27 @@ public partial class iGUICode_World : MonoBehaviour{
 	/// and button69. It adds the rule that the previous track must be open.
 	/// </summary>
 	void Scene_Action(string _actType, string _PriceType){
-		if(((ObscuredString)_actType)==((ObscuredString)XML_DB.g_lis_BaseValue_S[79].sValue)){
+		if(((ObscuredString)_actType)==XML_DB.g_lis_BaseValue_S[79].sValue){
 			string s_Button = XML_Get_ITEM_Text("button68",0);
 			string[] sArr_pasePrice;
-			if(((ObscuredString)_PriceType)==((ObscuredString)XML_DB.g_lis_BaseValue_S[181].sValue)){
-				string sPrice = ((ObscuredString)XML_DB.g_lis_Scene[(int)XML_DB.g_lis_GV_I[51].nValue].PriceT0);
+			if(((ObscuredString)_PriceType)==XML_DB.g_lis_BaseValue_S[181].sValue){
+				string sPrice = XML_DB.g_lis_Scene[(int)XML_DB.g_lis_GV_I[51].nValue].PriceT0;
 				sArr_pasePrice = sPrice.Split('_');
 				button68.label.text = s_Button+" $"+sArr_pasePrice[0]+XML_DB.g_lis_BaseValue_S[70].sValue+sArr_pasePrice[1]+" FBs: "+sArr_pasePrice[2];
 			}
-			else if(((ObscuredString)_PriceType)==((ObscuredString)XML_DB.g_lis_BaseValue_S[182].sValue)){
-				string sPrice = ((ObscuredString)XML_DB.g_lis_Scene[(int)XML_DB.g_lis_GV_I[51].nValue].PriceT1);
+			else if(((ObscuredString)_PriceType)==XML_DB.g_lis_BaseValue_S[182].sValue){
+				string sPrice = XML_DB.g_lis_Scene[(int)XML_DB.g_lis_GV_I[51].nValue].PriceT1;
 				sArr_pasePrice = sPrice.Split('_');
 				button69.label.text = s_Button+" $"+sArr_pasePrice[0]+XML_DB.g_lis_BaseValue_S[70].sValue+sArr_pasePrice[1];
 			}
-			else if(((ObscuredString)_PriceType)==((ObscuredString)XML_DB.g_lis_BaseValue_S[80].sValue)){
-				button68.label.text = s_Button+" "+((ObscuredInt)XML_DB.g_lis_Scene[(int)XML_DB.g_lis_GV_I[51].nValue].Price).ToString("c0");
+			else if(((ObscuredString)_PriceType)==XML_DB.g_lis_BaseValue_S[80].sValue){
+				button68.label.text = s_Button+" "+XML_DB.g_lis_Scene[(int)XML_DB.g_lis_GV_I[51].nValue].Price.ToString("c0");
 			}
-			else if(((ObscuredString)_PriceType)==((ObscuredString)XML_DB.g_lis_BaseValue_S[81].sValue)){
-				string sPrice = ((ObscuredString)XML_DB.g_lis_Scene[(int)XML_DB.g_lis_GV_I[51].nValue].Price_PLAY);
+			else if(((ObscuredString)_PriceType)==XML_DB.g_lis_BaseValue_S[81].sValue){
+				string sPrice = XML_DB.g_lis_Scene[(int)XML_DB.g_lis_GV_I[51].nValue].Price_PLAY;
 				sArr_pasePrice = sPrice.Split('_');
 				int iPrice=int.Parse(sArr_pasePrice[0]);
-				button69.label.text = s_Button+" "+((int)iPrice).ToString("c0")+XML_DB.g_lis_BaseValue_S[70].sValue+sArr_pasePrice[1];
+				button69.label.text = s_Button+" "+iPrice.ToString("c0")+XML_DB.g_lis_BaseValue_S[70].sValue+sArr_pasePrice[1];
 			}
 			// nLock 0 means the track is open. Purchase controls and label16 go off and button16
 			// comes on.
@@ -264,7 +264,7 @@ public partial class iGUICode_World : MonoBehaviour{
 			    ((ObscuredInt)XML_DB.g_lis_Scene[(int)XML_DB.g_lis_GV_I[51].nValue].EnB)==((ObscuredInt)0))){
 				button17.setEnabled(false);				
 				//檢查前面是否有開放
-				int INDEX_2 = ((ObscuredInt)XML_DB.g_lis_GV_I[51].nValue)-1;
+				int INDEX_2 = XML_DB.g_lis_GV_I[51].nValue-1;
 				bool b_Check_Predecessor_2=true;
 				
 				label16.setEnabled(false);
@@ -289,59 +289,59 @@ public partial class iGUICode_World : MonoBehaviour{
 						button18.setEnabled(true);
 					}
 					button16.setEnabled(false);//前置尋找沒有黑色鎖的狀態所以可以執行購買提示
-					if(((ObscuredString)_PriceType)==((ObscuredString)XML_DB.g_lis_BaseValue_S[80].sValue)){
+					if(((ObscuredString)_PriceType)==XML_DB.g_lis_BaseValue_S[80].sValue){
 						button68.setEnabled(true);
 						button68.passive=true;
-						if(((ObscuredInt)XML_DB.g_lis_GV_I[0].nValue)>=((ObscuredInt)XML_DB.g_lis_Scene[(int)XML_DB.g_lis_GV_I[51].nValue].Price)
+						if(XML_DB.g_lis_GV_I[0].nValue>=XML_DB.g_lis_Scene[(int)XML_DB.g_lis_GV_I[51].nValue].Price
 						   && XML_DB.g_lis_Scene[(int)XML_DB.g_lis_GV_I[51].nValue].Price>0){
 							button68.passive=false;
 						}
 					}
-					if(((ObscuredString)_PriceType)==((ObscuredString)XML_DB.g_lis_BaseValue_S[81].sValue)){
+					if(((ObscuredString)_PriceType)==XML_DB.g_lis_BaseValue_S[81].sValue){
 						button69.passive=true;
 						button69.setEnabled(true);
 						label123.setEnabled(true);
-						string sPrice = ((ObscuredString)XML_DB.g_lis_Scene[(int)XML_DB.g_lis_GV_I[51].nValue].Price_PLAY);
+						string sPrice = XML_DB.g_lis_Scene[(int)XML_DB.g_lis_GV_I[51].nValue].Price_PLAY;
 						sArr_pasePrice = sPrice.Split('_');
 						int iPrice=int.Parse(sArr_pasePrice[0]);
 						int iPrice2=int.Parse(sArr_pasePrice[1]);
-						if(((ObscuredInt)XML_DB.g_lis_GV_I[0].nValue)>=((ObscuredInt)iPrice) &&
-						   ((ObscuredInt)XML_DB.g_lis_GV_I[22].nValue)>=((ObscuredInt)iPrice2) && iPrice>0){
+						if(XML_DB.g_lis_GV_I[0].nValue>=((ObscuredInt)iPrice) &&
+						   XML_DB.g_lis_GV_I[22].nValue>=((ObscuredInt)iPrice2) && iPrice>0){
 							button69.passive=false;
-							if(((iGUI.iGUIElement)button68).enabled){
+							if(button68.enabled){
 								label123.setEnabled(true);
 							}else{
 								label123.setEnabled(false);
 							}
 						}
 					}
-					if(((ObscuredString)_PriceType)==((ObscuredString)XML_DB.g_lis_BaseValue_S[181].sValue)){
+					if(((ObscuredString)_PriceType)==XML_DB.g_lis_BaseValue_S[181].sValue){
 						button68.setEnabled(true);
 						button68.passive=true;
-						string sPrice = ((ObscuredString)XML_DB.g_lis_Scene[(int)XML_DB.g_lis_GV_I[51].nValue].PriceT0);
+						string sPrice = XML_DB.g_lis_Scene[(int)XML_DB.g_lis_GV_I[51].nValue].PriceT0;
 						sArr_pasePrice = sPrice.Split('_');
 						int iPrice=int.Parse(sArr_pasePrice[0]);
 						int iPrice2=int.Parse(sArr_pasePrice[1]);
 						int iPrice3=int.Parse(sArr_pasePrice[2]);
-						if(((ObscuredInt)XML_DB.g_lis_GV_I[0].nValue)>=((ObscuredInt)iPrice) &&
-						   ((ObscuredInt)XML_DB.g_lis_GV_I[22].nValue)>=((ObscuredInt)iPrice2) &&
-						   ((ObscuredInt)XML_DB.g_lis_GV_I[23].nValue)>=((ObscuredInt)iPrice3) && iPrice>0){
+						if(XML_DB.g_lis_GV_I[0].nValue>=((ObscuredInt)iPrice) &&
+						   XML_DB.g_lis_GV_I[22].nValue>=((ObscuredInt)iPrice2) &&
+						   XML_DB.g_lis_GV_I[23].nValue>=((ObscuredInt)iPrice3) && iPrice>0){
 							button68.passive=false;
 						}
 					}
-					if(((ObscuredString)_PriceType)==((ObscuredString)XML_DB.g_lis_BaseValue_S[182].sValue)){
+					if(((ObscuredString)_PriceType)==XML_DB.g_lis_BaseValue_S[182].sValue){
 						button69.passive=true;
 						button69.setEnabled(true);
 						label123.setEnabled(true);
-						string sPrice = ((ObscuredString)XML_DB.g_lis_Scene[(int)XML_DB.g_lis_GV_I[51].nValue].PriceT1);
+						string sPrice = XML_DB.g_lis_Scene[(int)XML_DB.g_lis_GV_I[51].nValue].PriceT1;
 						sArr_pasePrice = sPrice.Split('_');
 						int iPrice=int.Parse(sArr_pasePrice[0]);
 						int iPrice2=int.Parse(sArr_pasePrice[1]);
 
-						if(((ObscuredInt)XML_DB.g_lis_GV_I[0].nValue)>=((ObscuredInt)iPrice) &&
-						   ((ObscuredInt)XML_DB.g_lis_GV_I[22].nValue)>=((ObscuredInt)iPrice2) && iPrice>0){
+						if(XML_DB.g_lis_GV_I[0].nValue>=((ObscuredInt)iPrice) &&
+						   XML_DB.g_lis_GV_I[22].nValue>=((ObscuredInt)iPrice2) && iPrice>0){
 							button69.passive=false;
-							if(((iGUI.iGUIElement)button68).enabled){
+							if(button68.enabled){
 								label123.setEnabled(true);
 							}else{
 								label123.setEnabled(false);
@@ -353,13 +353,13 @@ public partial class iGUICode_World : MonoBehaviour{
 		}
 		// The buy only runs while this track still has nLock 1, so a second call after a purchase
 		// deducts nothing.
-		if(((ObscuredString)_actType)==((ObscuredString)XML_DB.g_lis_BaseValue_S[114].sValue) && 
+		if(((ObscuredString)_actType)==XML_DB.g_lis_BaseValue_S[114].sValue && 
 		   ((ObscuredInt)XML_DB.lis_SceneData[(int)XML_DB.g_lis_GV_I[51].nValue].nLock)==((ObscuredInt)1) ){
 			// Each price type has its own if, not else-if, but _PriceType matches at most one of
 			// them, so a call makes at most one purchase.
-			if((((ObscuredString)_PriceType)==((ObscuredString)XML_DB.g_lis_BaseValue_S[80].sValue) &&
-			    (((ObscuredInt)XML_DB.g_lis_GV_I[0].nValue))>=((ObscuredInt)XML_DB.g_lis_Scene[(int)XML_DB.g_lis_GV_I[51].nValue].Price) &&
-			    (((ObscuredInt)XML_DB.g_lis_Scene[(int)XML_DB.g_lis_GV_I[51].nValue].Price))>0) ){
+			if((((ObscuredString)_PriceType)==XML_DB.g_lis_BaseValue_S[80].sValue &&
+			    XML_DB.g_lis_GV_I[0].nValue>=XML_DB.g_lis_Scene[(int)XML_DB.g_lis_GV_I[51].nValue].Price &&
+			    XML_DB.g_lis_Scene[(int)XML_DB.g_lis_GV_I[51].nValue].Price>0) ){
 				XML_DB.g_lis_GV_I[0].nValue-=XML_DB.g_lis_Scene[(int)XML_DB.g_lis_GV_I[51].nValue].Price;//花錢買車所以錢要扣掉
 				XML_DB.lis_SceneData[(int)XML_DB.g_lis_GV_I[51].nValue].nLock=0;
 				XML_DB.g_lis_GV_I[30].nValue++;
@@ -369,13 +369,13 @@ public partial class iGUICode_World : MonoBehaviour{
 				XML_DB.GV_Save();	
 				RankInputShow(1);
 			}
-			if(((ObscuredString)_PriceType)==((ObscuredString)XML_DB.g_lis_BaseValue_S[81].sValue)){		
-				string sPrice = ((ObscuredString)XML_DB.g_lis_Scene[(int)XML_DB.g_lis_GV_I[51].nValue].Price_PLAY);
+			if(((ObscuredString)_PriceType)==XML_DB.g_lis_BaseValue_S[81].sValue){		
+				string sPrice = XML_DB.g_lis_Scene[(int)XML_DB.g_lis_GV_I[51].nValue].Price_PLAY;
 				string[] sArr = sPrice.Split('_');
 				int iPrice=int.Parse(sArr[0]);
 				int iPrice2=int.Parse(sArr[1]);
-				if(((ObscuredInt)XML_DB.g_lis_GV_I[0].nValue)>=((ObscuredInt)iPrice) &&
-				   ((ObscuredInt)XML_DB.g_lis_GV_I[22].nValue)>=((ObscuredInt)iPrice2) && iPrice>0){
+				if(XML_DB.g_lis_GV_I[0].nValue>=((ObscuredInt)iPrice) &&
+				   XML_DB.g_lis_GV_I[22].nValue>=((ObscuredInt)iPrice2) && iPrice>0){
 					XML_DB.g_lis_GV_I[0].nValue-=iPrice;//花錢買車所以錢要扣掉
 					XML_DB.g_lis_GV_I[22].nValue-=iPrice2;//花錢買車所以陌葵錢要扣掉
 					XML_DB.lis_SceneData[(int)XML_DB.g_lis_GV_I[51].nValue].nLock=0;
@@ -386,15 +386,15 @@ public partial class iGUICode_World : MonoBehaviour{
 				}
 			}
 			
-			if(((ObscuredString)_PriceType)==((ObscuredString)XML_DB.g_lis_BaseValue_S[181].sValue)){
-				string sPrice = ((ObscuredString)XML_DB.g_lis_Scene[(int)XML_DB.g_lis_GV_I[51].nValue].PriceT0);
+			if(((ObscuredString)_PriceType)==XML_DB.g_lis_BaseValue_S[181].sValue){
+				string sPrice = XML_DB.g_lis_Scene[(int)XML_DB.g_lis_GV_I[51].nValue].PriceT0;
 				string[] sArr = sPrice.Split('_');
 				int iPrice=int.Parse(sArr[0]);
 				int iPrice2=int.Parse(sArr[1]);
 				int iPrice3=int.Parse(sArr[2]);
-				if(((ObscuredInt)XML_DB.g_lis_GV_I[0].nValue)>=((ObscuredInt)iPrice) &&
-				   ((ObscuredInt)XML_DB.g_lis_GV_I[22].nValue)>=((ObscuredInt)iPrice2) &&
-				   ((ObscuredInt)XML_DB.g_lis_GV_I[23].nValue)>=((ObscuredInt)iPrice3) && iPrice>0){
+				if(XML_DB.g_lis_GV_I[0].nValue>=((ObscuredInt)iPrice) &&
+				   XML_DB.g_lis_GV_I[22].nValue>=((ObscuredInt)iPrice2) &&
+				   XML_DB.g_lis_GV_I[23].nValue>=((ObscuredInt)iPrice3) && iPrice>0){
 					XML_DB.g_lis_GV_I[0].nValue-=iPrice;//花錢買車所以錢要扣掉
 					XML_DB.g_lis_GV_I[22].nValue-=iPrice2;//花錢買車所以陌葵錢要扣掉
 					XML_DB.g_lis_GV_I[23].nValue-=iPrice3;//花錢買車所以飛馬布團要扣掉
@@ -405,13 +405,13 @@ public partial class iGUICode_World : MonoBehaviour{
 					RankInputShow(1);
 				}
 			}
-			if(((ObscuredString)_PriceType)==((ObscuredString)XML_DB.g_lis_BaseValue_S[182].sValue)){
-				string sPrice = ((ObscuredString)XML_DB.g_lis_Scene[(int)XML_DB.g_lis_GV_I[51].nValue].PriceT1);
+			if(((ObscuredString)_PriceType)==XML_DB.g_lis_BaseValue_S[182].sValue){
+				string sPrice = XML_DB.g_lis_Scene[(int)XML_DB.g_lis_GV_I[51].nValue].PriceT1;
 				string[] sArr = sPrice.Split('_');
 				int iPrice=int.Parse(sArr[0]);
 				int iPrice2=int.Parse(sArr[1]);
-				if(((ObscuredInt)XML_DB.g_lis_GV_I[0].nValue)>=((ObscuredInt)iPrice) &&
-				   ((ObscuredInt)XML_DB.g_lis_GV_I[22].nValue)>=((ObscuredInt)iPrice2) && iPrice>0){
+				if(XML_DB.g_lis_GV_I[0].nValue>=((ObscuredInt)iPrice) &&
+				   XML_DB.g_lis_GV_I[22].nValue>=((ObscuredInt)iPrice2) && iPrice>0){
 					XML_DB.g_lis_GV_I[0].nValue-=iPrice;//花錢買車所以錢要扣掉
 					XML_DB.g_lis_GV_I[22].nValue-=iPrice2;//花錢買車所以陌葵錢要扣掉
 					XML_DB.lis_SceneData[(int)XML_DB.g_lis_GV_I[51].nValue].nLock=0;

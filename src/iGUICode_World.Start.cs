@@ -390,7 +390,6 @@ public partial class iGUICode_World : MonoBehaviour
         XML_DB.g_lis_GV_I[0].nValue += _nValue;
         XML_DB.g_lis_GV_I[19].nValue += _nValue;
         XML_DB.g_lis_GV_I[26].nValue += _nValue;
-        int tmpMoney = (int)XML_DB.g_lis_GV_I[0].nValue;
 
         Update_Label_moeny_now();
         Update_RankShow_Total_Daily_Remain_Text();
@@ -677,7 +676,6 @@ public partial class iGUICode_World : MonoBehaviour
 
     private void sel_car()
     {
-        string tmpstr;
         int tmpSel = (int)XML_DB.g_lis_GV_I[33].nValue;
         image142.setEnabled(true);//sel-
         image143.setEnabled(true);//sel+
@@ -693,7 +691,6 @@ public partial class iGUICode_World : MonoBehaviour
             image143.setEnabled(false);
             image265.setEnabled(false);
         }
-        tmpstr = "car/car_c_0" + XML_DB.lis_CarData[tmpSel].nID.ToString();
 
         
         if (XML_DB.g_str_Lang == "BIG5")
@@ -708,8 +705,6 @@ public partial class iGUICode_World : MonoBehaviour
         {
             label47.label.text = XML_DB.g_lis_Car[tmpSel].nam_eng;
         }
-        int tmpValR = XML_DB.lis_CarData[tmpSel].nSpeed;
-        tmpstr = "car/star_" + XML_DB.lis_CarData[tmpSel].nAcc.ToString();
         if (XML_DB.lis_CarData[tmpSel].nLock == 1)
         {
             button30.setEnabled(false);

@@ -84,8 +84,6 @@ public partial class iGUICode_World : MonoBehaviour {
 			label37.label.text = sTail + ": " +  words[0];
 		}
 
-		int nAry;
-		nAry = XML_DB.lis_SceneData[nIdx].nID % 16;
 		b_n = "map/" + XML_DB.g_lis_Scene[nIdx].strMapView;
 		// Resources.Load returns null when no asset exists at "map/" plus strMapView, which leaves
 		// image115 without a texture.
@@ -488,9 +486,8 @@ public partial class iGUICode_World : MonoBehaviour {
 		
 		// nTrial 1 marks a track not yet revealed. It is set to 0 and saved, so this path runs
 		// only once per track.
-		if ((int) XML_DB.lis_SceneData[(int) XML_DB.g_lis_GV_I[51].nValue].nTrial == 1) {
+		if (XML_DB.lis_SceneData[(int) XML_DB.g_lis_GV_I[51].nValue].nTrial == 1) {
 			XML_DB.lis_SceneData[(int) XML_DB.g_lis_GV_I[51].nValue].nTrial = 0;
-			string sFname1 = (string) XML_DB.g_lis_BaseValue_S[16].sValue + XML_DB.g_lis_GV_I[51].nValue.ToString();
 			XML_DB.GV_Save();
 			
 			// Hide Button
@@ -618,8 +615,8 @@ public partial class iGUICode_World : MonoBehaviour {
 			image108.setEnabled(false); 
 			image262.setEnabled(false);
 		}
-		if ((int) XML_DB.g_lis_GV_I[51].nValue >= (int) XML_DB.lis_SceneData.Count - 1) {
-			XML_DB.g_lis_GV_I[51].nValue = (int) XML_DB.lis_SceneData.Count - 1;
+		if ((int) XML_DB.g_lis_GV_I[51].nValue >= XML_DB.lis_SceneData.Count - 1) {
+			XML_DB.g_lis_GV_I[51].nValue = XML_DB.lis_SceneData.Count - 1;
 			image109.setEnabled(false);
 			image263.setEnabled(false);
 		}
@@ -645,7 +642,7 @@ public partial class iGUICode_World : MonoBehaviour {
 		image262.setEnabled(true);
 		
 		// An index one short of Count is the last track, so the next arrows are hidden.
-		if ((((int) XML_DB.g_lis_GV_I[51].nValue + 1) >= (int) XML_DB.lis_SceneData.Count)) {
+		if ((((int) XML_DB.g_lis_GV_I[51].nValue + 1) >= XML_DB.lis_SceneData.Count)) {
 			image109.setEnabled(false);
 			image263.setEnabled(false);
 		}
