@@ -239,7 +239,7 @@ public partial class iGUICode_World : MonoBehaviour {
 		}
 		label132.label.text = nGet.ToString();
 		// The shown price is the count times 20000, formatted as currency with no decimals.
-		label134.label.text = ((int)(nGet*20000)).ToString("c0");
+		label134.label.text = (nGet*20000).ToString("c0");
 		label136.setEnabled(false);
 	}
 	
@@ -252,7 +252,7 @@ public partial class iGUICode_World : MonoBehaviour {
 			nGet = (int)XML_DB.g_lis_GV_I[23].nValue;
 		}
 		label132.label.text = nGet.ToString();
-		label134.label.text = ((int)(nGet*20000)).ToString("c0");
+		label134.label.text = (nGet*20000).ToString("c0");
 		label136.setEnabled(false);
 	}
 	
@@ -265,7 +265,7 @@ public partial class iGUICode_World : MonoBehaviour {
 			nGet = 0;
 		}
 		label132.label.text = nGet.ToString();
-		label134.label.text = ((int)(nGet*20000)).ToString("c0");
+		label134.label.text = (nGet*20000).ToString("c0");
 		label136.setEnabled(false);
 	}
 	
@@ -278,7 +278,7 @@ public partial class iGUICode_World : MonoBehaviour {
 			nGet = 0;
 		}
 		label132.label.text = nGet.ToString();
-		label134.label.text = ((int)(nGet*20000)).ToString("c0");
+		label134.label.text = (nGet*20000).ToString("c0");
 		label136.setEnabled(false);
 	}	
 	
@@ -311,7 +311,7 @@ public partial class iGUICode_World : MonoBehaviour {
 		nGet = (int)XML_DB.g_lis_GV_I[23].nValue;
 		
 		label132.label.text = nGet.ToString();
-		label134.label.text = ((int)(nGet*20000)).ToString("c0");
+		label134.label.text = (nGet*20000).ToString("c0");
 	}
 	
 	// 상점 닫기 
@@ -443,7 +443,7 @@ public partial class iGUICode_World : MonoBehaviour {
 		
 		int nGet = (int)XML_DB.g_lis_GV_I[23].nValue;
 		label132.label.text = nGet.ToString();
-		label134.label.text = ((int)(nGet*20000)).ToString("c0");
+		label134.label.text = (nGet*20000).ToString("c0");
 	}
 	
 	public void button86_ClickUp (iGUIButton caller){

@@ -333,7 +333,6 @@ public partial class iGUICode_World : MonoBehaviour {
 	IEnumerator PostOtherT3(int _nUID, string _Name
 	                        , int _nScenes ,int _nCars, int _nCoins, int _Adv, int _FB){
 		image203.setEnabled(false);
-		string _name = this.name;
 		string hash = Md5Sum(_nUID + XML_DB.g_lis_BaseValue_S[(int)(BaseValue_S.CheckKey)].sValue).ToLower();
 		WWWForm form = new WWWForm();
 		form.AddField(XML_DB.g_lis_BaseValue_S[(int)(BaseValue_S.PostAddCoins_UID)].sValue,_nUID);
@@ -380,7 +379,6 @@ public partial class iGUICode_World : MonoBehaviour {
 	IEnumerator PostIndiv(int _nUID, string _Name, string _Type, int _Total_Value, int _Daily_Value)
 	{
 		image203.setEnabled(false);
-		string _name = this.name;
 		string hash = Md5Sum(_nUID + XML_DB.g_lis_BaseValue_S[(int)(BaseValue_S.CheckKey)].sValue).ToLower();
 		WWWForm form = new WWWForm();
 		form.AddField(XML_DB.g_lis_BaseValue_S[(int)(BaseValue_S.PostAddCoins_UID)].sValue,_nUID);
@@ -453,7 +451,7 @@ public partial class iGUICode_World : MonoBehaviour {
 	}
 	
 	IEnumerator Post_GameInit() {
-		XML_DB.g_lis_GV_I[(int)GV_I.LastUpdateP0].nValue = (int)Get_Server_Time();
+		XML_DB.g_lis_GV_I[(int)GV_I.LastUpdateP0].nValue = Get_Server_Time();
 		WWWForm form = new WWWForm();
 		form.AddField(XML_DB.g_lis_BaseValue_S[(int)BaseValue_S.PostAddCoins_UDID].sValue, XML_DB.g_strUDID);
 		form.AddField(XML_DB.g_lis_BaseValue_S[(int)BaseValue_S.PostAddCoins_UID].sValue,(int)XML_DB.g_lis_GV_I[(int)GV_I.UID].nValue);
@@ -497,9 +495,7 @@ public partial class iGUICode_World : MonoBehaviour {
 			
 			long seconds = System.DateTime.Now.Ticks/System.TimeSpan.TicksPerSecond;
 			XML_DB.g_lis_GV_LG[(int)GV_LG.ServerTimeGap].lValue = long.Parse(arr[1]) - seconds;
-			int nSecInOneDay = int.Parse(arr[1]) % 86400;
-			int nHourNow = nSecInOneDay/3600;
-			int nSecNow = nSecInOneDay % 3600;
+			int.Parse(arr[1]);
 			
 			string strVerServer = arr[2];
 			if(NewVersionCome(g_str_PlatformVer, strVerServer) && !g_b_Hide_Ranking){

@@ -52,7 +52,6 @@ public partial class iGUICode_World : MonoBehaviour
 			// A trailing newline in the reply adds one extra empty element. Integer division by 3
 			// drops it, so 31 parts give 10 rows.
 			string[] arr = www.response.Text.Split( new[] { '\t' , '\n'} );
-			Rect rect = scrollView2.getAbsoluteRect();
 			g_rect_ScrollView2 = scrollView2.getAbsoluteRect();
 			
 			// lis_RankData must hold at least nCount entries, or the indexing below throws.
@@ -103,7 +102,6 @@ public partial class iGUICode_World : MonoBehaviour
 	/// lis_RankData must not hold more entries than the g_rank arrays.
 	/// </summary>
 	void Update_SV_Content(int _type )  {
-		iGUIElement[] objects = scrollView2.allItems;
 		
 		int nCarID ; 
 		
@@ -474,7 +472,6 @@ public partial class iGUICode_World : MonoBehaviour
 
 		XML_DB.SndEffect_Play(0);
 
-		string str1 = XML_Get_ITEM_Text("LB_T_56", 0);
 		label56.label.text = XML_DB.g_Rec_Name;
 		Update_RankShow_Total_Daily_Remain_Text();
 
@@ -536,7 +533,7 @@ public partial class iGUICode_World : MonoBehaviour
 		XML_DB.SndEffect_Play (0);
 		
 		// GV_I[50] records the chosen track group (1, 2 or 3) and is saved before leaving.
-		XML_DB.g_lis_GV_I[50].nValue = (int) 1 ;
+		XML_DB.g_lis_GV_I[50].nValue = 1 ;
 		
 		container6.setEnabled(false);		
 		container11.setEnabled(true);
@@ -549,7 +546,7 @@ public partial class iGUICode_World : MonoBehaviour
 		XML_DB.SndEffect_Play (0);
 		
 		
-		XML_DB.g_lis_GV_I[50].nValue = (int) 2 ;
+		XML_DB.g_lis_GV_I[50].nValue = 2 ;
 		
 		container6.setEnabled(false);		
 		container11.setEnabled(true);
@@ -562,7 +559,7 @@ public partial class iGUICode_World : MonoBehaviour
 	public void button14_ClickUp( iGUIButton caller ) {
 		XML_DB.SndEffect_Play (0);
 		
-		XML_DB.g_lis_GV_I[50].nValue =  (int) 3 ;
+		XML_DB.g_lis_GV_I[50].nValue =  3 ;
 		
 		container6.setEnabled(false);		
 		container11.setEnabled(true);
