@@ -12,7 +12,6 @@ public partial class iGUICode_World : MonoBehaviour {
 	void CarDetail_Display_FULL()
 	{				
 		string _scon = string.Empty;
-		string _stringline = string.Empty;
 		string[] _sspar;
 		
 		//目前設定
@@ -114,8 +113,6 @@ public partial class iGUICode_World : MonoBehaviour {
 				_B_Turret_att += int.Parse(_sspar[1]);
 			}
 		}
-		
-		_stringline = string.Empty;
 		
 		label5.label.text = XML_Get_ITEM_Text("label5",0) + ": " + _l_Turret_att;
 		if( _l_Turret_att > _B_Turret_att ){

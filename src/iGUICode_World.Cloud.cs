@@ -136,7 +136,7 @@ public partial class iGUICode_World : MonoBehaviour {
             }
             if (!g_b_Adv_Click_Done) {
                 if (cdo_adv_work.g_f_Time2ReloadInterAdv < 5.0f) {
-                    float f_T = 5.0f - (float)cdo_adv_work.g_f_Time2ReloadInterAdv;
+                    float f_T = 5.0f - cdo_adv_work.g_f_Time2ReloadInterAdv;
                     label218.label.text = XML_Get_ITEM_Text("label218", 3) + " (" + f_T.ToString("F0") + ")";
                     button143.setEnabled(false);
                 }

@@ -423,7 +423,7 @@ private void WeaponDetail_Select()
   public void button129_ClickUp(iGUI.iGUIButton caller)
   {
       XML_DB.SndEffect_Play(0);
-      ((iGUI.iGUIElement)this.container10).setEnabled( true);
+      container10.setEnabled( true);
       this.setup_shop_item_detail_show(4);
   }
  
@@ -431,7 +431,7 @@ private void WeaponDetail_Select()
   {
             XML_DB.SndEffect_Play(0);
 
-      ((iGUI.iGUIElement)this.container10).setEnabled( true);
+      container10.setEnabled( true);
       this.setup_shop_item_detail_show(5);
   }
  
@@ -439,7 +439,7 @@ private void WeaponDetail_Select()
   {
             XML_DB.SndEffect_Play(0);
 
-      ((iGUI.iGUIElement)this.container10).setEnabled( true);
+      container10.setEnabled( true);
       this.setup_shop_item_detail_show(6);
   }
  
@@ -447,7 +447,7 @@ private void WeaponDetail_Select()
   {		
             XML_DB.SndEffect_Play(0);
 
-      ((iGUI.iGUIElement)this.container10).setEnabled( true);
+      container10.setEnabled( true);
       this.setup_shop_item_detail_show(7);
   }
  
@@ -455,7 +455,7 @@ private void WeaponDetail_Select()
   {
             XML_DB.SndEffect_Play(0);
 
-      ((iGUI.iGUIElement)this.container10).setEnabled( true);
+      container10.setEnabled( true);
       this.setup_shop_item_detail_show(8);
   }
   
@@ -528,13 +528,13 @@ private void WeaponDetail_Select()
           _text_id = 4;
       }
   
-      ((iGUI.iGUIElement)this.button35).label.text = XML_Get_ITEM_Text("button35", _text_id);   
-      ((iGUI.iGUIElement)this.button36).label.text = XML_Get_ITEM_Text("button36", _text_id);   
-      ((iGUI.iGUIElement)this.button37).label.text = XML_Get_ITEM_Text("button37", _text_id);   
-      ((iGUI.iGUIElement)this.button38).label.text = XML_Get_ITEM_Text("button38", _text_id);   
-      ((iGUI.iGUIElement)this.button39).label.text = XML_Get_ITEM_Text("button39", _text_id);   
+      button35.label.text = XML_Get_ITEM_Text("button35", _text_id);   
+      button36.label.text = XML_Get_ITEM_Text("button36", _text_id);   
+      button37.label.text = XML_Get_ITEM_Text("button37", _text_id);   
+      button38.label.text = XML_Get_ITEM_Text("button38", _text_id);   
+      button39.label.text = XML_Get_ITEM_Text("button39", _text_id);   
 
-      ((iGUI.iGUIElement)this.label118).label.text = XML_Get_ITEM_Text("label118", _text_id);   
+      label118.label.text = XML_Get_ITEM_Text("label118", _text_id);   
   }
 
 	
@@ -549,10 +549,10 @@ private void WeaponDetail_Select()
       XML_DB.SndEffect_Play(0);
       if (Application.internetReachability == NetworkReachability.NotReachable)
       {
-          ((iGUI.iGUIElement)this.label217).label.text = XML_Get_ITEM_Text("label217", 7);
+          label217.label.text = XML_Get_ITEM_Text("label217", 7);
           return;
       }
-      ((iGUI.iGUIElement)this.label217).label.text = XML_Get_ITEM_Text("label217", 0);
+      label217.label.text = XML_Get_ITEM_Text("label217", 0);
       // User data must be loaded before the ID check reads it. On an invalid ID it returns with
       // message 0 showing and the button still enabled.
       cdo_fb_work.Act_LoadUserData();
@@ -560,8 +560,8 @@ private void WeaponDetail_Select()
       // The button is disabled only after the coroutine starts, so repeated clicks cannot start a
       // second backup while this one runs.
       StartCoroutine(Cloud_Backup());
-      ((iGUI.iGUIElement)this.button140).setEnabled(false);
-      ((iGUI.iGUIElement)this.label217).label.text = XML_Get_ITEM_Text("label217", 1);
+      button140.setEnabled(false);
+      label217.label.text = XML_Get_ITEM_Text("label217", 1);
   }
  
  
