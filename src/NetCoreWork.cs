@@ -310,7 +310,7 @@ public class NetCoreWork : MonoBehaviour
 
     void ServerLookup(IAsyncResult ar)
     {
-        byte[] buffer = udp_client.EndReceive(ar, ref remote_end);
+        udp_client.EndReceive(ar, ref remote_end);
 
         string ip = remote_end.Address.ToString();
 
@@ -877,7 +877,6 @@ public class NetCoreWork : MonoBehaviour
                     if (g_lis_RoomMemeber[i].bUse)
                     {
                         g_lis_RoomMemeber[i].nHost = 1;
-                        bNewHostIsSet = true;
                         if (g_lis_RoomMemeber[i].strUID == g_str_PlayerID)
                         {
                             g_n_Server = 1;

@@ -26,7 +26,7 @@ public class PhotonWork : MonoBehaviour
 				g_f_Time2LoadLevel	= 0f;			
 				g_b_ReqLoadLevel	= false;
 				
-				string strA = XML_DB.g_lis_Scene[ (int)NetCoreWork.g_n_Sel_TrackMulti ].strLoadScene;
+				string strA = XML_DB.g_lis_Scene[ NetCoreWork.g_n_Sel_TrackMulti ].strLoadScene;
 				Application.LoadLevel( strA );				
 			}
 		}

@@ -472,7 +472,6 @@ public partial class XML_DB : MonoBehaviour {
 	{
 	    g_audio.Clear();
             TextAsset ta = (TextAsset)Resources.Load("xml/" + g_snd_table_name, typeof(TextAsset));            
-            int nAddCount=0;
             string text = ta.ToString();
             XMLInStream stream = new XMLInStream(text);
             string CarPreFabName;
@@ -487,7 +486,6 @@ public partial class XML_DB : MonoBehaviour {
                 newSnd.volume = 1;
                 newSnd.transform.position = g_obj_camera.transform.position;
                 g_audio.Add(newSnd);
-                nAddCount++;
 
             });                  
 	}
@@ -583,9 +581,6 @@ public partial class XML_DB : MonoBehaviour {
 		ES2.Save(strSave,(string) g_lis_BaseValue_S[66].sValue);
 
 
-		strSave = string.Empty;
-
-
 	}//--
 	
 	
@@ -598,7 +593,6 @@ public partial class XML_DB : MonoBehaviour {
 			g_b_newbie = false;
 			strTemp = ES2.Load<string>((string) g_lis_BaseValue_S[0].sValue);
 			Data_Int_set_To(strTemp);
-			strTemp = string.Empty;
 
 		}
 			
@@ -666,7 +660,6 @@ public partial class XML_DB : MonoBehaviour {
 		    
 		}
 		ES2.Save(strCompare,(string) g_lis_BaseValue_S[5].sValue);
-		strCompare = string.Empty;
 
 		print("UDID " + g_lis_GV_I[25].nValue);
 			
@@ -724,8 +717,7 @@ public partial class XML_DB : MonoBehaviour {
 		int nTime_Secs = (_nTime - (nTime*6000))/100;	
 		int nTime_MSec = ((_nTime- (nTime*6000))-nTime_Secs*100)%100;
 
-		string m_strLapTime = string.Format("{0:0}:{1:00}:{2:00}",nTime,nTime_Secs,nTime_MSec);
-		return m_strLapTime;
+		return string.Format("{0:0}:{1:00}:{2:00}",nTime,nTime_Secs,nTime_MSec);
 	}//--
 	
 	
@@ -1020,7 +1012,6 @@ public partial class XML_DB : MonoBehaviour {
 					}
 				}
 			}
-			strTemp = string.Empty;		
 	}//--
 	
 	
@@ -1181,16 +1172,13 @@ public partial class XML_DB : MonoBehaviour {
 	public static string Convert_String2base64(string szIn)
 	{
 	    var plainTextBytes = System.Text.Encoding.UTF8.GetBytes(szIn);
-		string sz_ret = System.Convert.ToBase64String(plainTextBytes);
-		
-		return sz_ret;		
+		return System.Convert.ToBase64String(plainTextBytes);		
 	}//--
 	
 	public	static string Convert_base642String(string szIn)
 	{
 		byte[] new_bytes = System.Convert.FromBase64String(szIn);
-		string sz_ret = System.Text.Encoding.UTF8.GetString(new_bytes);
-		return sz_ret;		
+		return System.Text.Encoding.UTF8.GetString(new_bytes);		
 	}//--
 	
 	public	static string Shorten_number(string sValue)

@@ -67,7 +67,7 @@ public partial class XML_DB : MonoBehaviour
 		string strTemp = ES2.Load<string>("GBase_0.bytes?tag=ALL&savelocation=resources");
 		string[] arr_str = strTemp.Split('#');
 		int nLen = arr_str.Length;
-			int nLoad = (int)(nLen/16);
+			int nLoad = nLen/16;
 			// Only the first 9 cars are kept, however many the file holds.
 			if(nLoad > 9)
 				nLoad = 9;//Define max.
@@ -104,7 +104,6 @@ public partial class XML_DB : MonoBehaviour
 								
 										
 			}
-			arr_str = null;
 
 	}//--
 	
@@ -180,7 +179,7 @@ public partial class XML_DB : MonoBehaviour
 		string strTemp = ES2.Load<string>("GBase_1.bytes?tag=ALL&savelocation=resources");
 		string[] arr_str = strTemp.Split('#');
 		
-		int nLoad = (int)(arr_str.Length/4);
+		int nLoad = arr_str.Length/4;
 		for(int i = 0 ; i < nLoad ; i ++)
 		{
 			clsItem dItem = new clsItem();

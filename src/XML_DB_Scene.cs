@@ -56,7 +56,7 @@ public partial class XML_DB : MonoBehaviour
 		string[] arr_str = strTemp.Split('#');
 		int nLen = arr_str.Length;
 			// Only the first 9 scenes are kept.
-			int nLoad = (int)(nLen/14);
+			int nLoad = nLen/14;
 			if(nLoad > 9)
 				nLoad = 9;//Define max.
 
@@ -86,7 +86,6 @@ public partial class XML_DB : MonoBehaviour
 									
 										
 			}
-			arr_str = null;
 	}//--
 	//load from xml
 	private void XML_LOAD_Scene_T2()

@@ -48,7 +48,7 @@ public partial class XML_DB : MonoBehaviour {
 		string strTemp = ES2.Load<string>("GBase_3.bytes?tag=ALL&savelocation=resources");
 		string[] arr_str = strTemp.Split('#');
 		
-		int nLoad = (int)(arr_str.Length/5);
+		int nLoad = arr_str.Length/5;
 		print("total CarDetail "+nLoad);
 		for(int i = 0 ; i < nLoad ; i ++)
 		{

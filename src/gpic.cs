@@ -218,11 +218,10 @@ public class gpic : MonoBehaviour
         // skipped.
         for (int nBase = 0; nBase + 11 < strSplit_Temp.Length; nBase += 12)
         {
-            int nIndex = 0;
             clsGPData ClsGPDataTmp = new clsGPData();
 
             // The saved index is parsed but not used; list order comes from file order.
-            strIP = strSplit_Temp[nBase + 0]; nIndex = int.Parse(strIP);
+            strIP = strSplit_Temp[nBase + 0]; int.Parse(strIP);
             strIP = strSplit_Temp[nBase + 1];  ClsGPDataTmp.nVisible = int.Parse(strIP);
             strIP = strSplit_Temp[nBase + 2];  ClsGPDataTmp.nID = int.Parse(strIP);
             strIP = strSplit_Temp[nBase + 3];  ClsGPDataTmp.nADVPos0 = int.Parse(strIP);

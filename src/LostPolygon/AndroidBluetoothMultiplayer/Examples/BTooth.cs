@@ -143,8 +143,6 @@ namespace LostPolygon.AndroidBluetoothMultiplayer.Examples {
 		}
 
 		private void OnBluetoothClientConnected(BluetoothDevice device) {
-			String str = BluetoothExamplesTools.FormatDevice( device );
-
 			g_str_Msg0 = g_str_Msg0 + "Event - ClientConnected: " + BluetoothExamplesTools.FormatDevice(device) + "\n";
 		}
 
