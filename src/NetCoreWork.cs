@@ -209,7 +209,7 @@ public class NetCoreWork : MonoBehaviour
                 print("del udp");
                 udp_client.Client.SetSocketOption(SocketOptionLevel.IP, SocketOptionName.DropMembership, new MulticastOption(group_address, Network.LanInterface));
             }
-            if ((int)XML_DB.g_lis_GV_I[50].nValue == 20) //wifi host only
+            if ((int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == 20) //wifi host only
             {
                 udp_client.Close();
             }
@@ -370,7 +370,7 @@ public class NetCoreWork : MonoBehaviour
     //  Car shot send to other
     public static void Send2O_CarShoot(int nType, Vector3 v3HitPos, Quaternion quaHitRot, string strBulletName, Vector3 v3FirePos, Quaternion quaFireRot)
     {
-        if ((int)XML_DB.g_lis_GV_I[50].nValue != 25)  //for wifi connection
+        if ((int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue != (int)__DEFANDENUM.EnumPlayMode.Pmode_MultiPlay)  //for wifi connection
         {
             g_networkView.RPC("NetMsg_Shoot", RPCMode.Others, new object[]{g_str_PlayerID, g_n_ChatRoomSeqID, nType, v3HitPos, quaHitRot, strBulletName,
             v3FirePos, quaFireRot});
@@ -398,7 +398,7 @@ public class NetCoreWork : MonoBehaviour
     //  Item send to other
     public static void Send2O_ItemsTNK(int nType, Vector3 v3HitPos)
     {
-        if ((int)XML_DB.g_lis_GV_I[50].nValue != 25)  //for wifi connection
+        if ((int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue != (int)__DEFANDENUM.EnumPlayMode.Pmode_MultiPlay)  //for wifi connection
         {
             g_networkView.RPC("NetMsg_ItemsTNK", RPCMode.Others, new object[]{g_str_PlayerID, g_n_ChatRoomSeqID, nType, v3HitPos});
         }
@@ -410,7 +410,7 @@ public class NetCoreWork : MonoBehaviour
     //------------------------------------
     public static void Send2O_Traps(int nType, Vector3 v3Pos, Quaternion quaRot)
     {
-        if ((int)XML_DB.g_lis_GV_I[50].nValue != 25)  //for wifi connection
+        if ((int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue != (int)__DEFANDENUM.EnumPlayMode.Pmode_MultiPlay)  //for wifi connection
         {
             g_networkView.RPC("NetMsg_Traps", RPCMode.Others, new object[] { nType, v3Pos, quaRot });
         }
@@ -424,7 +424,7 @@ public class NetCoreWork : MonoBehaviour
         Vector3 v3Velocity, Vector3 v3P, Quaternion qRot, Vector3 v3Steer, Vector3 v3Canon, Vector3 v3EulerTurret, Vector3 v3EulerCanon)
     {
         g_str_Msg2 = "carinfo " + nSID;
-        if ((int)XML_DB.g_lis_GV_I[50].nValue != 25)  //for wifi connection
+        if ((int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue != (int)__DEFANDENUM.EnumPlayMode.Pmode_MultiPlay)  //for wifi connection
         {
             g_networkView.RPC("NetMsg_Car", RPCMode.Others, new object[] { nSID,
             v3Velocity, g_str_PlayerID, g_n_ChatRoomSeqID, v3P, qRot, v3Steer, v3Canon, v3EulerTurret, v3EulerCanon });
@@ -558,7 +558,7 @@ public class NetCoreWork : MonoBehaviour
                         g_lis_RoomMemeber[nPos].strUID = strB;
                         g_lis_RoomMemeber[nPos].strName = strC;
                         g_lis_RoomMemeber[nPos].bUse = true;
-                        if (nPos == 0 && (int)XML_DB.g_lis_GV_I[50].nValue != 25) //for wifi
+                        if (nPos == 0 && (int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue != (int)__DEFANDENUM.EnumPlayMode.Pmode_MultiPlay) //for wifi
                         {
                             g_lis_RoomMemeber[nPos].nHost = 1;
                         }
@@ -757,7 +757,7 @@ public class NetCoreWork : MonoBehaviour
 
     public static void Send(int nMode, string sA, string sB, string sC, string sD)
     {
-        if ((int)XML_DB.g_lis_GV_I[50].nValue != 25)  //for wifi connection
+        if ((int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue != (int)__DEFANDENUM.EnumPlayMode.Pmode_MultiPlay)  //for wifi connection
         {
             if (nMode == 0)
             {
@@ -850,7 +850,7 @@ public class NetCoreWork : MonoBehaviour
         }
         //--------------------------------
         //  change host
-        if ((int)XML_DB.g_lis_GV_I[50].nValue == 25 && nBackground != -1 && bIwasBackground) //background to foreground only for wifi
+        if ((int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == (int)__DEFANDENUM.EnumPlayMode.Pmode_MultiPlay && nBackground != -1 && bIwasBackground) //background to foreground only for wifi
         {
             //find now setting event user.
             bool bNewHostIsSet = false;

@@ -32,7 +32,7 @@ public class PhotonCore : Photon.MonoBehaviour
     
 	void Check_Photon_PlayerList()
 	{
-        if( (int)XML_DB.g_lis_GV_I[50].nValue != (int)__DEFANDENUM.EnumPlayMode.Pmode_MultiPlay )
+        if( (int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue != (int)__DEFANDENUM.EnumPlayMode.Pmode_MultiPlay )
             return;
 	    
 		g_fTime2Refresh += Time.deltaTime;

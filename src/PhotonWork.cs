@@ -212,7 +212,7 @@ public class PhotonWork : MonoBehaviour
 					NetCoreWork.g_lis_RoomMemeber[ j ].strName					= strC;
 					NetCoreWork.g_lis_RoomMemeber[ j ].bUse						= true;			
 					        
-					if(j == 0 && (int)XML_DB.g_lis_GV_I[50].nValue != (int)__DEFANDENUM.EnumPlayMode.Pmode_MultiPlay )            
+					if(j == 0 && (int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue != (int)__DEFANDENUM.EnumPlayMode.Pmode_MultiPlay )            
 					    NetCoreWork.g_lis_RoomMemeber[ j ].nHost				= 1;
 
 					
@@ -238,7 +238,7 @@ public class PhotonWork : MonoBehaviour
 					NetCoreWork.g_lis_RoomMemeber[ j ].bUse						= true;			
 					NetCoreWork.g_lis_RoomMemeber[ j ].nHost					= int.Parse(sVec[1]);		
 
-					if(j == 0 && (int)XML_DB.g_lis_GV_I[50].nValue != (int)__DEFANDENUM.EnumPlayMode.Pmode_MultiPlay )            
+					if(j == 0 && (int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue != (int)__DEFANDENUM.EnumPlayMode.Pmode_MultiPlay )            
 					    NetCoreWork.g_lis_RoomMemeber[ j ].nHost				= 1;
 
 					

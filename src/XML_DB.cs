@@ -436,7 +436,7 @@ public partial class XML_DB : MonoBehaviour {
 		}
 		
 		//Inital values.
-		g_lis_GV_I[0].nValue 	= g_lis_BaseValue_I[0].nValue;
+		g_lis_GV_I[(int)GV_I.Money_Now].nValue 	= g_lis_BaseValue_I[0].nValue;
 		
 		g_lis_GV_I[1].nValue 	= g_lis_BaseValue_I[1].nValue;
 		g_lis_GV_I[2].nValue 	= g_lis_BaseValue_I[2].nValue;
@@ -445,7 +445,7 @@ public partial class XML_DB : MonoBehaviour {
 		g_lis_GV_I[13].nValue 	= 1;
 		g_lis_GV_I[14].nValue 	= 1;
 		
-		g_lis_GV_I[25].nValue = -1;//UDID inial after read from ES2.
+		g_lis_GV_I[(int)GV_I.UID].nValue = -1;//UDID inial after read from ES2.
 
 		g_lis_GV_I[55].nValue 	= 3;
 		g_lis_GV_I[78].nValue 	= 50;
@@ -661,14 +661,14 @@ public partial class XML_DB : MonoBehaviour {
 		}
 		ES2.Save(strCompare,(string) g_lis_BaseValue_S[5].sValue);
 
-		print("UDID " + g_lis_GV_I[25].nValue);
+		print("UDID " + g_lis_GV_I[(int)GV_I.UID].nValue);
 			
 
 		if( (int) g_lis_GV_I[80].nValue == 0)//UDID read finished.
 		{
-			if((int)g_lis_GV_I[25].nValue > 135285)//UDID Max
+			if((int)g_lis_GV_I[(int)GV_I.UID].nValue > 135285)//UDID Max
 			{
-				g_lis_GV_I[25].nValue = -1;//Reset
+				g_lis_GV_I[(int)GV_I.UID].nValue = -1;//Reset
 			}
 
 			g_lis_GV_I[80].nValue = 1;//UDID Finished.
@@ -693,7 +693,7 @@ public partial class XML_DB : MonoBehaviour {
 			cdo_adv_work.g_n_AllowBannerShow = 1;	
 		}
 		
-		if((int)g_lis_GV_I[20].nValue > 0)//Submit Google+ Award.
+		if((int)g_lis_GV_I[(int)GV_I.AdvSum].nValue > 0)//Submit Google+ Award.
 		{
 			g_lis_GV_I[81].nValue 			= 1;
 			cdo_adv_work.g_n_AllowBannerShow = 1;	
@@ -791,13 +791,13 @@ public partial class XML_DB : MonoBehaviour {
 		g_lis_GV_I[2].nValue 	= 0;
 		g_lis_GV_I[3].nValue 	= 0;
 		g_lis_GV_I[4].nValue 	= 0;
-		g_lis_GV_I[0].nValue 	= 0;	
+		g_lis_GV_I[(int)GV_I.Money_Now].nValue 	= 0;	
 
 		g_lis_GV_I[23].nValue 	= 0;//Diamond since 20121128
-		g_lis_GV_I[22].nValue 	= 0;//Coin
+		g_lis_GV_I[(int)eGV_I.Monster_Crush].nValue 	= 0;//Coin
 		
-		g_lis_GV_I[20].nValue = 0;//Google Plus.
-		g_lis_GV_I[21].nValue = 0;//Google Plus Post.
+		g_lis_GV_I[(int)GV_I.AdvSum].nValue = 0;//Google Plus.
+		g_lis_GV_I[(int)GV_I.FBSum].nValue = 0;//Google Plus Post.
 	
 		g_lis_GV_I[18].nValue = 0;//Twitter.
 		g_lis_GV_I[19].nValue = 0;//Twitter Post.

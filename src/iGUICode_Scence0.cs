@@ -506,7 +506,7 @@ public class iGUICode_Scence0 : MonoBehaviour
 
     // Single-play modes (10 or lower) hide the icons of slots 2 to 5 that have no tank. The loop
     // starts at g_nTotalCar, so with 2 tanks slots 2 to 5 are disabled.
-    if ((int)XML_DB.g_lis_GV_I[50].nValue <= 10)
+    if ((int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue <= 10)
     {
       image15.setScale(2.0f);
       for (int z = g_nTotalCar; z < 6; z++)
@@ -523,7 +523,7 @@ public class iGUICode_Scence0 : MonoBehaviour
 
     // Online: room slots 0 to 5 map to icons image15 to image20. The local player's icon gets the
     // player sprite, a higher layer and double scale. Others are red.
-    if ((int)XML_DB.g_lis_GV_I[50].nValue == 15 || (int)XML_DB.g_lis_GV_I[50].nValue == 20 || (int)XML_DB.g_lis_GV_I[50].nValue == 25)
+    if ((int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == 15 || (int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == 20 || (int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == 25)
     {
       for (int z = 0; z < NetCoreWork.g_lis_RoomMemeber.Count; z++)
       {
@@ -668,7 +668,7 @@ public class iGUICode_Scence0 : MonoBehaviour
   private void PopUpShopMenu(int _ID)
   {
     // Mode 10 and builds with in-app purchases hidden never open the shop.
-    if ((int)XML_DB.g_lis_GV_I[50].nValue == 10)
+    if ((int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == 10)
     {
       return;
     }
@@ -680,12 +680,12 @@ public class iGUICode_Scence0 : MonoBehaviour
 
     container3.setEnabled(true);
     // Only single play pauses time for popups. Online play keeps running.
-    if ((int)XML_DB.g_lis_GV_I[50].nValue != 15 && (int)XML_DB.g_lis_GV_I[50].nValue != 20 && (int)XML_DB.g_lis_GV_I[50].nValue != 25)
+    if ((int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue != 15 && (int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue != 20 && (int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue != 25)
     {
       Time.timeScale = 0.0f;
     }
     g_nPopUpMenuStage = 1;
-    label29.label.text = XML_Get_ITEM_Text("label29", (int)XML_DB.g_lis_GV_I[50].nValue);
+    label29.label.text = XML_Get_ITEM_Text("label29", (int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue);
     button31.label.text = XML_Get_ITEM_Text("button31", g_nAntiSlipOut);
 
     container7.setEnabled(true);
@@ -720,20 +720,20 @@ public class iGUICode_Scence0 : MonoBehaviour
     XML_DB.SndEffect_Play(0);
     container3.setEnabled(true);
 
-    if ((int)XML_DB.g_lis_GV_I[50].nValue != 15 && (int)XML_DB.g_lis_GV_I[50].nValue != 20 && (int)XML_DB.g_lis_GV_I[50].nValue != 25)
+    if ((int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue != 15 && (int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue != 20 && (int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue != 25)
     {
       Time.timeScale = 0.0f;
     }
 
     g_nPopUpMenuStage = 1;
 
-    if ((int)XML_DB.g_lis_GV_I[50].nValue == 15 || (int)XML_DB.g_lis_GV_I[50].nValue == 20 || (int)XML_DB.g_lis_GV_I[50].nValue == 25)
+    if ((int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == 15 || (int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == 20 || (int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == 25)
     {
       button14.setEnabled(false);
     }
 
 
-    label29.label.text = XML_Get_ITEM_Text("label29", (int)XML_DB.g_lis_GV_I[50].nValue);
+    label29.label.text = XML_Get_ITEM_Text("label29", (int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue);
     button31.label.text = XML_Get_ITEM_Text("button31", g_nAntiSlipOut);
 
 
@@ -1182,7 +1182,7 @@ public class iGUICode_Scence0 : MonoBehaviour
 
   private void Create_Cars_Mode15()
   {
-    if ((int)XML_DB.g_lis_GV_I[50].nValue != 15 && (int)XML_DB.g_lis_GV_I[50].nValue != 20 && (int)XML_DB.g_lis_GV_I[50].nValue != 25)
+    if ((int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue != 15 && (int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue != 20 && (int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue != 25)
     {
       return;
     }
@@ -1272,7 +1272,7 @@ public class iGUICode_Scence0 : MonoBehaviour
           {
             tankAi.g_bPLayerControl = true;
             progressBar1.value = progressBar1.max;
-            tankAi.g_nGameMode = (int)XML_DB.g_lis_GV_I[50].nValue;
+            tankAi.g_nGameMode = (int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue;
           }
           else
           {
@@ -1347,7 +1347,7 @@ public class iGUICode_Scence0 : MonoBehaviour
   {
     UpdateSceneObject_Shader();
 
-    if ((int)XML_DB.g_lis_GV_I[50].nValue == 15 || (int)XML_DB.g_lis_GV_I[50].nValue == 20 || (int)XML_DB.g_lis_GV_I[50].nValue == 25)
+    if ((int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == 15 || (int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == 20 || (int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == 25)
     {
       return;
     }
@@ -1360,11 +1360,11 @@ public class iGUICode_Scence0 : MonoBehaviour
 
     // Modes 2 and 3 run alone or with one other tank. Auto-run forces 2 tanks. Mode 1 then
     // replaces the count from the scene data.
-    if ((int)XML_DB.g_lis_GV_I[50].nValue == 2)
+    if ((int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == 2)
     {
       g_nTotalCar = 1;
     }
-    else if ((int)XML_DB.g_lis_GV_I[50].nValue == 3)
+    else if ((int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == 3)
     {
       g_nTotalCar = 2;
     }
@@ -1375,7 +1375,7 @@ public class iGUICode_Scence0 : MonoBehaviour
     }
 
     //enermy
-    if ((int)XML_DB.g_lis_GV_I[50].nValue == 1) //detroy tank
+    if ((int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == 1) //detroy tank
     {
       // Destroy-tank mode spawns one tank per required kill plus the player in slot 0. Example:
       // nKillTank 5 gives 6 tanks.
@@ -1443,11 +1443,11 @@ public class iGUICode_Scence0 : MonoBehaviour
 
           g_scpt_PlayerAI = tankAi;
 
-          tankAi.g_n_CS0_Barrel = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nL_Barrel;
-          tankAi.g_n_CS1_Turret = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nL_Turret;
-          tankAi.g_n_CS2_Armor = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nL_Armor;
-          tankAi.g_n_CS3_Engine = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nL_Engine;
-          tankAi.g_n_CS4_Tracks = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nL_Tracks;
+          tankAi.g_n_CS0_Barrel = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nL_Barrel;
+          tankAi.g_n_CS1_Turret = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nL_Turret;
+          tankAi.g_n_CS2_Armor = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nL_Armor;
+          tankAi.g_n_CS3_Engine = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nL_Engine;
+          tankAi.g_n_CS4_Tracks = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nL_Tracks;
           tankAi.g_n_CS5_health = (int)XML_DB.g_lis_GV_I[70].nValue;
           tankAi.g_n_CS6_airbomb = (int)XML_DB.g_lis_GV_I[71].nValue;
           tankAi.g_n_CS7_tankbomb = (int)XML_DB.g_lis_GV_I[72].nValue;
@@ -1622,7 +1622,7 @@ public class iGUICode_Scence0 : MonoBehaviour
   //@Parm       : 
   private void InitG()
   {
-    g_nCarSel = (int)XML_DB.g_lis_GV_I[33].nValue;
+    g_nCarSel = (int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue;
 
     g_nRec_Item_Mine = XML_DB.g_lis_GV_I[4].nValue;
     g_nRec_Item_Gun_S = XML_DB.g_lis_GV_I[10].nValue;
@@ -1634,7 +1634,7 @@ public class iGUICode_Scence0 : MonoBehaviour
 
     g_nAntiSlipOut = (int)XML_DB.g_lis_GV_I[34].nValue;
 
-    if ((int)XML_DB.g_lis_GV_I[50].nValue < 10)
+    if ((int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue < 10)
     {
       image21.setEnabled(true);
       label1.setEnabled(true);
@@ -1660,7 +1660,7 @@ public class iGUICode_Scence0 : MonoBehaviour
 
     Update_Direct_Button_Change();
     Update_Direct_Label_Change();
-    switch ((int)XML_DB.g_lis_GV_I[50].nValue) //Check Others Theme
+    switch ((int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue) //Check Others Theme
     {
       case 1: //detyoy tank
         break;
@@ -1686,7 +1686,7 @@ public class iGUICode_Scence0 : MonoBehaviour
     // Play count goes up once per battle start, when InitG runs.
     XML_DB.g_lis_GV_I[53].nValue++;//Add Play Count
 
-    if ((int)XML_DB.g_lis_GV_I[50].nValue == 15 || (int)XML_DB.g_lis_GV_I[50].nValue == 20 || (int)XML_DB.g_lis_GV_I[50].nValue == 25)
+    if ((int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == 15 || (int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == 20 || (int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == 25)
     {
       // Stage 20 holds the opening until the host's countdown and keeps Opening_Show and
       // ObjectiveShow from running.
@@ -1698,7 +1698,7 @@ public class iGUICode_Scence0 : MonoBehaviour
     label62.label.text = XML_Get_ITEM_Text("label62", 0) + " : " + (gDat_Battle.g_s_nSceneID + 1).ToString();
     label62.setEnabled(true);
 
-    if ((int)XML_DB.g_lis_GV_I[50].nValue == 15 || (int)XML_DB.g_lis_GV_I[50].nValue == 20 || (int)XML_DB.g_lis_GV_I[50].nValue == 25)
+    if ((int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == 15 || (int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == 20 || (int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == 25)
     {
       label62.label.text = "Map : " + (gDat_Battle.g_s_nSceneID + 1).ToString();
     }
@@ -1864,7 +1864,7 @@ public class iGUICode_Scence0 : MonoBehaviour
     Rect tmpRect;
 
     // Online modes are above 10 and use MapPos_update_Multi instead.
-    if ((int)XML_DB.g_lis_GV_I[50].nValue > 10)
+    if ((int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue > 10)
     {
       return;
     }
@@ -1949,7 +1949,7 @@ public class iGUICode_Scence0 : MonoBehaviour
 
   private void MapPos_update_Multi()
   {
-    if ((int)XML_DB.g_lis_GV_I[50].nValue != 15 && (int)XML_DB.g_lis_GV_I[50].nValue != 20 && (int)XML_DB.g_lis_GV_I[50].nValue != 25)
+    if ((int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue != 15 && (int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue != 20 && (int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue != 25)
     {
       return;
     }
@@ -2218,7 +2218,7 @@ public class iGUICode_Scence0 : MonoBehaviour
       cdo_fb_work.g_n_imagepost = 2;
       g_n_Start_Screen_Capture = 0;
 
-      XML_DB.g_lis_GV_I[21].nValue++;
+      XML_DB.g_lis_GV_I[(int)GV_I.FBSum].nValue++;
       XML_DB.g_lis_GV_I[23].nValue++;
       XML_DB.g_lis_GV_I[28].nValue++;
       XML_DB.g_lis_GV_I[47].nValue++;
@@ -2284,7 +2284,7 @@ public class iGUICode_Scence0 : MonoBehaviour
       string[] StrArr;
       int nIdx = gDat_Battle.g_s_nSceneID;
 
-      if ((int)XML_DB.g_lis_GV_I[50].nValue == 2) //Rac 5K
+      if ((int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == 2) //Rac 5K
       {
 
         // Prize text is "distance_award". It throws if there is no '_' or a part is not a number.
@@ -2293,7 +2293,7 @@ public class iGUICode_Scence0 : MonoBehaviour
         g_nTg_Award = int.Parse(StrArr[1]);
 
       }
-      else if ((int)XML_DB.g_lis_GV_I[50].nValue == 3) //Rac 10K
+      else if ((int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == 3) //Rac 10K
       {
         StrArr = XML_DB.g_lis_Scene[nIdx].PrizeType2.Split('_');
         g_nTg_Dist = int.Parse(StrArr[0]);
@@ -2423,7 +2423,7 @@ public class iGUICode_Scence0 : MonoBehaviour
   private void Racing_Menu_Info()
   {
     // Race modes: counts the distance the player's tank has covered and shows it against the target.
-    if ((int)XML_DB.g_lis_GV_I[50].nValue != 2 && (int)XML_DB.g_lis_GV_I[50].nValue != 3) return;
+    if ((int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue != 2 && (int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue != 3) return;
     if (g_nBattleStage != 1 || !g_scpt_PlayerAI)
     {
       g_b_RunCount = false;
@@ -2454,7 +2454,7 @@ public class iGUICode_Scence0 : MonoBehaviour
   {
     // Race modes: the run ends once the player's tank has covered the distance. Its time is the score (hundredths
     // of a second, kept when better than the best), and the award is paid.
-    int nMode = (int)XML_DB.g_lis_GV_I[50].nValue;
+    int nMode = (int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue;
     if (nMode != 2 && nMode != 3) return;
     if (container2.enabled || g_nBattleStage != 1 || !g_scpt_PlayerAI || g_f_BattleTime <= 0) return;
     if (g_f_RunDist < g_nTg_Dist) return;
@@ -2505,12 +2505,12 @@ public class iGUICode_Scence0 : MonoBehaviour
   //@Parm       : 
   private void Result_Mode()
   {
-    if ((int)XML_DB.g_lis_GV_I[50].nValue > 10 && container2.enabled)
+    if ((int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue > 10 && container2.enabled)
     {
       return;
     }
 
-    if ((int)XML_DB.g_lis_GV_I[50].nValue > 10) return; // is poj 15
+    if ((int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue > 10) return; // is poj 15
 
 
     if (container2.enabled) return; //already end
@@ -2558,7 +2558,7 @@ public class iGUICode_Scence0 : MonoBehaviour
 
 
     //*Kill All Tank GoHome!
-    if (container2.enabled == false && (int)XML_DB.g_lis_GV_I[50].nValue == 1 && nCarCount == 0 && g_scpt_PlayerAI)
+    if (container2.enabled == false && (int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == 1 && nCarCount == 0 && g_scpt_PlayerAI)
     {
       cdo_adv_work.Act_Load_InterAd();
       g_scpt_PlayerAI.g_v3_Steer_Dir.x = 0;
@@ -2634,7 +2634,7 @@ public class iGUICode_Scence0 : MonoBehaviour
         label8.label.text = XML_Get_ITEM_Text("label28", 2) + " " + nScore2;
       }
 
-      XML_DB.g_lis_GV_I[0].nValue += nScore2;
+      XML_DB.g_lis_GV_I[(int)GV_I.Money_Now].nValue += nScore2;
       #endregion
 
       #region "Stone Unlock"
@@ -2707,7 +2707,7 @@ public class iGUICode_Scence0 : MonoBehaviour
     // In mode 1 no enemies left means this call either just showed the win screen or already ended.
     // Returning here keeps the fail check below from overriding a win in the same call. The race modes
     // fail on the checks below whatever the enemies.
-    if (nCarCount == 0 && (int)XML_DB.g_lis_GV_I[50].nValue == 1) return;
+    if (nCarCount == 0 && (int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == 1) return;
     #endregion
     #region "Failed"
     bool bFail = false;
@@ -2814,7 +2814,7 @@ public class iGUICode_Scence0 : MonoBehaviour
     {
       return;
     }
-    if ((int)XML_DB.g_lis_GV_I[50].nValue != 15 && (int)XML_DB.g_lis_GV_I[50].nValue != 20 && (int)XML_DB.g_lis_GV_I[50].nValue != 25)
+    if ((int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue != 15 && (int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue != 20 && (int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue != 25)
     {
       return;
     }
@@ -2874,15 +2874,15 @@ public class iGUICode_Scence0 : MonoBehaviour
     if (container2.enabled == false)
     {
 
-      if ((int)XML_DB.g_lis_GV_I[50].nValue == 15 || (int)XML_DB.g_lis_GV_I[50].nValue == 20 || (int)XML_DB.g_lis_GV_I[50].nValue == 25)
+      if ((int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == 15 || (int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == 20 || (int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == 25)
       {
         if (nCarCount == 0 && g_scpt_PlayerAI)
         {
-          if ((int)XML_DB.g_lis_GV_I[50].nValue == 15 || (int)XML_DB.g_lis_GV_I[50].nValue == 20)
+          if ((int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == 15 || (int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == 20)
           {
             XML_DB.g_lis_GV_I[63].nValue++;
           }
-          if ((int)XML_DB.g_lis_GV_I[50].nValue == 25)
+          if ((int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == (int)__DEFANDENUM.EnumPlayMode.Pmode_MultiPlay)
           {
             XML_DB.g_lis_GV_I[66].nValue++;
           }
@@ -2952,12 +2952,12 @@ public class iGUICode_Scence0 : MonoBehaviour
 
           // Modes 15 and 20 share the counters in GV_I[41]/[42]. Mode 25 keeps its own in
           // GV_I[68]/[69].
-          if ((int)XML_DB.g_lis_GV_I[50].nValue == 15 || (int)XML_DB.g_lis_GV_I[50].nValue == 20)
+          if ((int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == 15 || (int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == 20)
           {
             XML_DB.g_lis_GV_I[41].nValue += nScore2;
             XML_DB.g_lis_GV_I[42].nValue += nScore2;
           }
-          if ((int)XML_DB.g_lis_GV_I[50].nValue == 25)
+          if ((int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == (int)__DEFANDENUM.EnumPlayMode.Pmode_MultiPlay)
           {
             XML_DB.g_lis_GV_I[68].nValue += nScore2;
             XML_DB.g_lis_GV_I[69].nValue += nScore2;
@@ -2965,7 +2965,7 @@ public class iGUICode_Scence0 : MonoBehaviour
 
           label8.label.text = XML_Get_ITEM_Text("label28", 2) + " " + nScore2;
 
-          XML_DB.g_lis_GV_I[0].nValue += nScore2;
+          XML_DB.g_lis_GV_I[(int)GV_I.Money_Now].nValue += nScore2;
           #endregion
 
           if ((int)XML_DB.g_lis_GV_I[14].nValue == 1)
@@ -3037,11 +3037,11 @@ public class iGUICode_Scence0 : MonoBehaviour
       XML_DB.g_lis_GV_I[11].nValue = 2;//from camera view
 
 
-      if ((int)XML_DB.g_lis_GV_I[50].nValue == 15 || (int)XML_DB.g_lis_GV_I[50].nValue == 20)
+      if ((int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == 15 || (int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == 20)
       {
         XML_DB.g_lis_GV_I[64].nValue++;
       }
-      if ((int)XML_DB.g_lis_GV_I[50].nValue == 25)
+      if ((int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == (int)__DEFANDENUM.EnumPlayMode.Pmode_MultiPlay)
       {
         XML_DB.g_lis_GV_I[67].nValue++;
       }
@@ -3169,7 +3169,7 @@ public class iGUICode_Scence0 : MonoBehaviour
     }
     progressBar1.value = 1000.0f * fTmpP;
 
-    if ((int)XML_DB.g_lis_GV_I[50].nValue <= 10)
+    if ((int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue <= 10)
     {
       g_f_BattleTime -= Time.deltaTime;
       // Shows whole minutes and seconds. 125.7 s reads "2:05". Below zero, FloorToInt gives a
@@ -3179,7 +3179,7 @@ public class iGUICode_Scence0 : MonoBehaviour
       string stringValue = string.Format("{0:0}:{1:00}", nDisMin, nDis);
       label3.label.text = stringValue;
     }
-    else if ((int)XML_DB.g_lis_GV_I[50].nValue == 15 || (int)XML_DB.g_lis_GV_I[50].nValue == 20 || (int)XML_DB.g_lis_GV_I[50].nValue == 25)
+    else if ((int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == 15 || (int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == 20 || (int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == 25)
     {
       // Online has no time limit, so a fixed placeholder is shown.
       string stringValue = string.Format("{0:0}:{1:00}", 88, 88);
@@ -3350,7 +3350,7 @@ public class iGUICode_Scence0 : MonoBehaviour
 
   private void Get_Award(int _Amount)
   {
-    XML_DB.g_lis_GV_I[0].nValue += _Amount;
+    XML_DB.g_lis_GV_I[(int)GV_I.Money_Now].nValue += _Amount;
     XML_DB.GV_Save();
 
   }
@@ -3372,22 +3372,22 @@ public class iGUICode_Scence0 : MonoBehaviour
   public void button3_ClickUp(iGUIButton caller)
   {
     XML_DB.SndEffect_Play(0);
-    if ((int)XML_DB.g_lis_GV_I[50].nValue < 5) //select track
+    if ((int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue < 5) //select track
     {
-      XML_DB.g_lis_GV_I[44].nValue = 1;
+      XML_DB.g_lis_GV_I[(int)GV_I.score3saved_mode].nValue = 1;
 
       Save_Weapon();
 
       g_bReqGotoTrackSel = true;
     }
 
-    if ((int)XML_DB.g_lis_GV_I[50].nValue == 10) //SpeedUP mode
+    if ((int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == 10) //SpeedUP mode
     {
 
     }
 
 
-    if ((int)XML_DB.g_lis_GV_I[50].nValue == 15 || (int)XML_DB.g_lis_GV_I[50].nValue == 20 || (int)XML_DB.g_lis_GV_I[50].nValue == 25)
+    if ((int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == 15 || (int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == 20 || (int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == 25)
     {
       NetCoreWork.g_n_Stage = 20;
       NetCoreWork.Send2All_Back2ChatRoom_Complete();
@@ -3466,7 +3466,7 @@ public class iGUICode_Scence0 : MonoBehaviour
     }
     else
     {
-      XML_DB.g_lis_GV_I[44].nValue = 1;
+      XML_DB.g_lis_GV_I[(int)GV_I.score3saved_mode].nValue = 1;
       XML_DB.GV_Save();
 
       Application.LoadLevel(1);
@@ -3513,7 +3513,7 @@ public class iGUICode_Scence0 : MonoBehaviour
 
     container3.setEnabled(false);
 
-    if ((int)XML_DB.g_lis_GV_I[50].nValue < 5) //select track
+    if ((int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue < 5) //select track
     {
       Time.timeScale = 1.0f;
       Save_Weapon();
@@ -3521,9 +3521,9 @@ public class iGUICode_Scence0 : MonoBehaviour
       g_bReqGotoTrackSel = true;
     }
 
-    XML_DB.g_lis_GV_I[44].nValue = (ObscuredInt)1;
+    XML_DB.g_lis_GV_I[(int)GV_I.score3saved_mode].nValue = (ObscuredInt)1;
 
-    if ((int)XML_DB.g_lis_GV_I[50].nValue == 15 || (int)XML_DB.g_lis_GV_I[50].nValue == 20 || (int)XML_DB.g_lis_GV_I[50].nValue == 25)
+    if ((int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == 15 || (int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == 20 || (int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == 25)
     {
       NetCoreWork.g_n_Stage = 10;
       NetCoreWork.Send2All_Back2ChatRoom_UnfinishedGame();
@@ -4317,11 +4317,11 @@ public class iGUICode_Scence0 : MonoBehaviour
       container6.setEnabled(true);
       label52.label.text = XML_Get_ITEM_Text("label52", 1);
 
-      if ((int)XML_DB.g_lis_GV_I[50].nValue == 15 || (int)XML_DB.g_lis_GV_I[50].nValue == 20)
+      if ((int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == 15 || (int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == 20)
       {
         XML_DB.g_lis_GV_I[62].nValue--;
       }
-      if ((int)XML_DB.g_lis_GV_I[50].nValue == 25)
+      if ((int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == (int)__DEFANDENUM.EnumPlayMode.Pmode_MultiPlay)
       {
         XML_DB.g_lis_GV_I[65].nValue--;
       }
@@ -4356,7 +4356,7 @@ public class iGUICode_Scence0 : MonoBehaviour
   public void button21_ClickUp(iGUIButton caller)
   {
     g_b_Finish = true;
-    if ((int)XML_DB.g_lis_GV_I[50].nValue == 15 || (int)XML_DB.g_lis_GV_I[50].nValue == 20 || (int)XML_DB.g_lis_GV_I[50].nValue == 25)
+    if ((int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == 15 || (int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == 20 || (int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == 25)
     {
       // Stage values tell NetCoreWork what to do on return: 30 after a server drop, 10 to go back
       // to the room after an unfinished game.
@@ -4387,7 +4387,7 @@ public class iGUICode_Scence0 : MonoBehaviour
       return;
     }
 
-    if ((int)XML_DB.g_lis_GV_I[50].nValue != 15 && (int)XML_DB.g_lis_GV_I[50].nValue != 20 && (int)XML_DB.g_lis_GV_I[50].nValue != 25)
+    if ((int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue != 15 && (int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue != 20 && (int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue != 25)
     {
       return;
     }
@@ -4451,7 +4451,7 @@ public class iGUICode_Scence0 : MonoBehaviour
     g_f_Open_FadeOutRate -= Time.deltaTime;
     // Outside mode 10 the counter drops twice as fast, so the opening is gone in 1 second instead
     // of 2.
-    if ((int)XML_DB.g_lis_GV_I[50].nValue != 10)
+    if ((int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue != 10)
     {
       g_f_Open_FadeOutRate -= Time.deltaTime;
     }
@@ -4603,15 +4603,15 @@ public class iGUICode_Scence0 : MonoBehaviour
   private void Items_Display()
   {
     image35.image = Resources.Load("shop/bonus_nitro") as Texture;
-    image54.image = Resources.Load("weap/weap_2_0_" + XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nWD_L_Gun + "_B") as Texture;
-    image38.image = Resources.Load("weap/weap_3_0_" + XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nWD_L_Mine) as Texture;
+    image54.image = Resources.Load("weap/weap_2_0_" + XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Gun + "_B") as Texture;
+    image38.image = Resources.Load("weap/weap_3_0_" + XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Mine) as Texture;
 
-    image81.image = Resources.Load("weap/weap_1_0_" + XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nWD_L_Rocket_SRKM_Ground) as Texture;
-    image82.image = Resources.Load("weap/weap_1_1_" + XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nWD_L_Rocket_SRKM_Sky) as Texture;
-    image83.image = Resources.Load("weap/weap_1_2_" + XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nWD_L_Rocket_LRKM_Ground) as Texture;
-    image84.image = Resources.Load("weap/weap_1_3_" + XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nWD_L_Rocket_LRKM_Sky) as Texture;
-    image85.image = Resources.Load("weap/weap_1_4_" + XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nWD_L_Rocket_AntiM_Ground) as Texture;
-    image86.image = Resources.Load("weap/weap_1_5_" + XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nWD_L_Rocket_AntiM_Sky) as Texture;
+    image81.image = Resources.Load("weap/weap_1_0_" + XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Rocket_SRKM_Ground) as Texture;
+    image82.image = Resources.Load("weap/weap_1_1_" + XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Rocket_SRKM_Sky) as Texture;
+    image83.image = Resources.Load("weap/weap_1_2_" + XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Rocket_LRKM_Ground) as Texture;
+    image84.image = Resources.Load("weap/weap_1_3_" + XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Rocket_LRKM_Sky) as Texture;
+    image85.image = Resources.Load("weap/weap_1_4_" + XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Rocket_AntiM_Ground) as Texture;
+    image86.image = Resources.Load("weap/weap_1_5_" + XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Rocket_AntiM_Sky) as Texture;
 
     int nTmp;
     string strunit = XML_Get_ITEM_Text("label25", 1);
@@ -4936,11 +4936,11 @@ public class iGUICode_Scence0 : MonoBehaviour
     tankAi.g_nPlayerControlType = 1;
     progressBar1.value = progressBar1.max;
 
-    tankAi.g_n_CS0_Barrel = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nL_Barrel;
-    tankAi.g_n_CS1_Turret = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nL_Turret;
-    tankAi.g_n_CS2_Armor = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nL_Armor;
-    tankAi.g_n_CS3_Engine = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nL_Engine;
-    tankAi.g_n_CS4_Tracks = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nL_Tracks;
+    tankAi.g_n_CS0_Barrel = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nL_Barrel;
+    tankAi.g_n_CS1_Turret = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nL_Turret;
+    tankAi.g_n_CS2_Armor = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nL_Armor;
+    tankAi.g_n_CS3_Engine = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nL_Engine;
+    tankAi.g_n_CS4_Tracks = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nL_Tracks;
     tankAi.g_n_CS5_health = (int)XML_DB.g_lis_GV_I[70].nValue;
     tankAi.g_n_CS6_airbomb = (int)XML_DB.g_lis_GV_I[71].nValue;
     tankAi.g_n_CS7_tankbomb = (int)XML_DB.g_lis_GV_I[72].nValue;

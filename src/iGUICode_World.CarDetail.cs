@@ -4,7 +4,7 @@ using iGUI;
 public partial class iGUICode_World : MonoBehaviour {
 	/// <summary>
 	/// Fills the five stat labels with the selected-level totals for the current car (index from
-	/// g_lis_GV_I[33]) and compares each against the bought-level totals. Green with "+n" means the
+	/// g_lis_GV_I[(int)eGV_I.Sel_Car]) and compares each against the bought-level totals. Green with "+n" means the
 	/// selection is higher, yellow with a negative n means lower, and white means equal. If no
 	/// entry matches a part level, that part adds nothing. Each strContent must hold enough
 	/// '_'-separated integers, or int.Parse and the array index throw.
@@ -33,13 +33,13 @@ public partial class iGUICode_World : MonoBehaviour {
 			// A level that is both selected and bought matches both conditions in the same pass.
 			// That is why the two checks are separate ifs rather than else-if. When the two levels
 			// are the same, both sums get the same values and the label stays white.
-			if( XML_DB.g_lis_cardetail[_x].nT == 1 && XML_DB.g_lis_cardetail[_x].nLv == XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nSel_Barrel ){
+			if( XML_DB.g_lis_cardetail[_x].nT == 1 && XML_DB.g_lis_cardetail[_x].nLv == XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Barrel ){
 				_scon = XML_DB.g_lis_cardetail[_x].strContent;
 				_sspar = _scon.Split('_');
 				_l_Barrel_att += int.Parse(_sspar[0]);//攻擊
 				_l_Barrel_def += int.Parse(_sspar[1]);//防禦
 			}
-			if( XML_DB.g_lis_cardetail[_x].nT == 1 && XML_DB.g_lis_cardetail[_x].nLv == XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nB_Barrel ){
+			if( XML_DB.g_lis_cardetail[_x].nT == 1 && XML_DB.g_lis_cardetail[_x].nLv == XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nB_Barrel ){
 				_scon = XML_DB.g_lis_cardetail[_x].strContent;
 				_sspar = _scon.Split('_');
 				_B_Barrel_att += int.Parse(_sspar[0]);//攻擊
@@ -48,13 +48,13 @@ public partial class iGUICode_World : MonoBehaviour {
 		}
 		for(int _x = 0 ;_x < XML_DB.g_lis_cardetail.Count; _x++)
 		{
-			if( XML_DB.g_lis_cardetail[_x].nT == 2 && XML_DB.g_lis_cardetail[_x].nLv == XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nSel_Turret ){
+			if( XML_DB.g_lis_cardetail[_x].nT == 2 && XML_DB.g_lis_cardetail[_x].nLv == XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Turret ){
 				_scon = XML_DB.g_lis_cardetail[_x].strContent;
 				_sspar = _scon.Split('_');
 				_l_Turret_att += int.Parse(_sspar[0]);
 				_l_Turret_def += int.Parse(_sspar[1]);
 			}
-			if( XML_DB.g_lis_cardetail[_x].nT == 2 && XML_DB.g_lis_cardetail[_x].nLv == XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nB_Turret ){
+			if( XML_DB.g_lis_cardetail[_x].nT == 2 && XML_DB.g_lis_cardetail[_x].nLv == XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nB_Turret ){
 				_scon = XML_DB.g_lis_cardetail[_x].strContent;
 				_sspar = _scon.Split('_');
 				_B_Turret_att += int.Parse(_sspar[0]);
@@ -63,7 +63,7 @@ public partial class iGUICode_World : MonoBehaviour {
 		}
 		for(int _x = 0 ;_x < XML_DB.g_lis_cardetail.Count; _x++)
 		{
-			if( XML_DB.g_lis_cardetail[_x].nT == 3 && XML_DB.g_lis_cardetail[_x].nLv == XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nSel_Armor ){
+			if( XML_DB.g_lis_cardetail[_x].nT == 3 && XML_DB.g_lis_cardetail[_x].nLv == XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Armor ){
 				_scon = XML_DB.g_lis_cardetail[_x].strContent;
 				_sspar = _scon.Split('_');
 				// Armor entries feed a different total than their name: the first field goes into
@@ -73,7 +73,7 @@ public partial class iGUICode_World : MonoBehaviour {
 				_l_Turret_def += int.Parse(_sspar[0]);
 				_l_Armor_att += int.Parse(_sspar[1]);
 			}
-			if( XML_DB.g_lis_cardetail[_x].nT == 3 && XML_DB.g_lis_cardetail[_x].nLv == XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nB_Armor){
+			if( XML_DB.g_lis_cardetail[_x].nT == 3 && XML_DB.g_lis_cardetail[_x].nLv == XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nB_Armor){
 				_scon = XML_DB.g_lis_cardetail[_x].strContent;
 				_sspar = _scon.Split('_');
 				_B_Turret_def += int.Parse(_sspar[0]);
@@ -82,7 +82,7 @@ public partial class iGUICode_World : MonoBehaviour {
 		}
 		for(int _x = 0 ;_x < XML_DB.g_lis_cardetail.Count; _x++)
 		{
-			if( XML_DB.g_lis_cardetail[_x].nT == 4 && XML_DB.g_lis_cardetail[_x].nLv == XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nSel_Engine ){
+			if( XML_DB.g_lis_cardetail[_x].nT == 4 && XML_DB.g_lis_cardetail[_x].nLv == XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Engine ){
 				_scon = XML_DB.g_lis_cardetail[_x].strContent;
 				_sspar = _scon.Split('_');
 				// Engine entries add only their first field, and it goes into the armor-attack
@@ -90,7 +90,7 @@ public partial class iGUICode_World : MonoBehaviour {
 				// plus a tracks value of 20 shows as 60 km/h.
 				_l_Armor_att += int.Parse(_sspar[0]);
 			}
-			if( XML_DB.g_lis_cardetail[_x].nT == 4 && XML_DB.g_lis_cardetail[_x].nLv == XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nB_Engine ){
+			if( XML_DB.g_lis_cardetail[_x].nT == 4 && XML_DB.g_lis_cardetail[_x].nLv == XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nB_Engine ){
 				_scon = XML_DB.g_lis_cardetail[_x].strContent;
 				_sspar = _scon.Split('_');
 				_B_Armor_att += int.Parse(_sspar[0]);
@@ -98,7 +98,7 @@ public partial class iGUICode_World : MonoBehaviour {
 		}
 		for(int _x = 0 ;_x < XML_DB.g_lis_cardetail.Count; _x++)
 		{
-			if( XML_DB.g_lis_cardetail[_x].nT == 5 && XML_DB.g_lis_cardetail[_x].nLv == XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nSel_Tracks ){
+			if( XML_DB.g_lis_cardetail[_x].nT == 5 && XML_DB.g_lis_cardetail[_x].nLv == XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Tracks ){
 				_scon = XML_DB.g_lis_cardetail[_x].strContent;
 				_sspar = _scon.Split('_');
 				// Tracks entries split across two sums: the first field joins the armor-attack
@@ -106,7 +106,7 @@ public partial class iGUICode_World : MonoBehaviour {
 				_l_Armor_att += int.Parse(_sspar[0]);
 				_l_Turret_att += int.Parse(_sspar[1]);
 			}
-			if( XML_DB.g_lis_cardetail[_x].nT == 5 && XML_DB.g_lis_cardetail[_x].nLv == XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nB_Tracks ){
+			if( XML_DB.g_lis_cardetail[_x].nT == 5 && XML_DB.g_lis_cardetail[_x].nLv == XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nB_Tracks ){
 				_scon = XML_DB.g_lis_cardetail[_x].strContent;
 				_sspar = _scon.Split('_');
 				_B_Armor_att += int.Parse(_sspar[0]);
@@ -180,11 +180,11 @@ public partial class iGUICode_World : MonoBehaviour {
 	/// </summary>
 	void CarDetail_Sel_Reset()
 	{
-		XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nSel_Barrel = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nL_Barrel;
-		XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nSel_Turret = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nL_Turret;
-		XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nSel_Armor = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nL_Armor;
-		XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nSel_Engine = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nL_Engine;
-		XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nSel_Tracks = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nL_Tracks;		
+		XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Barrel = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nL_Barrel;
+		XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Turret = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nL_Turret;
+		XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Armor = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nL_Armor;
+		XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Engine = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nL_Engine;
+		XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Tracks = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nL_Tracks;		
 	}
 	/// <summary>
 	/// Shows one part page. _type 0 is the overview and 1 to 5 are barrel, turret, armor, engine
@@ -203,9 +203,9 @@ public partial class iGUICode_World : MonoBehaviour {
 		button3.style.normal.background = button3.style.onNormal.background;
 		button99.style.normal.background = button99.style.onNormal.background;
 
-		if ( XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nColor != -1 ) 
+		if ( XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nColor != -1 ) 
 		{
-			Change_Car_Skin( XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nColor ) ;
+			Change_Car_Skin( XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nColor ) ;
 		}
 		
 		// g_n_Car_Detail_Sel is set before the switch because CarDetail_Check_enough_money
@@ -244,15 +244,15 @@ public partial class iGUICode_World : MonoBehaviour {
 				button90.style.normal.background = button90.style.onHover.background;
 				break;
 		case 1://炮管
-				_select = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nSel_Barrel;
+				_select = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Barrel;
 				for(_i = 0 ;_i < XML_DB.g_lis_cardetail.Count; _i++)
 				{
-					if( XML_DB.g_lis_cardetail[_i].nT == _type && XML_DB.g_lis_cardetail[_i].nLv == XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nSel_Barrel ){
+					if( XML_DB.g_lis_cardetail[_i].nT == _type && XML_DB.g_lis_cardetail[_i].nLv == XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Barrel ){
 						_scon = XML_DB.g_lis_cardetail[_i].strContent;
 						_sspar = _scon.Split('_');
 						// The selected level is zero-based, so 1 is added for display. For
 						// example, nSel 0 shows as level 1.
-						_up = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nSel_Barrel + 1;
+						_up = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Barrel + 1;
 						_stringline = XML_Get_ITEM_Text("label6",0)+" "+_up+"\n";
 						_stringline += XML_Get_ITEM_Text("label6",1)+" "+_sspar[0]+"\n";
 						_stringline += XML_Get_ITEM_Text("label6",3)+" "+_sspar[1]+"\n";
@@ -260,7 +260,7 @@ public partial class iGUICode_World : MonoBehaviour {
 						
 						// A selection above the bought level counts as not yet owned, so purchase
 						// options appear. A selection at or below it offers only button102.
-						if ( XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nSel_Barrel > XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nB_Barrel ){
+						if ( XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Barrel > XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nB_Barrel ){
 							
 							label150.setEnabled( true );
 							button103.setEnabled( true );
@@ -296,7 +296,7 @@ public partial class iGUICode_World : MonoBehaviour {
 							button103.setEnabled( false );
 							button104.setEnabled( false );
 							button146.setEnabled( false );
-							if ( XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nL_Barrel != XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nSel_Barrel ){
+							if ( XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nL_Barrel != XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Barrel ){
 								button102.setEnabled( true );
 							}					
 						}
@@ -305,19 +305,19 @@ public partial class iGUICode_World : MonoBehaviour {
 				button91.style.normal.background = button91.style.onHover.background;
 				break;
 		case 2://砲塔	
-				_select = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nSel_Turret;	
+				_select = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Turret;	
 				for(_i = 0 ;_i < XML_DB.g_lis_cardetail.Count; _i++)
 				{
-					if( XML_DB.g_lis_cardetail[_i].nT == _type && XML_DB.g_lis_cardetail[_i].nLv == XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nSel_Turret ){
+					if( XML_DB.g_lis_cardetail[_i].nT == _type && XML_DB.g_lis_cardetail[_i].nLv == XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Turret ){
 						
 						_scon = XML_DB.g_lis_cardetail[_i].strContent;
 						_sspar = _scon.Split('_');
-						_up = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nSel_Turret + 1;
+						_up = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Turret + 1;
 						_stringline = XML_Get_ITEM_Text("label6",0)+" "+_up+"\n";
 						_stringline += XML_Get_ITEM_Text("label6",2)+" "+_sspar[0]+"\n";
 						_stringline += XML_Get_ITEM_Text("label6",4)+" "+_sspar[1]+"\n";
 						label153.label.text = _stringline;
-						if ( XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nSel_Turret > XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nB_Turret ){
+						if ( XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Turret > XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nB_Turret ){
 							
 							label150.setEnabled( true );
 							button103.setEnabled( true );
@@ -343,7 +343,7 @@ public partial class iGUICode_World : MonoBehaviour {
 							button103.setEnabled( false );
 							button104.setEnabled( false );
 							button146.setEnabled( false );
-							if ( XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nL_Turret != XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nSel_Turret ){
+							if ( XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nL_Turret != XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Turret ){
 								button102.setEnabled( true );
 							}							
 						}
@@ -352,21 +352,21 @@ public partial class iGUICode_World : MonoBehaviour {
 				button92.style.normal.background = button92.style.onHover.background;
 				break;	
 		case 3://裝甲
-				_select = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nSel_Armor;
+				_select = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Armor;
 				button93.style.normal.background = button93.style.onHover.background;
 				for(_i = 0 ;_i < XML_DB.g_lis_cardetail.Count; _i++)
 				{
-					if( XML_DB.g_lis_cardetail[_i].nT == _type && XML_DB.g_lis_cardetail[_i].nLv == XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nSel_Armor ){
+					if( XML_DB.g_lis_cardetail[_i].nT == _type && XML_DB.g_lis_cardetail[_i].nLv == XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Armor ){
 						
 						_scon = XML_DB.g_lis_cardetail[_i].strContent;
 						_sspar = _scon.Split('_');
-						_up = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nSel_Armor + 1;
+						_up = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Armor + 1;
 						_stringline = XML_Get_ITEM_Text("label6",0)+" "+_up+"\n";
 						// Armor shows only the first field, with label6 text index 4. The second
 						// field appears only in the totals in CarDetail_Display_FULL.
 						_stringline += XML_Get_ITEM_Text("label6",4)+" "+_sspar[0]+"\n";
 						label153.label.text = _stringline;
-						if ( XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nSel_Armor > XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nB_Armor ){
+						if ( XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Armor > XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nB_Armor ){
 							
 							label150.setEnabled( true );
 							button103.setEnabled( true );
@@ -392,7 +392,7 @@ public partial class iGUICode_World : MonoBehaviour {
 							button103.setEnabled( false );
 							button104.setEnabled( false );
 							button146.setEnabled( false );
-							if ( XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nL_Armor != XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nSel_Armor ){
+							if ( XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nL_Armor != XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Armor ){
 								button102.setEnabled( true );
 							}							
 						}
@@ -400,19 +400,19 @@ public partial class iGUICode_World : MonoBehaviour {
 				}
 				break;	
 		case 4://引擎
-				_select = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nSel_Engine;
+				_select = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Engine;
 				button96.style.normal.background = button96.style.onHover.background;
 				for(_i = 0 ;_i < XML_DB.g_lis_cardetail.Count; _i++)
 				{
-					if( XML_DB.g_lis_cardetail[_i].nT == _type && XML_DB.g_lis_cardetail[_i].nLv == XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nSel_Engine ){
+					if( XML_DB.g_lis_cardetail[_i].nT == _type && XML_DB.g_lis_cardetail[_i].nLv == XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Engine ){
 						
 						_scon = XML_DB.g_lis_cardetail[_i].strContent;
 						_sspar = _scon.Split('_');
-						_up = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nSel_Engine + 1;
+						_up = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Engine + 1;
 						_stringline = XML_Get_ITEM_Text("label6",0)+" "+_up+"\n";
 						_stringline += XML_Get_ITEM_Text("label6",5)+" "+_sspar[0]+"km/h\n";
 						label153.label.text = _stringline;
-						if ( XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nSel_Engine > XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nB_Engine ){
+						if ( XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Engine > XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nB_Engine ){
 							
 							label150.setEnabled( true );
 							button103.setEnabled( true );
@@ -438,7 +438,7 @@ public partial class iGUICode_World : MonoBehaviour {
 							button103.setEnabled( false );
 							button104.setEnabled( false );
 							button146.setEnabled( false );
-							if ( XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nL_Engine != XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nSel_Engine ){
+							if ( XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nL_Engine != XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Engine ){
 								button102.setEnabled( true );
 							}							
 						}
@@ -446,20 +446,20 @@ public partial class iGUICode_World : MonoBehaviour {
 				}
 				break;	
 		case 5://履帶
-				_select = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nSel_Tracks;
+				_select = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Tracks;
 				button97.style.normal.background = button97.style.onHover.background;
 				for(_i = 0 ;_i < XML_DB.g_lis_cardetail.Count; _i++)
 				{
-					if( XML_DB.g_lis_cardetail[_i].nT == _type && XML_DB.g_lis_cardetail[_i].nLv == XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nSel_Tracks ){
+					if( XML_DB.g_lis_cardetail[_i].nT == _type && XML_DB.g_lis_cardetail[_i].nLv == XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Tracks ){
 						
 						_scon = XML_DB.g_lis_cardetail[_i].strContent;
 						_sspar = _scon.Split('_');
-						_up = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nSel_Tracks + 1;
+						_up = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Tracks + 1;
 						_stringline = XML_Get_ITEM_Text("label6",0)+" "+_up+"\n";
 						_stringline += XML_Get_ITEM_Text("label6",5)+" "+_sspar[0]+"km/h\n";
 						_stringline += XML_Get_ITEM_Text("label6",4)+" "+_sspar[1]+"\n";
 						label153.label.text = _stringline;
-						if ( XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nSel_Tracks > XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nB_Tracks ){
+						if ( XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Tracks > XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nB_Tracks ){
 							
 							label150.setEnabled( true );
 							button103.setEnabled( true );
@@ -486,7 +486,7 @@ public partial class iGUICode_World : MonoBehaviour {
 							button103.setEnabled( false );
 							button104.setEnabled( false );
 							button146.setEnabled( false );
-							if ( XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nL_Tracks != XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nSel_Tracks ){
+							if ( XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nL_Tracks != XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Tracks ){
 								button102.setEnabled( true );
 							}							
 						}
@@ -517,9 +517,9 @@ public partial class iGUICode_World : MonoBehaviour {
 	{		
 		if (_buyT == 0) 
 		{// money
-			if ( XML_DB.g_lis_GV_I[0].nValue >= _Amount ) 
+			if ( XML_DB.g_lis_GV_I[(int)GV_I.Money_Now].nValue >= _Amount ) 
 			{
-				XML_DB.g_lis_GV_I[0].nValue -= _Amount;
+				XML_DB.g_lis_GV_I[(int)GV_I.Money_Now].nValue -= _Amount;
 				// The save runs before the money label refreshes, so the label always shows the
 				// value that was written.
 				XML_DB.GV_Save ();
@@ -536,10 +536,10 @@ public partial class iGUICode_World : MonoBehaviour {
 			// Both balances are checked before either is reduced, so a failed check never leaves a
 			// partial deduction. _Amount / 2 is integer division, and it matches the price
 			// button104 shows.
-			if ( XML_DB.g_lis_GV_I[0].nValue >= ( _Amount / 2 ) && XML_DB.g_lis_GV_I[22].nValue >= XML_DB.g_lis_BaseValue_I[10].nValue )
+			if ( XML_DB.g_lis_GV_I[(int)GV_I.Money_Now].nValue >= ( _Amount / 2 ) && XML_DB.g_lis_GV_I[(int)eGV_I.Monster_Crush].nValue >= XML_DB.g_lis_BaseValue_I[10].nValue )
 			{
-				XML_DB.g_lis_GV_I[0].nValue -= ( _Amount / 2 );
-				XML_DB.g_lis_GV_I[22].nValue -= XML_DB.g_lis_BaseValue_I[10].nValue;
+				XML_DB.g_lis_GV_I[(int)GV_I.Money_Now].nValue -= ( _Amount / 2 );
+				XML_DB.g_lis_GV_I[(int)eGV_I.Monster_Crush].nValue -= XML_DB.g_lis_BaseValue_I[10].nValue;
 				XML_DB.GV_Save ();
 				Update_Label_moeny_now ();
 				return true;

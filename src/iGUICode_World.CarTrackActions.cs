@@ -12,7 +12,7 @@ public partial class iGUICode_World : MonoBehaviour{
 			string s_hand = XML_Get_ITEM_Text("button66",0);
 			string[] sArr_pasePrice;
 			if(((ObscuredString)_PriceType)==XML_DB.g_lis_BaseValue_S[181].sValue){
-				string sPrice = XML_DB.g_lis_Car[(int)XML_DB.g_lis_GV_I[33].nValue].PriceT0;
+				string sPrice = XML_DB.g_lis_Car[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].PriceT0;
 				// PriceT0 holds three '_'-separated integers, charged against GV_I[0], GV_I[22]
 				// and GV_I[23] in that order. For example, "500_20_3" shows "$500", then
 				// BaseValue_S[70], then "20", then " FBs: 3". A string with fewer than three parts
@@ -21,23 +21,23 @@ public partial class iGUICode_World : MonoBehaviour{
 				button66.label.text = s_hand+" $"+sArr_pasePrice[0]+XML_DB.g_lis_BaseValue_S[70].sValue+sArr_pasePrice[1]+" FBs: "+sArr_pasePrice[2];
 			}
 			else if(((ObscuredString)_PriceType)==XML_DB.g_lis_BaseValue_S[182].sValue){
-				string sPrice = XML_DB.g_lis_Car[(int)XML_DB.g_lis_GV_I[33].nValue].PriceT1;
+				string sPrice = XML_DB.g_lis_Car[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].PriceT1;
 				// PriceT1 holds two parts, charged against GV_I[0] and GV_I[22], for example
 				// "800_5".
 				sArr_pasePrice = sPrice.Split('_');
 				button67.label.text = s_hand+" $"+sArr_pasePrice[0]+XML_DB.g_lis_BaseValue_S[70].sValue+sArr_pasePrice[1];
 			}
 			else if(((ObscuredString)_PriceType)==XML_DB.g_lis_BaseValue_S[183].sValue){
-				button67.label.text = s_hand+" $"+XML_DB.g_lis_Car[(int)XML_DB.g_lis_GV_I[33].nValue].Price.ToString();
+				button67.label.text = s_hand+" $"+XML_DB.g_lis_Car[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].Price.ToString();
 			}
 			else if(((ObscuredString)_PriceType)==XML_DB.g_lis_BaseValue_S[80].sValue){
-				button66.label.text = s_hand+" "+XML_DB.g_lis_Car[(int)XML_DB.g_lis_GV_I[33].nValue].Price.ToString("c0");
+				button66.label.text = s_hand+" "+XML_DB.g_lis_Car[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].Price.ToString("c0");
 			}
 			else if(((ObscuredString)_PriceType)==XML_DB.g_lis_BaseValue_S[81].sValue){
 				// Price_PLAY also holds two parts. The first is parsed so it can be shown with
 				// "c0", a culture-dependent currency format with no decimals; under en-US, 1500
 				// shows as "$1,500". A non-numeric part makes int.Parse throw FormatException.
-				string sPrice = XML_DB.g_lis_Car[(int)XML_DB.g_lis_GV_I[33].nValue].Price_PLAY;
+				string sPrice = XML_DB.g_lis_Car[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].Price_PLAY;
 				sArr_pasePrice = sPrice.Split('_');
 				int iPrice=int.Parse(sArr_pasePrice[0]);
 				button67.label.text = s_hand+" "+iPrice.ToString("c0")+XML_DB.g_lis_BaseValue_S[70].sValue+sArr_pasePrice[1];
@@ -45,23 +45,23 @@ public partial class iGUICode_World : MonoBehaviour{
 			// The car's state has three cases. nLock 0 means owned, and all purchase controls go
 			// off. nLock 1 with EnB 1 leaves only button31 on. nLock 1 with EnB 0 is the buyable
 			// case handled below.
-			if(((ObscuredInt)XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nLock)==((ObscuredInt)0)){
+			if(((ObscuredInt)XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nLock)==((ObscuredInt)0)){
 				button31.setEnabled(false);
 				button66.setEnabled(false);
 				button67.setEnabled(false);
 				label122.setEnabled(false);				
 				button32.setEnabled(false);
 			}
-			if(((ObscuredInt)XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nLock)==((ObscuredInt)1) &&
-			   ((ObscuredInt)XML_DB.g_lis_Car[(int)XML_DB.g_lis_GV_I[33].nValue].EnB )==((ObscuredInt)1)     ){
+			if(((ObscuredInt)XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nLock)==((ObscuredInt)1) &&
+			   ((ObscuredInt)XML_DB.g_lis_Car[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].EnB )==((ObscuredInt)1)     ){
 				button31.setEnabled(true);
 				button66.setEnabled(false);
 				button67.setEnabled(false);
 				label122.setEnabled(false);				
 				button32.setEnabled(false);
 			}
-			if(((ObscuredInt)XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nLock)==((ObscuredInt)1) && 
-			   ((ObscuredInt)XML_DB.g_lis_Car[(int)XML_DB.g_lis_GV_I[33].nValue].EnB )==((ObscuredInt)0)     ){
+			if(((ObscuredInt)XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nLock)==((ObscuredInt)1) && 
+			   ((ObscuredInt)XML_DB.g_lis_Car[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].EnB )==((ObscuredInt)0)     ){
 				button31.setEnabled(false);				
 				// When g_b_Hide_Add_Button is set, button32 is left in whatever state it already
 				// had, not forced off.
@@ -74,8 +74,8 @@ public partial class iGUICode_World : MonoBehaviour{
 					// price of 0 or less keeps it passive, so an item with no positive price can't
 					// be bought from here.
 					button66.passive=true;
-					if(XML_DB.g_lis_GV_I[0].nValue>=XML_DB.g_lis_Car[(int)XML_DB.g_lis_GV_I[33].nValue].Price &&
-					   XML_DB.g_lis_Car[(int)XML_DB.g_lis_GV_I[33].nValue].Price>0){
+					if(XML_DB.g_lis_GV_I[(int)GV_I.Money_Now].nValue>=XML_DB.g_lis_Car[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].Price &&
+					   XML_DB.g_lis_Car[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].Price>0){
 						button66.passive=false;
 					}
 				}
@@ -85,12 +85,12 @@ public partial class iGUICode_World : MonoBehaviour{
 					button67.passive=true;
 					button67.setEnabled(true);
 					label122.setEnabled(true);
-					string sPrice = XML_DB.g_lis_Car[(int)XML_DB.g_lis_GV_I[33].nValue].Price_PLAY;
+					string sPrice = XML_DB.g_lis_Car[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].Price_PLAY;
 					sArr_pasePrice = sPrice.Split('_');
 					int iPrice=int.Parse(sArr_pasePrice[0]);
 					int iPrice2=int.Parse(sArr_pasePrice[1]);
-					if(XML_DB.g_lis_GV_I[0].nValue>=((ObscuredInt)iPrice) &&
-					   XML_DB.g_lis_GV_I[22].nValue>=((ObscuredInt)iPrice2) && iPrice>0){
+					if(XML_DB.g_lis_GV_I[(int)GV_I.Money_Now].nValue>=((ObscuredInt)iPrice) &&
+					   XML_DB.g_lis_GV_I[(int)eGV_I.Monster_Crush].nValue>=((ObscuredInt)iPrice2) && iPrice>0){
 						button67.passive=false;
 						// Once the item is affordable, label122 follows button66's enabled state.
 						// If it isn't affordable, label122 keeps the enabled state set above.
@@ -104,13 +104,13 @@ public partial class iGUICode_World : MonoBehaviour{
 				if(((ObscuredString)_PriceType)==XML_DB.g_lis_BaseValue_S[181].sValue){
 					button66.setEnabled(true);
 					button66.passive=true;
-					string sPrice = XML_DB.g_lis_Car[(int)XML_DB.g_lis_GV_I[33].nValue].PriceT0;
+					string sPrice = XML_DB.g_lis_Car[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].PriceT0;
 					sArr_pasePrice = sPrice.Split('_');
 					int iPrice=int.Parse(sArr_pasePrice[0]);
 					int iPrice2=int.Parse(sArr_pasePrice[1]);
 					int iPrice3=int.Parse(sArr_pasePrice[2]);
-					if(XML_DB.g_lis_GV_I[0].nValue>=((ObscuredInt)iPrice) &&
-					   XML_DB.g_lis_GV_I[22].nValue>=((ObscuredInt)iPrice2) &&
+					if(XML_DB.g_lis_GV_I[(int)GV_I.Money_Now].nValue>=((ObscuredInt)iPrice) &&
+					   XML_DB.g_lis_GV_I[(int)eGV_I.Monster_Crush].nValue>=((ObscuredInt)iPrice2) &&
 					   XML_DB.g_lis_GV_I[23].nValue>=((ObscuredInt)iPrice3) && iPrice>0){
 						button66.passive=false;
 					}
@@ -119,12 +119,12 @@ public partial class iGUICode_World : MonoBehaviour{
 					button67.passive=true;
 					button67.setEnabled(true);
 					label122.setEnabled(true);
-					string sPrice = XML_DB.g_lis_Car[(int)XML_DB.g_lis_GV_I[33].nValue].PriceT1;
+					string sPrice = XML_DB.g_lis_Car[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].PriceT1;
 					sArr_pasePrice = sPrice.Split('_');
 					int iPrice=int.Parse(sArr_pasePrice[0]);
 					int iPrice2=int.Parse(sArr_pasePrice[1]);
-					if(XML_DB.g_lis_GV_I[0].nValue>=((ObscuredInt)iPrice) &&
-					   XML_DB.g_lis_GV_I[22].nValue>=((ObscuredInt)iPrice2) && iPrice>0){
+					if(XML_DB.g_lis_GV_I[(int)GV_I.Money_Now].nValue>=((ObscuredInt)iPrice) &&
+					   XML_DB.g_lis_GV_I[(int)eGV_I.Monster_Crush].nValue>=((ObscuredInt)iPrice2) && iPrice>0){
 						button67.passive=false;
 						if(button66.enabled){
 							label122.setEnabled(true);
@@ -139,68 +139,68 @@ public partial class iGUICode_World : MonoBehaviour{
 			if(!g_b_Hide_Add_Button){
 				button32.setEnabled(true);
 			}
-			if(((ObscuredInt)XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nLock)==((ObscuredInt)1)){
+			if(((ObscuredInt)XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nLock)==((ObscuredInt)1)){
 				// The buy path checks the balances and the positive price again rather than
 				// relying on the button state. A request the player can't afford changes nothing;
 				// it only falls through to the refresh at the end.
 				if((((ObscuredString)_PriceType)==XML_DB.g_lis_BaseValue_S[80].sValue &&
-					XML_DB.g_lis_GV_I[0].nValue>=XML_DB.g_lis_Car[(int)XML_DB.g_lis_GV_I[33].nValue].Price &&
-				   	XML_DB.g_lis_Car[(int)XML_DB.g_lis_GV_I[33].nValue].Price>0)){
+					XML_DB.g_lis_GV_I[(int)GV_I.Money_Now].nValue>=XML_DB.g_lis_Car[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].Price &&
+				   	XML_DB.g_lis_Car[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].Price>0)){
 					// The deduction, the unlock, the counter and the save run only inside the
 					// passed balance check, so they are saved together.
-					XML_DB.g_lis_GV_I[0].nValue-=XML_DB.g_lis_Car[(int)XML_DB.g_lis_GV_I[33].nValue].Price;//花錢買車所以錢要扣掉
-					XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nLock=0;
+					XML_DB.g_lis_GV_I[(int)GV_I.Money_Now].nValue-=XML_DB.g_lis_Car[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].Price;//花錢買車所以錢要扣掉
+					XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nLock=0;
 					// GV_I[29] goes up once per car purchase. GV_I[30] does the same for tracks.
 					XML_DB.g_lis_GV_I[29].nValue++;
 					XML_DB.GV_Save();	
-					RankInputShow(2);
+					RankInputShow(game_mode_state.In_BuyCar);
 				}
 				if(((ObscuredString)_PriceType)==XML_DB.g_lis_BaseValue_S[81].sValue){
-					string sPrice = XML_DB.g_lis_Car[(int)XML_DB.g_lis_GV_I[33].nValue].Price_PLAY;
+					string sPrice = XML_DB.g_lis_Car[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].Price_PLAY;
 					string[] sArr = sPrice.Split('_');
 					int iPrice=int.Parse(sArr[0]);
 					int iPrice2=int.Parse(sArr[1]);
-					if(XML_DB.g_lis_GV_I[0].nValue>=((ObscuredInt)iPrice) &&
-					   XML_DB.g_lis_GV_I[22].nValue>=((ObscuredInt)iPrice2) && iPrice>0){
-						XML_DB.g_lis_GV_I[0].nValue-=iPrice;//花錢買車所以錢要扣掉
-						XML_DB.g_lis_GV_I[22].nValue-=iPrice2;//花錢買車所以陌葵錢要扣掉
-						XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nLock=0;
+					if(XML_DB.g_lis_GV_I[(int)GV_I.Money_Now].nValue>=((ObscuredInt)iPrice) &&
+					   XML_DB.g_lis_GV_I[(int)eGV_I.Monster_Crush].nValue>=((ObscuredInt)iPrice2) && iPrice>0){
+						XML_DB.g_lis_GV_I[(int)GV_I.Money_Now].nValue-=iPrice;//花錢買車所以錢要扣掉
+						XML_DB.g_lis_GV_I[(int)eGV_I.Monster_Crush].nValue-=iPrice2;//花錢買車所以陌葵錢要扣掉
+						XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nLock=0;
 						XML_DB.g_lis_GV_I[29].nValue++;
 						XML_DB.GV_Save();
-						RankInputShow(2);
+						RankInputShow(game_mode_state.In_BuyCar);
 					}
 				}
 				if(((ObscuredString)_PriceType)==XML_DB.g_lis_BaseValue_S[181].sValue){
-					string sPrice = XML_DB.g_lis_Car[(int)XML_DB.g_lis_GV_I[33].nValue].PriceT0;
+					string sPrice = XML_DB.g_lis_Car[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].PriceT0;
 					string[] sArr = sPrice.Split('_');
 					int iPrice=int.Parse(sArr[0]);
 					int iPrice2=int.Parse(sArr[1]);
 					int iPrice3=int.Parse(sArr[2]);
-					if(XML_DB.g_lis_GV_I[0].nValue>=((ObscuredInt)iPrice) &&
-					   XML_DB.g_lis_GV_I[22].nValue>=((ObscuredInt)iPrice2) &&
+					if(XML_DB.g_lis_GV_I[(int)GV_I.Money_Now].nValue>=((ObscuredInt)iPrice) &&
+					   XML_DB.g_lis_GV_I[(int)eGV_I.Monster_Crush].nValue>=((ObscuredInt)iPrice2) &&
 					   XML_DB.g_lis_GV_I[23].nValue>=((ObscuredInt)iPrice3) && iPrice>0){
-						XML_DB.g_lis_GV_I[0].nValue-=iPrice;//花錢買車所以錢要扣掉
-						XML_DB.g_lis_GV_I[22].nValue-=iPrice2;//花錢買車所以陌葵錢要扣掉
+						XML_DB.g_lis_GV_I[(int)GV_I.Money_Now].nValue-=iPrice;//花錢買車所以錢要扣掉
+						XML_DB.g_lis_GV_I[(int)eGV_I.Monster_Crush].nValue-=iPrice2;//花錢買車所以陌葵錢要扣掉
 						XML_DB.g_lis_GV_I[23].nValue-=iPrice3;//花錢買車所以飛馬布團要扣掉
-						XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nLock=0;
+						XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nLock=0;
 						XML_DB.g_lis_GV_I[29].nValue++;
 						XML_DB.GV_Save();	
-						RankInputShow(2);
+						RankInputShow(game_mode_state.In_BuyCar);
 					}
 				}
 				if(((ObscuredString)_PriceType)==XML_DB.g_lis_BaseValue_S[182].sValue){
-					string sPrice = XML_DB.g_lis_Car[(int)XML_DB.g_lis_GV_I[33].nValue].PriceT1;
+					string sPrice = XML_DB.g_lis_Car[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].PriceT1;
 					string[] sArr = sPrice.Split('_');
 					int iPrice=int.Parse(sArr[0]);
 					int iPrice2=int.Parse(sArr[1]);
-					if(XML_DB.g_lis_GV_I[0].nValue>=((ObscuredInt)iPrice) &&
-					   XML_DB.g_lis_GV_I[22].nValue>=((ObscuredInt)iPrice2) && iPrice>0){
-						XML_DB.g_lis_GV_I[0].nValue-=iPrice;//花錢買車所以錢要扣掉
-						XML_DB.g_lis_GV_I[22].nValue-=iPrice2;//花錢買車所以陌葵錢要扣掉
-						XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nLock=0;
+					if(XML_DB.g_lis_GV_I[(int)GV_I.Money_Now].nValue>=((ObscuredInt)iPrice) &&
+					   XML_DB.g_lis_GV_I[(int)eGV_I.Monster_Crush].nValue>=((ObscuredInt)iPrice2) && iPrice>0){
+						XML_DB.g_lis_GV_I[(int)GV_I.Money_Now].nValue-=iPrice;//花錢買車所以錢要扣掉
+						XML_DB.g_lis_GV_I[(int)eGV_I.Monster_Crush].nValue-=iPrice2;//花錢買車所以陌葵錢要扣掉
+						XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nLock=0;
 						XML_DB.g_lis_GV_I[29].nValue++;
 						XML_DB.GV_Save();	
-						RankInputShow(2);
+						RankInputShow(game_mode_state.In_BuyCar);
 					}
 				}
 				// This runs after every buy attempt, whether or not it succeeded. With nLock now
@@ -292,7 +292,7 @@ public partial class iGUICode_World : MonoBehaviour{
 					if(((ObscuredString)_PriceType)==XML_DB.g_lis_BaseValue_S[80].sValue){
 						button68.setEnabled(true);
 						button68.passive=true;
-						if(XML_DB.g_lis_GV_I[0].nValue>=XML_DB.g_lis_Scene[(int)XML_DB.g_lis_GV_I[51].nValue].Price
+						if(XML_DB.g_lis_GV_I[(int)GV_I.Money_Now].nValue>=XML_DB.g_lis_Scene[(int)XML_DB.g_lis_GV_I[51].nValue].Price
 						   && XML_DB.g_lis_Scene[(int)XML_DB.g_lis_GV_I[51].nValue].Price>0){
 							button68.passive=false;
 						}
@@ -305,8 +305,8 @@ public partial class iGUICode_World : MonoBehaviour{
 						sArr_pasePrice = sPrice.Split('_');
 						int iPrice=int.Parse(sArr_pasePrice[0]);
 						int iPrice2=int.Parse(sArr_pasePrice[1]);
-						if(XML_DB.g_lis_GV_I[0].nValue>=((ObscuredInt)iPrice) &&
-						   XML_DB.g_lis_GV_I[22].nValue>=((ObscuredInt)iPrice2) && iPrice>0){
+						if(XML_DB.g_lis_GV_I[(int)GV_I.Money_Now].nValue>=((ObscuredInt)iPrice) &&
+						   XML_DB.g_lis_GV_I[(int)eGV_I.Monster_Crush].nValue>=((ObscuredInt)iPrice2) && iPrice>0){
 							button69.passive=false;
 							if(button68.enabled){
 								label123.setEnabled(true);
@@ -323,8 +323,8 @@ public partial class iGUICode_World : MonoBehaviour{
 						int iPrice=int.Parse(sArr_pasePrice[0]);
 						int iPrice2=int.Parse(sArr_pasePrice[1]);
 						int iPrice3=int.Parse(sArr_pasePrice[2]);
-						if(XML_DB.g_lis_GV_I[0].nValue>=((ObscuredInt)iPrice) &&
-						   XML_DB.g_lis_GV_I[22].nValue>=((ObscuredInt)iPrice2) &&
+						if(XML_DB.g_lis_GV_I[(int)GV_I.Money_Now].nValue>=((ObscuredInt)iPrice) &&
+						   XML_DB.g_lis_GV_I[(int)eGV_I.Monster_Crush].nValue>=((ObscuredInt)iPrice2) &&
 						   XML_DB.g_lis_GV_I[23].nValue>=((ObscuredInt)iPrice3) && iPrice>0){
 							button68.passive=false;
 						}
@@ -338,8 +338,8 @@ public partial class iGUICode_World : MonoBehaviour{
 						int iPrice=int.Parse(sArr_pasePrice[0]);
 						int iPrice2=int.Parse(sArr_pasePrice[1]);
 
-						if(XML_DB.g_lis_GV_I[0].nValue>=((ObscuredInt)iPrice) &&
-						   XML_DB.g_lis_GV_I[22].nValue>=((ObscuredInt)iPrice2) && iPrice>0){
+						if(XML_DB.g_lis_GV_I[(int)GV_I.Money_Now].nValue>=((ObscuredInt)iPrice) &&
+						   XML_DB.g_lis_GV_I[(int)eGV_I.Monster_Crush].nValue>=((ObscuredInt)iPrice2) && iPrice>0){
 							button69.passive=false;
 							if(button68.enabled){
 								label123.setEnabled(true);
@@ -358,9 +358,9 @@ public partial class iGUICode_World : MonoBehaviour{
 			// Each price type has its own if, not else-if, but _PriceType matches at most one of
 			// them, so a call makes at most one purchase.
 			if((((ObscuredString)_PriceType)==XML_DB.g_lis_BaseValue_S[80].sValue &&
-			    XML_DB.g_lis_GV_I[0].nValue>=XML_DB.g_lis_Scene[(int)XML_DB.g_lis_GV_I[51].nValue].Price &&
+			    XML_DB.g_lis_GV_I[(int)GV_I.Money_Now].nValue>=XML_DB.g_lis_Scene[(int)XML_DB.g_lis_GV_I[51].nValue].Price &&
 			    XML_DB.g_lis_Scene[(int)XML_DB.g_lis_GV_I[51].nValue].Price>0) ){
-				XML_DB.g_lis_GV_I[0].nValue-=XML_DB.g_lis_Scene[(int)XML_DB.g_lis_GV_I[51].nValue].Price;//花錢買車所以錢要扣掉
+				XML_DB.g_lis_GV_I[(int)GV_I.Money_Now].nValue-=XML_DB.g_lis_Scene[(int)XML_DB.g_lis_GV_I[51].nValue].Price;//花錢買車所以錢要扣掉
 				XML_DB.lis_SceneData[(int)XML_DB.g_lis_GV_I[51].nValue].nLock=0;
 				XML_DB.g_lis_GV_I[30].nValue++;
 				// Tracks refresh the map before saving. Cars instead call sel_car after the
@@ -374,10 +374,10 @@ public partial class iGUICode_World : MonoBehaviour{
 				string[] sArr = sPrice.Split('_');
 				int iPrice=int.Parse(sArr[0]);
 				int iPrice2=int.Parse(sArr[1]);
-				if(XML_DB.g_lis_GV_I[0].nValue>=((ObscuredInt)iPrice) &&
-				   XML_DB.g_lis_GV_I[22].nValue>=((ObscuredInt)iPrice2) && iPrice>0){
-					XML_DB.g_lis_GV_I[0].nValue-=iPrice;//花錢買車所以錢要扣掉
-					XML_DB.g_lis_GV_I[22].nValue-=iPrice2;//花錢買車所以陌葵錢要扣掉
+				if(XML_DB.g_lis_GV_I[(int)GV_I.Money_Now].nValue>=((ObscuredInt)iPrice) &&
+				   XML_DB.g_lis_GV_I[(int)eGV_I.Monster_Crush].nValue>=((ObscuredInt)iPrice2) && iPrice>0){
+					XML_DB.g_lis_GV_I[(int)GV_I.Money_Now].nValue-=iPrice;//花錢買車所以錢要扣掉
+					XML_DB.g_lis_GV_I[(int)eGV_I.Monster_Crush].nValue-=iPrice2;//花錢買車所以陌葵錢要扣掉
 					XML_DB.lis_SceneData[(int)XML_DB.g_lis_GV_I[51].nValue].nLock=0;
 					XML_DB.g_lis_GV_I[30].nValue++;
 					sel_track_show_map();
@@ -392,11 +392,11 @@ public partial class iGUICode_World : MonoBehaviour{
 				int iPrice=int.Parse(sArr[0]);
 				int iPrice2=int.Parse(sArr[1]);
 				int iPrice3=int.Parse(sArr[2]);
-				if(XML_DB.g_lis_GV_I[0].nValue>=((ObscuredInt)iPrice) &&
-				   XML_DB.g_lis_GV_I[22].nValue>=((ObscuredInt)iPrice2) &&
+				if(XML_DB.g_lis_GV_I[(int)GV_I.Money_Now].nValue>=((ObscuredInt)iPrice) &&
+				   XML_DB.g_lis_GV_I[(int)eGV_I.Monster_Crush].nValue>=((ObscuredInt)iPrice2) &&
 				   XML_DB.g_lis_GV_I[23].nValue>=((ObscuredInt)iPrice3) && iPrice>0){
-					XML_DB.g_lis_GV_I[0].nValue-=iPrice;//花錢買車所以錢要扣掉
-					XML_DB.g_lis_GV_I[22].nValue-=iPrice2;//花錢買車所以陌葵錢要扣掉
+					XML_DB.g_lis_GV_I[(int)GV_I.Money_Now].nValue-=iPrice;//花錢買車所以錢要扣掉
+					XML_DB.g_lis_GV_I[(int)eGV_I.Monster_Crush].nValue-=iPrice2;//花錢買車所以陌葵錢要扣掉
 					XML_DB.g_lis_GV_I[23].nValue-=iPrice3;//花錢買車所以飛馬布團要扣掉
 					XML_DB.lis_SceneData[(int)XML_DB.g_lis_GV_I[51].nValue].nLock=0;
 					XML_DB.g_lis_GV_I[30].nValue++;
@@ -410,10 +410,10 @@ public partial class iGUICode_World : MonoBehaviour{
 				string[] sArr = sPrice.Split('_');
 				int iPrice=int.Parse(sArr[0]);
 				int iPrice2=int.Parse(sArr[1]);
-				if(XML_DB.g_lis_GV_I[0].nValue>=((ObscuredInt)iPrice) &&
-				   XML_DB.g_lis_GV_I[22].nValue>=((ObscuredInt)iPrice2) && iPrice>0){
-					XML_DB.g_lis_GV_I[0].nValue-=iPrice;//花錢買車所以錢要扣掉
-					XML_DB.g_lis_GV_I[22].nValue-=iPrice2;//花錢買車所以陌葵錢要扣掉
+				if(XML_DB.g_lis_GV_I[(int)GV_I.Money_Now].nValue>=((ObscuredInt)iPrice) &&
+				   XML_DB.g_lis_GV_I[(int)eGV_I.Monster_Crush].nValue>=((ObscuredInt)iPrice2) && iPrice>0){
+					XML_DB.g_lis_GV_I[(int)GV_I.Money_Now].nValue-=iPrice;//花錢買車所以錢要扣掉
+					XML_DB.g_lis_GV_I[(int)eGV_I.Monster_Crush].nValue-=iPrice2;//花錢買車所以陌葵錢要扣掉
 					XML_DB.lis_SceneData[(int)XML_DB.g_lis_GV_I[51].nValue].nLock=0;
 					XML_DB.g_lis_GV_I[30].nValue++;
 					sel_track_show_map();

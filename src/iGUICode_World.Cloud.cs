@@ -45,7 +45,7 @@ public partial class iGUICode_World : MonoBehaviour {
 
         cdo_fb_work.g_str_User_ID = cdo_fb_work.Act_Get_ID();
 
-        string hash = Md5Sum(cdo_fb_work.g_str_User_ID + strDataInfo + (string)XML_DB.g_lis_BaseValue_S[235].sValue).ToLower(); //md5 hash
+        string hash = Md5Sum(cdo_fb_work.g_str_User_ID + strDataInfo + (string)XML_DB.g_lis_BaseValue_S[(int)BaseValue_S.CheckKey].sValue).ToLower(); //md5 hash
 
         WWWForm form = new WWWForm();
         form.AddField("FBID", cdo_fb_work.g_str_User_ID);
@@ -69,7 +69,7 @@ public partial class iGUICode_World : MonoBehaviour {
     private IEnumerator Cloud_Restore() {
         cdo_fb_work.g_str_User_ID = cdo_fb_work.Act_Get_ID();
         
-        string hash = Md5Sum(cdo_fb_work.g_str_User_ID + (string)XML_DB.g_lis_BaseValue_S[235].sValue).ToLower(); //md5 hash
+        string hash = Md5Sum(cdo_fb_work.g_str_User_ID + (string)XML_DB.g_lis_BaseValue_S[(int)BaseValue_S.CheckKey].sValue).ToLower(); //md5 hash
 
         WWWForm form = new WWWForm();
         form.AddField("FBID", cdo_fb_work.g_str_User_ID);
@@ -96,7 +96,7 @@ public partial class iGUICode_World : MonoBehaviour {
                     sT = (string)XML_DB.g_lis_BaseValue_S[78].sValue + i;
                     Show_Car(sT, false);
                 }
-                sT = (string)XML_DB.g_lis_BaseValue_S[78].sValue + XML_DB.g_lis_GV_I[33].nValue;
+                sT = (string)XML_DB.g_lis_BaseValue_S[78].sValue + XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue;
                 Show_Car(sT, true);
                 sel_car();
                 Car_Skin_Init();
@@ -239,7 +239,7 @@ public partial class iGUICode_World : MonoBehaviour {
         switch (_type) {
         case 1: //Barrel
             for (int i = 0; i < XML_DB.g_lis_cardetail.Count; i++) {
-                if ((int)XML_DB.g_lis_cardetail[i].nT == _type && (int)XML_DB.g_lis_cardetail[i].nLv == XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nSel_Barrel) {
+                if ((int)XML_DB.g_lis_cardetail[i].nT == _type && (int)XML_DB.g_lis_cardetail[i].nLv == XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Barrel) {
                     CarDetail_check_money_amount((int)XML_DB.g_lis_cardetail[i].nP);
                 }
             }
@@ -247,7 +247,7 @@ public partial class iGUICode_World : MonoBehaviour {
             break;
         case 2: //Turret
             for (int i = 0; i < XML_DB.g_lis_cardetail.Count; i++) {
-                if ((int)XML_DB.g_lis_cardetail[i].nT == _type && (int)XML_DB.g_lis_cardetail[i].nLv == XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nSel_Turret) {
+                if ((int)XML_DB.g_lis_cardetail[i].nT == _type && (int)XML_DB.g_lis_cardetail[i].nLv == XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Turret) {
                     CarDetail_check_money_amount((int)XML_DB.g_lis_cardetail[i].nP);
                 }
             }
@@ -256,7 +256,7 @@ public partial class iGUICode_World : MonoBehaviour {
         case 3: //Armor
             button93.style.normal.background = button93.style.onHover.background;
             for (int i = 0; i < XML_DB.g_lis_cardetail.Count; i++) {
-                if ((int)XML_DB.g_lis_cardetail[i].nT == _type && (int)XML_DB.g_lis_cardetail[i].nLv == XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nSel_Armor) {
+                if ((int)XML_DB.g_lis_cardetail[i].nT == _type && (int)XML_DB.g_lis_cardetail[i].nLv == XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Armor) {
                     CarDetail_check_money_amount((int)XML_DB.g_lis_cardetail[i].nP);
                 }
             }
@@ -264,7 +264,7 @@ public partial class iGUICode_World : MonoBehaviour {
         case 4: //ENgin
             button96.style.normal.background = button96.style.onHover.background;
             for (int i = 0; i < XML_DB.g_lis_cardetail.Count; i++) {
-                if ((int)XML_DB.g_lis_cardetail[i].nT == _type && (int)XML_DB.g_lis_cardetail[i].nLv == XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nSel_Engine) {
+                if ((int)XML_DB.g_lis_cardetail[i].nT == _type && (int)XML_DB.g_lis_cardetail[i].nLv == XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Engine) {
                     CarDetail_check_money_amount((int)XML_DB.g_lis_cardetail[i].nP);
                 }
             }
@@ -272,7 +272,7 @@ public partial class iGUICode_World : MonoBehaviour {
         case 5: //Tracks
             button97.style.normal.background = button97.style.onHover.background;
             for (int i = 0; i < XML_DB.g_lis_cardetail.Count; i++) {
-                if ((int)XML_DB.g_lis_cardetail[i].nT == _type && (int)XML_DB.g_lis_cardetail[i].nLv == XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nSel_Tracks) {
+                if ((int)XML_DB.g_lis_cardetail[i].nT == _type && (int)XML_DB.g_lis_cardetail[i].nLv == XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Tracks) {
                     CarDetail_check_money_amount((int)XML_DB.g_lis_cardetail[i].nP);
                 }
             }
@@ -282,13 +282,13 @@ public partial class iGUICode_World : MonoBehaviour {
 
 
     private void CarDetail_check_money_amount(int _Amount) {
-        if ((int)XML_DB.g_lis_GV_I[0].nValue >= _Amount) {
+        if ((int)XML_DB.g_lis_GV_I[(int)GV_I.Money_Now].nValue >= _Amount) {
             button103.passive = false;
         }
         else {
             button103.passive = true;
         }
-        if ((int)XML_DB.g_lis_GV_I[0].nValue >= _Amount / 2 && (int)XML_DB.g_lis_GV_I[22].nValue >= 5) {
+        if ((int)XML_DB.g_lis_GV_I[(int)GV_I.Money_Now].nValue >= _Amount / 2 && (int)XML_DB.g_lis_GV_I[(int)eGV_I.Monster_Crush].nValue >= 5) {
             button104.passive = false;
         }
         else {
@@ -328,11 +328,11 @@ public partial class iGUICode_World : MonoBehaviour {
         }
     }
     private IEnumerator postRegion(int _UID) {
-        string hash = Md5Sum(_UID + (string)XML_DB.g_lis_BaseValue_S[235].sValue).ToLower(); //md5 hash
+        string hash = Md5Sum(_UID + (string)XML_DB.g_lis_BaseValue_S[(int)BaseValue_S.CheckKey].sValue).ToLower(); //md5 hash
 
         WWWForm form = new WWWForm();
-        form.AddField((string)XML_DB.g_lis_BaseValue_S[93].sValue, _UID);
-        form.AddField((string)XML_DB.g_lis_BaseValue_S[146].sValue, hash);
+        form.AddField((string)XML_DB.g_lis_BaseValue_S[(int)BaseValue_S.PostAddCoins_UID].sValue, _UID);
+        form.AddField((string)XML_DB.g_lis_BaseValue_S[(int)BaseValue_S.PostTHash_T].sValue, hash);
 
         HTTP.Request www = new HTTP.Request("https://ss.wellador.example/app_db/wwt2/postRegion.php", form);
         yield return www.Send();

@@ -58,7 +58,7 @@ public partial class iGUICode_World : MonoBehaviour
 
 	void Register_UID()
 	{
-		if ((int) XML_DB.g_lis_GV_I [25].nValue > 0)
+		if ((int) XML_DB.g_lis_GV_I [(int)GV_I.UID].nValue > 0)
 		{
 			return;
 		}
@@ -160,8 +160,8 @@ public partial class iGUICode_World : MonoBehaviour
 		XML_DB.g_lis_GV_I [23].nValue = 0;
 		XML_DB.g_lis_GV_I [(int)eGV_I.Monster_Crush].nValue = 0;
 
-		XML_DB.g_lis_GV_I [20].nValue = 0;
-		XML_DB.g_lis_GV_I [21].nValue = 0;
+		XML_DB.g_lis_GV_I [(int)GV_I.AdvSum].nValue = 0;
+		XML_DB.g_lis_GV_I [(int)GV_I.FBSum].nValue = 0;
 		XML_DB.g_lis_GV_I [18].nValue = 0;
 		XML_DB.g_lis_GV_I [19].nValue = 0;
 		XML_DB.g_lis_GV_I [26].nValue = 0;

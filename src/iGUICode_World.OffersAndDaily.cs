@@ -135,10 +135,10 @@ public partial class iGUICode_World : MonoBehaviour {
 			button83.setEnabled(false);
 		}
 		
-		// Ticks/10000000 converts 100-ns ticks to whole seconds, so the ad button is only
+		// Ticks/TicksPerSecond converts 100-ns ticks to whole seconds, so the ad button is only
 		// re-enabled once more than 30 seconds have passed since the time stored in
 		// g_lis_GV_LG[0].
-		if(System.DateTime.Now.Ticks/10000000 - (long)XML_DB.g_lis_GV_LG[0].lValue > 30){
+		if(System.DateTime.Now.Ticks/System.TimeSpan.TicksPerSecond - (long)XML_DB.g_lis_GV_LG[0].lValue > 30){
 			
 			button83.passive = false;
 		}
@@ -163,7 +163,7 @@ public partial class iGUICode_World : MonoBehaviour {
 		
 		// Same seconds clock as the ad button check; closing within 30 seconds of the stored time
 		// moves the interstitial stage to 2.
-		if(System.DateTime.Now.Ticks/10000000 - (long)XML_DB.g_lis_GV_LG[0].lValue < 30){			
+		if(System.DateTime.Now.Ticks/System.TimeSpan.TicksPerSecond - (long)XML_DB.g_lis_GV_LG[0].lValue < 30){			
 			g_n_InterAdv_Stage = 2;
 		}
 		
@@ -190,7 +190,7 @@ public partial class iGUICode_World : MonoBehaviour {
 			button83.setEnabled(false);
 		}
 		
-		if(System.DateTime.Now.Ticks/10000000 - (long)XML_DB.g_lis_GV_LG[0].lValue > 30){
+		if(System.DateTime.Now.Ticks/System.TimeSpan.TicksPerSecond - (long)XML_DB.g_lis_GV_LG[0].lValue > 30){
 			
 			button83.passive = false;
 		}
@@ -203,8 +203,8 @@ public partial class iGUICode_World : MonoBehaviour {
 		container32.setEnabled(true);
 		XML_DB.SndEffect_Play(0);
 		
-		if(XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nColor != -1){
-			Change_Car_Skin(XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nColor);
+		if(XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nColor != -1){
+			Change_Car_Skin(XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nColor);
 		}	
 		
 		// Button91 takes button90's hover image, marking it as the selected tab, while the other
@@ -296,8 +296,8 @@ public partial class iGUICode_World : MonoBehaviour {
 		// trade more than is held; both coin totals rise by the count times the base value in
 		// g_lis_BaseValue_I[11].
 		if(nGet > 0 && nGet <= (int)XML_DB.g_lis_GV_I[23].nValue){
-			XML_DB.g_lis_GV_I[36].nValue += (ObscuredInt)(nGet * (int)XML_DB.g_lis_BaseValue_I[11].nValue);
-			XML_DB.g_lis_GV_I[0].nValue += (ObscuredInt)(nGet * (int)XML_DB.g_lis_BaseValue_I[11].nValue);
+			XML_DB.g_lis_GV_I[(int)GV_I.AdvCoins].nValue += (ObscuredInt)(nGet * (int)XML_DB.g_lis_BaseValue_I[11].nValue);
+			XML_DB.g_lis_GV_I[(int)GV_I.Money_Now].nValue += (ObscuredInt)(nGet * (int)XML_DB.g_lis_BaseValue_I[11].nValue);
 			XML_DB.g_lis_GV_I[23].nValue -= nGet;
 		}			
 		
@@ -527,7 +527,7 @@ public partial class iGUICode_World : MonoBehaviour {
 	
 	bool VIP_Runs(){
 		
-		long currentTicks = System.DateTime.Now.Ticks/10000000;
+		long currentTicks = System.DateTime.Now.Ticks/System.TimeSpan.TicksPerSecond;
 		
 		
 		// 마지막 VIP인가?.
@@ -581,7 +581,7 @@ public partial class iGUICode_World : MonoBehaviour {
 			g_n_DailyReward_Stage = 1;	
 			
 			
-			long currentTicks = System.DateTime.Now.Ticks/10000000;
+			long currentTicks = System.DateTime.Now.Ticks/System.TimeSpan.TicksPerSecond;
 			
 			
 			// Times here are whole seconds; 86400 is one day, so a reward is granted only after a
@@ -696,7 +696,7 @@ public partial class iGUICode_World : MonoBehaviour {
 		}
 		else if(g_n_DailyReward_Stage == 1){
 			
-			long currentTicks = System.DateTime.Now.Ticks/10000000;
+			long currentTicks = System.DateTime.Now.Ticks/System.TimeSpan.TicksPerSecond;
 			
 			if(currentTicks > (long)XML_DB.g_lis_GV_LG[1].lValue + 86400){
 				g_n_DailyReward_Stage = 0;
@@ -739,36 +739,36 @@ public partial class iGUICode_World : MonoBehaviour {
 		case 1:		
 			// A part level is applied only if the selected level does not exceed the best level
 			// owned for that part; otherwise nothing is saved and only the display is refreshed.
-			if(XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nSel_Barrel <= XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nB_Barrel){
-				XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nL_Barrel = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nSel_Barrel;
+			if(XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Barrel <= XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nB_Barrel){
+				XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nL_Barrel = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Barrel;
 				XML_DB.GV_Save();
 			}
 			break;
 			
 		case 2:
-			if(XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nSel_Turret <= XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nB_Turret){
-				XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nL_Turret = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nSel_Turret;
+			if(XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Turret <= XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nB_Turret){
+				XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nL_Turret = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Turret;
 				XML_DB.GV_Save();
 			}
 			break;
 		
 		case 3:
-			if(XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nSel_Armor <= XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nB_Armor){
-				XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nL_Armor = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nSel_Armor;
+			if(XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Armor <= XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nB_Armor){
+				XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nL_Armor = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Armor;
 				XML_DB.GV_Save();
 			}
 			break;
 			
 		case 4:
-			if(XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nSel_Engine <= XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nB_Engine){
-				XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nL_Engine = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nSel_Engine;
+			if(XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Engine <= XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nB_Engine){
+				XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nL_Engine = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Engine;
 				XML_DB.GV_Save();
 			}
 			break;
 		
 		case 5:
-			if(XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nSel_Tracks <= XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nB_Tracks){
-				XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nL_Tracks = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nSel_Tracks;
+			if(XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Tracks <= XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nB_Tracks){
+				XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nL_Tracks = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Tracks;
 				XML_DB.GV_Save();
 			}
 			break;

@@ -106,7 +106,7 @@ public partial class iGUICode_World : MonoBehaviour
 		{
 			container11.setEnabled( true );
 			
-			switch ( (int)XML_DB.g_lis_GV_I[50].nValue )
+			switch ( (int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue )
 			{
 			case 1:
 				container12.setEnabled( true ); //SP
@@ -164,7 +164,7 @@ public partial class iGUICode_World : MonoBehaviour
 		{	
 			// A locked car (nLock == 1) ignores the press with no sound and no save. GV_I[33] must
 			// index lis_CarData.
-			if (XML_DB.lis_CarData[ (int)XML_DB.g_lis_GV_I[33].nValue].nLock == 1)
+			if (XML_DB.lis_CarData[ (int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nLock == 1)
 			{
 				return;
 			}
@@ -312,11 +312,11 @@ public partial class iGUICode_World : MonoBehaviour
 				button83.setEnabled(false);
 			}
 			
-			// Ticks count 100 ns units, so dividing by 10000000 gives whole seconds, which is
+			// Ticks count 100 ns units, so dividing by TicksPerSecond gives whole seconds, which is
 			// compared with the seconds stored in GV_LG[0]. For example, stored 1000 and now 1031
 			// gives 31 > 30, so button83 becomes active. Within 30 seconds this line leaves the
 			// button as it was.
-			if ( ( DateTime.Now.Ticks / 10000000 - (long)XML_DB.g_lis_GV_LG[0].lValue ) > 30 )
+			if ( ( DateTime.Now.Ticks / TimeSpan.TicksPerSecond - (long)XML_DB.g_lis_GV_LG[0].lValue ) > 30 )
 			{
 				button83.passive = false;
 			}
@@ -476,43 +476,43 @@ public partial class iGUICode_World : MonoBehaviour
 			{				
 				button41.setEnabled(false);
 								
-				StartCoroutine( PostScoreT3( (int)XML_DB.g_lis_GV_I[25].nValue, XML_DB.g_Rec_Name, (int)XML_DB.g_lis_GV_I[18].nValue, (int)XML_DB.g_lis_GV_I[31].nValue, (int)XML_DB.g_lis_GV_I[33].nValue ) );
+				StartCoroutine( PostScoreT3( (int)XML_DB.g_lis_GV_I[(int)GV_I.UID].nValue, XML_DB.g_Rec_Name, (int)XML_DB.g_lis_GV_I[18].nValue, (int)XML_DB.g_lis_GV_I[31].nValue, (int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue ) );
 			}
 			else if (g_n_Rank_Input_Type == 1)
 			{
 				int i = Get_Scenes_unlock();
 				
-				StartCoroutine( PostIndiv( (int)XML_DB.g_lis_GV_I[25].nValue, XML_DB.g_Rec_Name, (string)XML_DB.g_lis_BaseValue_S[116].sValue, i, (int)XML_DB.g_lis_GV_I[30].nValue ) );
+				StartCoroutine( PostIndiv( (int)XML_DB.g_lis_GV_I[(int)GV_I.UID].nValue, XML_DB.g_Rec_Name, (string)XML_DB.g_lis_BaseValue_S[116].sValue, i, (int)XML_DB.g_lis_GV_I[30].nValue ) );
 			}
 			else if (g_n_Rank_Input_Type == 2)
 			{
 				int i = Get_Cars_unlock();
 				
-				StartCoroutine( PostIndiv( (int)XML_DB.g_lis_GV_I[25].nValue, XML_DB.g_Rec_Name, (string)XML_DB.g_lis_BaseValue_S[117].sValue, i, (int)XML_DB.g_lis_GV_I[29].nValue ) );
+				StartCoroutine( PostIndiv( (int)XML_DB.g_lis_GV_I[(int)GV_I.UID].nValue, XML_DB.g_Rec_Name, (string)XML_DB.g_lis_BaseValue_S[117].sValue, i, (int)XML_DB.g_lis_GV_I[29].nValue ) );
 			}
 			else if (g_n_Rank_Input_Type == 3)
 			{
-				StartCoroutine( PostIndiv( (int)XML_DB.g_lis_GV_I[25].nValue, XML_DB.g_Rec_Name, (string)XML_DB.g_lis_BaseValue_S[118].sValue, (int)XML_DB.g_lis_GV_I[19].nValue, (int)XML_DB.g_lis_GV_I[26].nValue ) );
+				StartCoroutine( PostIndiv( (int)XML_DB.g_lis_GV_I[(int)GV_I.UID].nValue, XML_DB.g_Rec_Name, (string)XML_DB.g_lis_BaseValue_S[118].sValue, (int)XML_DB.g_lis_GV_I[19].nValue, (int)XML_DB.g_lis_GV_I[26].nValue ) );
 			}
 			else if (g_n_Rank_Input_Type == 4)
 			{
-				StartCoroutine( PostIndiv( (int)XML_DB.g_lis_GV_I[25].nValue, XML_DB.g_Rec_Name, (string)XML_DB.g_lis_BaseValue_S[119].sValue, (int)XML_DB.g_lis_GV_I[20].nValue, (int)XML_DB.g_lis_GV_I[27].nValue ) );
+				StartCoroutine( PostIndiv( (int)XML_DB.g_lis_GV_I[(int)GV_I.UID].nValue, XML_DB.g_Rec_Name, (string)XML_DB.g_lis_BaseValue_S[119].sValue, (int)XML_DB.g_lis_GV_I[(int)GV_I.AdvSum].nValue, (int)XML_DB.g_lis_GV_I[27].nValue ) );
 			}
 			else if (g_n_Rank_Input_Type == 5)
 			{
-				StartCoroutine( PostIndiv( (int)XML_DB.g_lis_GV_I[25].nValue, XML_DB.g_Rec_Name, (string)XML_DB.g_lis_BaseValue_S[120].sValue, (int)XML_DB.g_lis_GV_I[21].nValue, (int)XML_DB.g_lis_GV_I[28].nValue ) );
+				StartCoroutine( PostIndiv( (int)XML_DB.g_lis_GV_I[(int)GV_I.UID].nValue, XML_DB.g_Rec_Name, (string)XML_DB.g_lis_BaseValue_S[120].sValue, (int)XML_DB.g_lis_GV_I[(int)GV_I.FBSum].nValue, (int)XML_DB.g_lis_GV_I[28].nValue ) );
 			}
 			else if (g_n_Rank_Input_Type == 6) //gift
 			{
-				StartCoroutine( PostIndiv( (int)XML_DB.g_lis_GV_I[25].nValue, XML_DB.g_Rec_Name, "gift", (int)XML_DB.g_lis_GV_I[45].nValue, (int)XML_DB.g_lis_GV_I[46].nValue ) );
+				StartCoroutine( PostIndiv( (int)XML_DB.g_lis_GV_I[(int)GV_I.UID].nValue, XML_DB.g_Rec_Name, "gift", (int)XML_DB.g_lis_GV_I[45].nValue, (int)XML_DB.g_lis_GV_I[46].nValue ) );
 			}
 			else if (g_n_Rank_Input_Type == 15) //multi
 			{
-				StartCoroutine( PostIndiv( (int)XML_DB.g_lis_GV_I[25].nValue, XML_DB.g_Rec_Name, "multi", (int)XML_DB.g_lis_GV_I[42].nValue, (int)XML_DB.g_lis_GV_I[41].nValue ) );
+				StartCoroutine( PostIndiv( (int)XML_DB.g_lis_GV_I[(int)GV_I.UID].nValue, XML_DB.g_Rec_Name, "multi", (int)XML_DB.g_lis_GV_I[42].nValue, (int)XML_DB.g_lis_GV_I[41].nValue ) );
 			}
 			else if (g_n_Rank_Input_Type == 25) //multiOnline
 			{
-				StartCoroutine( PostIndiv( (int)XML_DB.g_lis_GV_I[25].nValue, XML_DB.g_Rec_Name, "multiOnline", (int)XML_DB.g_lis_GV_I[69].nValue, (int)XML_DB.g_lis_GV_I[68].nValue ) );
+				StartCoroutine( PostIndiv( (int)XML_DB.g_lis_GV_I[(int)GV_I.UID].nValue, XML_DB.g_Rec_Name, "multiOnline", (int)XML_DB.g_lis_GV_I[69].nValue, (int)XML_DB.g_lis_GV_I[68].nValue ) );
 			}
 			
 			XML_DB.GV_Save();

@@ -10,12 +10,12 @@ public partial class iGUICode_World : MonoBehaviour {
 			for( int a = 0; a < XML_DB.g_lis_cardetail.Count; a++ ) {
 				// A row matches on part type and the grade currently selected for this part. Every
 				// matching row is passed to CarDetail_Buying.
-				if( XML_DB.g_lis_cardetail[a].nT == _type && XML_DB.g_lis_cardetail[a].nLv == XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nSel_Barrel ) {
+				if( XML_DB.g_lis_cardetail[a].nT == _type && XML_DB.g_lis_cardetail[a].nLv == XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Barrel ) {
 					if( CarDetail_Buying( _buyType, XML_DB.g_lis_cardetail[a].nP ) ) {
 						// On success the owned and level grades both become the selected grade.
 						// The change is saved at once.
-						XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nL_Barrel = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nSel_Barrel;
-						XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nB_Barrel = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nSel_Barrel;
+						XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nL_Barrel = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Barrel;
+						XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nB_Barrel = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Barrel;
 						XML_DB.GV_Save();
 					}
 				}
@@ -27,10 +27,10 @@ public partial class iGUICode_World : MonoBehaviour {
 			break;
 		case 2:
 			for( int a = 0; a < XML_DB.g_lis_cardetail.Count; a++ ) {
-				if( XML_DB.g_lis_cardetail[a].nT == _type && XML_DB.g_lis_cardetail[a].nLv == XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nSel_Turret ) {
+				if( XML_DB.g_lis_cardetail[a].nT == _type && XML_DB.g_lis_cardetail[a].nLv == XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Turret ) {
 					if( CarDetail_Buying( _buyType, XML_DB.g_lis_cardetail[a].nP ) ) {
-						XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nL_Turret = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nSel_Turret;	// 레밸&보유
-						XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nB_Turret = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nSel_Turret;
+						XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nL_Turret = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Turret;	// 레밸&보유
+						XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nB_Turret = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Turret;
 						XML_DB.GV_Save();
 					}
 				}
@@ -41,10 +41,10 @@ public partial class iGUICode_World : MonoBehaviour {
 		case 3:
 			button93.style.normal.background = button93.style.onHover.background;
 			for( int a = 0; a < XML_DB.g_lis_cardetail.Count; a++ ) {
-				if( XML_DB.g_lis_cardetail[a].nT == _type && XML_DB.g_lis_cardetail[a].nLv == XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nSel_Armor ) {
+				if( XML_DB.g_lis_cardetail[a].nT == _type && XML_DB.g_lis_cardetail[a].nLv == XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Armor ) {
 					if( CarDetail_Buying( _buyType, XML_DB.g_lis_cardetail[a].nP ) ) {
-						XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nL_Armor = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nSel_Armor;
-						XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nB_Armor = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nSel_Armor;
+						XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nL_Armor = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Armor;
+						XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nB_Armor = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Armor;
 						XML_DB.GV_Save();
 					}
 				}
@@ -54,10 +54,10 @@ public partial class iGUICode_World : MonoBehaviour {
 		case 4:
 			button96.style.normal.background = button96.style.onHover.background;
 			for( int a = 0; a < XML_DB.g_lis_cardetail.Count; a++ ) {
-				if( XML_DB.g_lis_cardetail[a].nT == _type && XML_DB.g_lis_cardetail[a].nLv == XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nSel_Engine ) {
+				if( XML_DB.g_lis_cardetail[a].nT == _type && XML_DB.g_lis_cardetail[a].nLv == XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Engine ) {
 					if( CarDetail_Buying( _buyType, XML_DB.g_lis_cardetail[a].nP ) ) {
-						XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nL_Engine = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nSel_Engine;
-						XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nB_Engine = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nSel_Engine;
+						XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nL_Engine = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Engine;
+						XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nB_Engine = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Engine;
 						XML_DB.GV_Save();
 					}
 				}
@@ -67,10 +67,10 @@ public partial class iGUICode_World : MonoBehaviour {
 		case 5:
 			button97.style.normal.background = button97.style.onHover.background;
 			for( int a = 0; a < XML_DB.g_lis_cardetail.Count; a++ ) {
-				if( XML_DB.g_lis_cardetail[a].nT == _type && XML_DB.g_lis_cardetail[a].nLv == XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nSel_Tracks ) {
+				if( XML_DB.g_lis_cardetail[a].nT == _type && XML_DB.g_lis_cardetail[a].nLv == XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Tracks ) {
 					if( CarDetail_Buying( _buyType, XML_DB.g_lis_cardetail[a].nP ) ) {
-						XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nL_Tracks = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nSel_Tracks;
-						XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nB_Tracks = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nSel_Tracks;
+						XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nL_Tracks = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Tracks;
+						XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nB_Tracks = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Tracks;
 						XML_DB.GV_Save();
 					}
 				}
@@ -90,7 +90,7 @@ public partial class iGUICode_World : MonoBehaviour {
 		case 1:
 			for( int a = 0; a < XML_DB.g_lis_cardetail.Count; a++ ) {
 				// This uses the same match as CarDetail_buy: part type plus selected grade.
-				if( XML_DB.g_lis_cardetail[a].nT == _type && XML_DB.g_lis_cardetail[a].nLv == XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nSel_Barrel ) {
+				if( XML_DB.g_lis_cardetail[a].nT == _type && XML_DB.g_lis_cardetail[a].nLv == XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Barrel ) {
 					XML_DB.g_lis_cardetail[a].EnB = 0;
 				}
 			}
@@ -99,7 +99,7 @@ public partial class iGUICode_World : MonoBehaviour {
 			break;
 		case 2:
 			for( int a = 0; a < XML_DB.g_lis_cardetail.Count; a++ ) {
-				if( XML_DB.g_lis_cardetail[a].nT == _type && XML_DB.g_lis_cardetail[a].nLv == XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nSel_Turret ) {
+				if( XML_DB.g_lis_cardetail[a].nT == _type && XML_DB.g_lis_cardetail[a].nLv == XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Turret ) {
 					XML_DB.g_lis_cardetail[a].EnB = 0;
 				}
 			}
@@ -109,7 +109,7 @@ public partial class iGUICode_World : MonoBehaviour {
 		case 3:
 			button93.style.normal.background = button93.style.onHover.background;
 			for( int a = 0; a < XML_DB.g_lis_cardetail.Count; a++ ) {
-				if( XML_DB.g_lis_cardetail[a].nT == _type && XML_DB.g_lis_cardetail[a].nLv == XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nSel_Armor ) {
+				if( XML_DB.g_lis_cardetail[a].nT == _type && XML_DB.g_lis_cardetail[a].nLv == XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Armor ) {
 					XML_DB.g_lis_cardetail[a].EnB = 0;
 				}
 			}
@@ -118,7 +118,7 @@ public partial class iGUICode_World : MonoBehaviour {
 		case 4:
 			button96.style.normal.background = button96.style.onHover.background;
 			for( int a = 0; a < XML_DB.g_lis_cardetail.Count; a++ ) {
-				if( XML_DB.g_lis_cardetail[a].nT == _type && XML_DB.g_lis_cardetail[a].nLv == XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nSel_Engine ) {
+				if( XML_DB.g_lis_cardetail[a].nT == _type && XML_DB.g_lis_cardetail[a].nLv == XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Engine ) {
 					XML_DB.g_lis_cardetail[a].EnB = 0;
 				}
 			}
@@ -127,7 +127,7 @@ public partial class iGUICode_World : MonoBehaviour {
 		case 5:
 			button97.style.normal.background = button97.style.onHover.background;
 			for( int a = 0; a < XML_DB.g_lis_cardetail.Count; a++ ) {
-				if( XML_DB.g_lis_cardetail[a].nT == _type && XML_DB.g_lis_cardetail[a].nLv == XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nSel_Tracks ) {
+				if( XML_DB.g_lis_cardetail[a].nT == _type && XML_DB.g_lis_cardetail[a].nLv == XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Tracks ) {
 					XML_DB.g_lis_cardetail[a].EnB = 0;
 				}
 			}
@@ -148,47 +148,47 @@ public partial class iGUICode_World : MonoBehaviour {
 		switch( g_n_Car_Detail_Sel ) {
 		case 1:
 			if( _dir == -1 ) {
-				XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nSel_Barrel--;
-				if( XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nSel_Barrel < 0 ) XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nSel_Barrel = 0;
+				XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Barrel--;
+				if( XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Barrel < 0 ) XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Barrel = 0;
 			} else if( _dir == 1 ) {
-				XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nSel_Barrel++;
-				if( XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nSel_Barrel >= nSet_MaX ) XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nSel_Barrel = nSet_MaX - 1;
+				XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Barrel++;
+				if( XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Barrel >= nSet_MaX ) XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Barrel = nSet_MaX - 1;
 			}
 			break;
 		case 2:
 			if( _dir == -1 ) {
-				XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nSel_Turret--;
-				if( XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nSel_Turret < 0 ) XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nSel_Turret = 0;
+				XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Turret--;
+				if( XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Turret < 0 ) XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Turret = 0;
 			} else if( _dir == 1 ) {
-				XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nSel_Turret++;
-				if( XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nSel_Turret >= nSet_MaX ) XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nSel_Turret = nSet_MaX - 1;
+				XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Turret++;
+				if( XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Turret >= nSet_MaX ) XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Turret = nSet_MaX - 1;
 			}
 			break;
 		case 3:
 			if( _dir == -1 ) {
-				XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nSel_Armor--;
-				if( XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nSel_Armor < 0 ) XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nSel_Armor = 0;
+				XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Armor--;
+				if( XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Armor < 0 ) XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Armor = 0;
 			} else if( _dir == 1 ) {
-				XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nSel_Armor++;
-				if( XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nSel_Armor >= nSet_MaX ) XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nSel_Armor = nSet_MaX - 1;
+				XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Armor++;
+				if( XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Armor >= nSet_MaX ) XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Armor = nSet_MaX - 1;
 			}
 			break;
 		case 4:
 			if( _dir == -1 ) {
-				XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nSel_Engine--;
-				if( XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nSel_Engine < 0 ) XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nSel_Engine = 0;
+				XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Engine--;
+				if( XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Engine < 0 ) XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Engine = 0;
 			} else if( _dir == 1 ) {
-				XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nSel_Engine++;
-				if( XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nSel_Engine >= nSet_MaX ) XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nSel_Engine = nSet_MaX - 1;
+				XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Engine++;
+				if( XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Engine >= nSet_MaX ) XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Engine = nSet_MaX - 1;
 			}
 			break;
 		case 5:
 			if( _dir == -1 ) {
-				XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nSel_Tracks--;
-				if( XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nSel_Tracks < 0 ) XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nSel_Tracks = 0;
+				XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Tracks--;
+				if( XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Tracks < 0 ) XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Tracks = 0;
 			} else if( _dir == 1 ) {
-				XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nSel_Tracks++;
-				if( XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nSel_Tracks >= nSet_MaX ) XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nSel_Tracks = nSet_MaX - 1;
+				XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Tracks++;
+				if( XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Tracks >= nSet_MaX ) XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Tracks = nSet_MaX - 1;
 			}
 			break;
 		default:
@@ -206,7 +206,7 @@ public partial class iGUICode_World : MonoBehaviour {
 		// Leaving the detail view repaints the model with the stored colour, which drops any
 		// previewed colour. An nColor of -1 skips the repaint and leaves the current paint on the
 		// model.
-		if( XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nColor != -1 ) Change_Car_Skin( XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nColor );
+		if( XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nColor != -1 ) Change_Car_Skin( XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nColor );
 
 		CarDetail_Display_Update(0);
 		CarDetail_Sel_Reset();
@@ -278,7 +278,7 @@ public partial class iGUICode_World : MonoBehaviour {
 		container35.setEnabled(false);
 		container36.setEnabled(false);
 		container31.setEnabled(true);
-		if( XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nColor != -1 ) Change_Car_Skin( XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nColor );
+		if( XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nColor != -1 ) Change_Car_Skin( XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nColor );
 		label48.setEnabled(true);
 		label47.setEnabled(true);
 		image126.setEnabled(true);
@@ -293,21 +293,21 @@ public partial class iGUICode_World : MonoBehaviour {
 	void Change_Car_Skin( int _nColor ) {
 		g_n_Cur_Sel_Car_Color = _nColor;
 
-		string sTargetName = XML_DB.g_lis_BaseValue_S[78].sValue + XML_DB.g_lis_GV_I[33].nValue;
+		string sTargetName = XML_DB.g_lis_BaseValue_S[78].sValue + XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue;
         // The tag is the string from g_lis_BaseValue_S[78] followed by the numeric value from
-        // g_lis_GV_I[33].
+        // g_lis_GV_I[(int)eGV_I.Sel_Car].
         GameObject go = GameObject.FindWithTag( sTargetName );
         // GetComponentsInChildren includes the object itself but skips inactive children, so
         // hidden parts keep their old skin.
         Component[] components = go.GetComponentsInChildren(typeof(carSkin));
         foreach(carSkin cScript in components)
         {
-        	cScript.Skin_Change( (int)XML_DB.g_lis_GV_I[33].nValue, _nColor );
+        	cScript.Skin_Change( (int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue, _nColor );
         }		
     }
 
 	void Change_Car_MLauncher( int _ModelID ) {
-		string sTargetName = XML_DB.g_lis_BaseValue_S[78].sValue + XML_DB.g_lis_GV_I[33].nValue;
+		string sTargetName = XML_DB.g_lis_BaseValue_S[78].sValue + XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue;
         GameObject go = GameObject.FindWithTag( sTargetName );
         Component[] components = go.GetComponentsInChildren(typeof(Shoot_Missile));
         foreach(Shoot_Missile cScript in components)
@@ -318,7 +318,7 @@ public partial class iGUICode_World : MonoBehaviour {
 
 	void Change_Car_Gun( int _ModelID ) {
 		print ("changing gun");
-		string sTargetName = XML_DB.g_lis_BaseValue_S[78].sValue + XML_DB.g_lis_GV_I[33].nValue;
+		string sTargetName = XML_DB.g_lis_BaseValue_S[78].sValue + XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue;
         GameObject go = GameObject.FindWithTag( sTargetName );
         Component[] components = go.GetComponentsInChildren(typeof(Shoot_Gun));
         foreach(Shoot_Gun cScript in components)
@@ -334,7 +334,7 @@ public partial class iGUICode_World : MonoBehaviour {
 		Change_Car_Skin(0);
 		
 		// The apply button is offered only when the previewed colour differs from the stored one.
-		if( XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nColor != 0 ) {
+		if( XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nColor != 0 ) {
 			button95.setEnabled(true);
 		} else {
 			button95.setEnabled(false);
@@ -347,7 +347,7 @@ public partial class iGUICode_World : MonoBehaviour {
 
 		Change_Car_Skin(1);
 		
-		if( XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nColor != 1 ) {
+		if( XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nColor != 1 ) {
 			button95.setEnabled(true);
 		} else {
 			button95.setEnabled(false);
@@ -360,7 +360,7 @@ public partial class iGUICode_World : MonoBehaviour {
 
 		Change_Car_Skin(2);
 		
-		if( XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nColor != 2 ) {
+		if( XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nColor != 2 ) {
 			button95.setEnabled(true);
 		} else {
 			button95.setEnabled(false);
@@ -373,7 +373,7 @@ public partial class iGUICode_World : MonoBehaviour {
 
 		Change_Car_Skin(3);
 		
-		if( XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nColor != 3 ) {
+		if( XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nColor != 3 ) {
 			button95.setEnabled(true);
 		} else {
 			button95.setEnabled(false);
@@ -518,11 +518,11 @@ public partial class iGUICode_World : MonoBehaviour {
 			label2.label.text = NetCoreWork.g_Result_Score_Got.ToString();
 			// Modes 15 and 20 share the same GV entries and the same rank input. Mode 25 reads
 			// other entries. Any other value leaves label52 and label3 as they were.
-			if( (int)XML_DB.g_lis_GV_I[50].nValue == 15 || (int)XML_DB.g_lis_GV_I[50].nValue == 20 ) {
+			if( (int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == 15 || (int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == 20 ) {
 				label52.label.text = XML_DB.g_lis_GV_I[41].nValue.ToString();
 				label3.label.text = XML_DB.g_lis_GV_I[42].nValue.ToString();
 			}
-			if( (int)XML_DB.g_lis_GV_I[50].nValue == 25 ) {
+			if( (int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == (int)__DEFANDENUM.EnumPlayMode.Pmode_MultiPlay ) {
 				label52.label.text = XML_DB.g_lis_GV_I[68].nValue.ToString();
 				label3.label.text = XML_DB.g_lis_GV_I[69].nValue.ToString();
 			}
@@ -540,8 +540,8 @@ public partial class iGUICode_World : MonoBehaviour {
 			container12.setEnabled(false);
 			container15.setEnabled(false);
 
-			if( (int)XML_DB.g_lis_GV_I[50].nValue == 15 || (int)XML_DB.g_lis_GV_I[50].nValue == 20 ) RankInputShow(15);
-			if( (int)XML_DB.g_lis_GV_I[50].nValue == 25 ) RankInputShow(25);
+			if( (int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == 15 || (int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == 20 ) RankInputShow(15);
+			if( (int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == (int)__DEFANDENUM.EnumPlayMode.Pmode_MultiPlay ) RankInputShow(25);
 
 			NetCoreWork.g_Result_Score_Got = 0;
 		}

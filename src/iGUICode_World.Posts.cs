@@ -36,7 +36,7 @@ public partial class iGUICode_World : MonoBehaviour {
 			button139.passive = false;
 			XML_DB.SndEffect_Play(0);
 			g_n_Go2_MultiMode = 0;
-			XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue = 25;
+			XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue = (int)__DEFANDENUM.EnumPlayMode.Pmode_MultiPlay;
 			iGUICode_ggs.root2.setEnabled(true);
 			root1.setEnabled(false);
 			NetCoreWork.Reset();
@@ -227,7 +227,7 @@ public partial class iGUICode_World : MonoBehaviour {
 		
 		string hash = Md5Sum(_coins + XML_DB.g_lis_BaseValue_S[(int)(BaseValue_S.CheckKey)].sValue).ToLower();
 		WWWForm form = new WWWForm();
-		form.AddField(XML_DB.g_lis_BaseValue_S[(int)(BaseValue_S.PostAddCoins_UID)].sValue,(int)(XML_DB.g_lis_GV_I[25].nValue));
+		form.AddField(XML_DB.g_lis_BaseValue_S[(int)(BaseValue_S.PostAddCoins_UID)].sValue,(int)(XML_DB.g_lis_GV_I[(int)GV_I.UID].nValue));
 		form.AddField(XML_DB.g_lis_BaseValue_S[(int)(BaseValue_S.PostAddCoins_UDID)].sValue, XML_DB.g_strUDID);
 		form.AddField(XML_DB.g_lis_BaseValue_S[(int)(BaseValue_S.PostAddCoins_Name)].sValue, XML_DB.g_Rec_Name);
 		form.AddField(XML_DB.g_lis_BaseValue_S[(int)(BaseValue_S.PostAddCoins_AddCoins)].sValue, _coins);
@@ -244,7 +244,7 @@ public partial class iGUICode_World : MonoBehaviour {
 	IEnumerator PostPurchased(string _orderID,string _productID,string _strPTime){
 		string hash = Md5Sum(_orderID + XML_DB.g_lis_BaseValue_S[(int)(BaseValue_S.CheckKey)].sValue).ToLower();
 		WWWForm form = new WWWForm();
-		form.AddField(XML_DB.g_lis_BaseValue_S[(int)(BaseValue_S.PostAddCoins_UID)].sValue,(int)(XML_DB.g_lis_GV_I[25].nValue));
+		form.AddField(XML_DB.g_lis_BaseValue_S[(int)(BaseValue_S.PostAddCoins_UID)].sValue,(int)(XML_DB.g_lis_GV_I[(int)GV_I.UID].nValue));
 		form.AddField(XML_DB.g_lis_BaseValue_S[(int)(BaseValue_S.PostAddCoins_UDID)].sValue, XML_DB.g_strUDID);
 		form.AddField(XML_DB.g_lis_BaseValue_S[(int)(BaseValue_S.PostPurchase_OId)].sValue, _orderID);
 		form.AddField(XML_DB.g_lis_BaseValue_S[(int)(BaseValue_S.PostPurchase_PId)].sValue, _productID);
@@ -311,7 +311,7 @@ public partial class iGUICode_World : MonoBehaviour {
 	IEnumerator Post_DeviceFileUDID(string _file,string _device, string _appVersion){
 		string hash = Md5Sum(_file+_device+ XML_DB.g_lis_BaseValue_S[(int)(BaseValue_S.CheckKey)].sValue).ToLower();
 		WWWForm form = new WWWForm();
-		form.AddField(XML_DB.g_lis_BaseValue_S[(int)(BaseValue_S.PostAddCoins_UID)].sValue,(int)(XML_DB.g_lis_GV_I[25].nValue));
+		form.AddField(XML_DB.g_lis_BaseValue_S[(int)(BaseValue_S.PostAddCoins_UID)].sValue,(int)(XML_DB.g_lis_GV_I[(int)GV_I.UID].nValue));
 		form.AddField(XML_DB.g_lis_BaseValue_S[(int)(BaseValue_S.PostDU_FileUDID)].sValue, _file);
 		form.AddField(XML_DB.g_lis_BaseValue_S[(int)(BaseValue_S.PostDU_DeviceModel)].sValue, _device);
 		form.AddField(XML_DB.g_lis_BaseValue_S[(int)(BaseValue_S.PostDU_AppVersion)].sValue, _appVersion);

@@ -477,8 +477,8 @@ public partial class iGUICode_World : MonoBehaviour
 
 		
 
-		int nRec2  = (int) XML_DB.g_lis_GV_I[0].nValue;  // 錢錢顯示
-		int nRec3  = (int) XML_DB.g_lis_GV_I[22].nValue;  // 榮譽顯示
+		int nRec2  = (int) XML_DB.g_lis_GV_I[(int)GV_I.Money_Now].nValue;  // 錢錢顯示
+		int nRec3  = (int) XML_DB.g_lis_GV_I[(int)eGV_I.Monster_Crush].nValue;  // 榮譽顯示
 		int nRec4  = (int) XML_DB.g_lis_GV_I[23].nValue;  // 等級顯示
 
 		string str22 = XML_Get_ITEM_Text ( "LB_T_18" , 5) + nRec3 ; 
@@ -533,7 +533,7 @@ public partial class iGUICode_World : MonoBehaviour
 		XML_DB.SndEffect_Play (0);
 		
 		// GV_I[50] records the chosen track group (1, 2 or 3) and is saved before leaving.
-		XML_DB.g_lis_GV_I[50].nValue = 1 ;
+		XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue = 1 ;
 		
 		container6.setEnabled(false);		
 		container11.setEnabled(true);
@@ -546,7 +546,7 @@ public partial class iGUICode_World : MonoBehaviour
 		XML_DB.SndEffect_Play (0);
 		
 		
-		XML_DB.g_lis_GV_I[50].nValue = 2 ;
+		XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue = 2 ;
 		
 		container6.setEnabled(false);		
 		container11.setEnabled(true);
@@ -559,7 +559,7 @@ public partial class iGUICode_World : MonoBehaviour
 	public void button14_ClickUp( iGUIButton caller ) {
 		XML_DB.SndEffect_Play (0);
 		
-		XML_DB.g_lis_GV_I[50].nValue =  3 ;
+		XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue =  3 ;
 		
 		container6.setEnabled(false);		
 		container11.setEnabled(true);

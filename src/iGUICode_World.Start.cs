@@ -57,7 +57,7 @@ public partial class iGUICode_World : MonoBehaviour
             case 2:
                 {
                     NetCoreWork.g_n_GameVersion = g_n_NetVersion;
-                    string tmpCarSel = XML_DB.g_lis_BaseValue_S[78].sValue + XML_DB.g_lis_GV_I[33].nValue;
+                    string tmpCarSel = XML_DB.g_lis_BaseValue_S[78].sValue + XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue;
                     Show_Car(tmpCarSel, true);//setup 
 
                     sel_car();
@@ -135,7 +135,7 @@ public partial class iGUICode_World : MonoBehaviour
 
                     intHorizontalSlider2.max = XML_DB.lis_CarData.Count;
                     intHorizontalSlider2.allowedMax = XML_DB.lis_CarData.Count;
-                    intHorizontalSlider2.setValueSilent((int)XML_DB.g_lis_GV_I[33].nValue + 1);
+                    intHorizontalSlider2.setValueSilent((int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue + 1);
                 }
                 break;
             case 12:
@@ -333,8 +333,8 @@ public partial class iGUICode_World : MonoBehaviour
         string strTmp1 = XML_Get_ITEM_Text("LB_T_18", 1) + tmpCarNum;
         string strTmp2 = XML_Get_ITEM_Text("LB_T_18", 2) + tmpNum;
         string strTmp3 = XML_Get_ITEM_Text("LB_T_18", 3) + (XML_DB.g_lis_GV_I[19].nValue).ToString("c0");
-        string strTmp4 = XML_Get_ITEM_Text("LB_T_18", 5) + (XML_DB.g_lis_GV_I[20].nValue);
-        string strTmp5 = XML_Get_ITEM_Text("LB_T_18", 4) + ((int)XML_DB.g_lis_GV_I[21].nValue);
+        string strTmp4 = XML_Get_ITEM_Text("LB_T_18", 5) + (XML_DB.g_lis_GV_I[(int)GV_I.AdvSum].nValue);
+        string strTmp5 = XML_Get_ITEM_Text("LB_T_18", 4) + ((int)XML_DB.g_lis_GV_I[(int)GV_I.FBSum].nValue);
         string strTmp6 = XML_Get_ITEM_Text("LB_T_18", 7);
         label18.label.text = strTmp6 + "   " + strTmp0 + "   " + strTmp1 + "   " + strTmp2 + "   " + strTmp3 + "   " + strTmp4 + "   " + strTmp5 + "   " + strTmp6;
 
@@ -347,8 +347,8 @@ public partial class iGUICode_World : MonoBehaviour
         strTmp6 = XML_Get_ITEM_Text("LB_T_43", 3);
         label43.label.text = strTmp6 + "   " + strTmp0 + "   " + strTmp1 + "   " + strTmp2 + "   " + strTmp3 + "   " + strTmp4 + "   " + strTmp5 + "   " + strTmp6;
 
-        int tmpMoney = (int)XML_DB.g_lis_GV_I[0].nValue;
-        int tmpAdv = (int)XML_DB.g_lis_GV_I[22].nValue;
+        int tmpMoney = (int)XML_DB.g_lis_GV_I[(int)GV_I.Money_Now].nValue;
+        int tmpAdv = (int)XML_DB.g_lis_GV_I[(int)eGV_I.Monster_Crush].nValue;
         int tmpMarbles = (int)XML_DB.g_lis_GV_I[23].nValue;
 
         string strTmp6_1 = XML_Get_ITEM_Text("LB_T_18", 5) + tmpAdv;
@@ -361,8 +361,8 @@ public partial class iGUICode_World : MonoBehaviour
     private void Update_Label_moeny_now()
     {
         
-        int tmpMoney = (int)XML_DB.g_lis_GV_I[0].nValue;
-        int tmpAdv = (int)XML_DB.g_lis_GV_I[22].nValue;
+        int tmpMoney = (int)XML_DB.g_lis_GV_I[(int)GV_I.Money_Now].nValue;
+        int tmpAdv = (int)XML_DB.g_lis_GV_I[(int)eGV_I.Monster_Crush].nValue;
         int tmpMarbles = (int)XML_DB.g_lis_GV_I[23].nValue;
 
         label55.label.text = tmpMoney.ToString("c0");
@@ -387,7 +387,7 @@ public partial class iGUICode_World : MonoBehaviour
     private void CoinsAdd_Update(int _nValue)
     {
         g_n_MoneyAdd_New = _nValue;
-        XML_DB.g_lis_GV_I[0].nValue += _nValue;
+        XML_DB.g_lis_GV_I[(int)GV_I.Money_Now].nValue += _nValue;
         XML_DB.g_lis_GV_I[19].nValue += _nValue;
         XML_DB.g_lis_GV_I[26].nValue += _nValue;
 
@@ -490,9 +490,9 @@ public partial class iGUICode_World : MonoBehaviour
 
     private void Shop_Buy_Item()
     {
-        if (g_nBuy_Amount <= (int)XML_DB.g_lis_GV_I[22].nValue)
+        if (g_nBuy_Amount <= (int)XML_DB.g_lis_GV_I[(int)eGV_I.Monster_Crush].nValue)
         {
-            XML_DB.g_lis_GV_I[22].nValue -= g_nBuy_Amount;
+            XML_DB.g_lis_GV_I[(int)eGV_I.Monster_Crush].nValue -= g_nBuy_Amount;
             switch (g_nItemTypeSel)
             {
                 case 0:
@@ -562,7 +562,7 @@ public partial class iGUICode_World : MonoBehaviour
         {
             return;
         }
-        if (((int)XML_DB.g_lis_GV_I[33].nValue < 0) || ((int)XML_DB.g_lis_GV_I[33].nValue >= XML_DB.lis_CarData.Count))
+        if (((int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue < 0) || ((int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue >= XML_DB.lis_CarData.Count))
         {
             return;
         }
@@ -596,7 +596,7 @@ public partial class iGUICode_World : MonoBehaviour
         g_nBuy_Amount = g_nBuy_Qty * g_nBuy_SinglePrice;
         label14.label.text = g_nBuy_Amount.ToString();
 
-        if (g_nBuy_Amount <= (int)XML_DB.g_lis_GV_I[22].nValue)
+        if (g_nBuy_Amount <= (int)XML_DB.g_lis_GV_I[(int)eGV_I.Monster_Crush].nValue)
         {
             button54.setEnabled(true);
         }
@@ -608,10 +608,10 @@ public partial class iGUICode_World : MonoBehaviour
 
     private void Buy_Car()
     {
-        if ((int)XML_DB.g_lis_GV_I[0].nValue > (int)XML_DB.g_lis_Car[(int)XML_DB.g_lis_GV_I[33].nValue].Price)
+        if ((int)XML_DB.g_lis_GV_I[(int)GV_I.Money_Now].nValue > (int)XML_DB.g_lis_Car[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].Price)
         {
-            XML_DB.g_lis_GV_I[0].nValue -= (int)XML_DB.g_lis_Car[(int)XML_DB.g_lis_GV_I[33].nValue].Price;
-            XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nLock = 0;
+            XML_DB.g_lis_GV_I[(int)GV_I.Money_Now].nValue -= (int)XML_DB.g_lis_Car[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].Price;
+            XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nLock = 0;
             XML_DB.g_lis_GV_I[29].nValue++;
             sel_car();
             XML_DB.GV_Save();
@@ -635,27 +635,27 @@ public partial class iGUICode_World : MonoBehaviour
                 XML_DB.lis_CarData[tmpi].nColor = tmpVal;
             }
         }
-        string tmpstr = XML_DB.g_lis_BaseValue_S[78].sValue + XML_DB.g_lis_GV_I[33].nValue;
+        string tmpstr = XML_DB.g_lis_BaseValue_S[78].sValue + XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue;
         GameObject tmpsr = GameObject.FindWithTag(tmpstr);
-        int tmpColorSet = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nColor;
+        int tmpColorSet = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nColor;
         if ((tmpColorSet >= 0) && (tmpColorSet < 4))
         {
             Component[] tmpcs = tmpsr.GetComponentsInChildren<carSkin>();
             foreach (carSkin carshow in tmpcs)
             {
-                carshow.Skin_Change((int)XML_DB.g_lis_GV_I[33].nValue, tmpColorSet);
+                carshow.Skin_Change((int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue, tmpColorSet);
             }
         }
 
         Component[] tmpcs2 = tmpsr.GetComponentsInChildren<Shoot_Missile>();
         foreach (Shoot_Missile missileshow in tmpcs2)
         {
-            missileshow.BodyShow(XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nWD_L_Launcher);
+            missileshow.BodyShow(XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Launcher);
         }
         Component[] tmpcs3 = tmpsr.GetComponentsInChildren<Shoot_Gun>();
         foreach (Shoot_Gun gunshow in tmpcs3)
         {
-            gunshow.BodyShow(XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nWD_L_Gun);
+            gunshow.BodyShow(XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Gun);
         }
 
         Jet_Quality_Update();
@@ -663,7 +663,7 @@ public partial class iGUICode_World : MonoBehaviour
 
     private void Jet_Quality_Update()
     {
-        string tmpstr = XML_DB.g_lis_BaseValue_S[78].sValue + XML_DB.g_lis_GV_I[33].nValue;
+        string tmpstr = XML_DB.g_lis_BaseValue_S[78].sValue + XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue;
         GameObject tmpsr = GameObject.FindWithTag(tmpstr);
         Component[] tmpcs = tmpsr.GetComponentsInChildren<Opt_Reflect>();
         foreach (Opt_Reflect carquality in tmpcs)
@@ -676,17 +676,17 @@ public partial class iGUICode_World : MonoBehaviour
 
     private void sel_car()
     {
-        int tmpSel = (int)XML_DB.g_lis_GV_I[33].nValue;
+        int tmpSel = (int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue;
         image142.setEnabled(true);//sel-
         image143.setEnabled(true);//sel+
         image264.setEnabled(true);//sel-
         image265.setEnabled(true);//sel+
-        if ((int)XML_DB.g_lis_GV_I[33].nValue <= 0)
+        if ((int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue <= 0)
         {
             image142.setEnabled(false);
             image264.setEnabled(false);
         }
-        if ((int)XML_DB.g_lis_GV_I[33].nValue + 1 >= XML_DB.lis_CarData.Count)
+        if ((int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue + 1 >= XML_DB.lis_CarData.Count)
         {
             image143.setEnabled(false);
             image265.setEnabled(false);

@@ -48,12 +48,12 @@ public partial class iGUICode_World : MonoBehaviour {
 		}
 		// GV 50 picks which panel gets text: 1, 2 or 3. Any other value only updates the map
 		// image, lock and money.
-		if ((int) XML_DB.g_lis_GV_I[50].nValue == 1) {
+		if ((int) XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == 1) {
 			label21.label.text = XML_Get_ITEM_Text("label21", 0) + " ( " + XML_DB.g_lis_Scene[nIdx].nKillTank + " ) ";
 			// Track numbers are shown 1-based, so index 0 shows as 1.
 			label20.label.text = XML_Get_ITEM_Text("label20", 0) + " : " + ((int) XML_DB.g_lis_GV_I[51].nValue + 1).ToString();
 		}
-		else if ((int) XML_DB.g_lis_GV_I[50].nValue == 2) {
+		else if ((int) XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == 2) {
 			label26.label.text = XML_Get_ITEM_Text("label26", 0) + " : " + XML_Get_ITEM_Text("label20", 1) + " " + ((int) XML_DB.g_lis_GV_I[51].nValue + 1).ToString() + "  " + sAr;
 			// A score of 0 means no time is recorded, so dashes are shown instead.
 			if (XML_DB.lis_SceneData[nIdx].nScore2 != 0 ) {
@@ -68,7 +68,7 @@ public partial class iGUICode_World : MonoBehaviour {
 			sTail = XML_Get_ITEM_Text("LB_T_32", 0);	
 			label32.label.text = sTail + ": " +  words[1];
 		}
-		else if ((int) XML_DB.g_lis_GV_I[50].nValue == 3) {
+		else if ((int) XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == 3) {
 			label33.label.text = XML_Get_ITEM_Text("label33", 0) + " : " + XML_Get_ITEM_Text("label20", 1) + " " + ((int) XML_DB.g_lis_GV_I[51].nValue + 1).ToString() + "  " + sAr;
 			if (XML_DB.lis_SceneData[nIdx].nScore3 != 0 ) {
 				label35.label.text = XML_DB.Int_2_Time(XML_DB.lis_SceneData[nIdx].nScore3);
@@ -445,15 +445,15 @@ public partial class iGUICode_World : MonoBehaviour {
 			break;					
 		case 4:
 			label67.label.text = XML_Get_ITEM_Text("label67", 4);	// Track Rank 1 : 
-			label53.label.text = ((int)XML_DB.g_lis_GV_I[20].nValue - 1).ToString();	// Original Just what in there
-			label54.label.text = XML_DB.g_lis_GV_I[20].nValue.ToString();	// Original
+			label53.label.text = ((int)XML_DB.g_lis_GV_I[(int)GV_I.AdvSum].nValue - 1).ToString();	// Original Just what in there
+			label54.label.text = XML_DB.g_lis_GV_I[(int)GV_I.AdvSum].nValue.ToString();	// Original
 			break;
 		case 5:
 			label67.label.text = XML_Get_ITEM_Text("label67", 5);	// Kill : 
 			// GV 47 holds the kills just added. It is zeroed after display so the next display
 			// does not subtract them again.
-			label53.label.text = ((int)XML_DB.g_lis_GV_I[21].nValue - (int)XML_DB.g_lis_GV_I[47].nValue).ToString();	// Original Just what in there
-			label54.label.text = XML_DB.g_lis_GV_I[21].nValue.ToString();	// Original
+			label53.label.text = ((int)XML_DB.g_lis_GV_I[(int)GV_I.FBSum].nValue - (int)XML_DB.g_lis_GV_I[47].nValue).ToString();	// Original Just what in there
+			label54.label.text = XML_DB.g_lis_GV_I[(int)GV_I.FBSum].nValue.ToString();	// Original
 			XML_DB.g_lis_GV_I[47].nValue = 0;
 			break;		
 		case 6:
@@ -519,7 +519,7 @@ public partial class iGUICode_World : MonoBehaviour {
 		label13.label.text = g_nBuy_Qty.ToString();
 
 		// Buying is enabled only when the amount is within the GV 22 balance.
-		if (g_nBuy_Amount <= XML_DB.g_lis_GV_I[22].nValue) {	// You got MONEY 
+		if (g_nBuy_Amount <= XML_DB.g_lis_GV_I[(int)eGV_I.Monster_Crush].nValue) {	// You got MONEY 
 			button54.setEnabled(true);
 		} else {
 			button54.setEnabled(false);
@@ -536,7 +536,7 @@ public partial class iGUICode_World : MonoBehaviour {
 		g_nBuy_Amount = g_nBuy_Qty * g_nBuy_SinglePrice;
 		label14.label.text = g_nBuy_Amount.ToString();
 		label13.label.text = g_nBuy_Qty.ToString();
-		if (g_nBuy_Amount <= XML_DB.g_lis_GV_I[22].nValue) {	// You got MONEY 
+		if (g_nBuy_Amount <= XML_DB.g_lis_GV_I[(int)eGV_I.Monster_Crush].nValue) {	// You got MONEY 
 			button54.setEnabled(true);
 		} else {
 			button54.setEnabled(false);
@@ -667,22 +667,22 @@ public partial class iGUICode_World : MonoBehaviour {
 		string sFind;
 		// The car tag is BaseValue 78 followed by the GV 33 index. The old car is hidden before
 		// the index changes, and the new one is shown after.
-		sFind = (string) XML_DB.g_lis_BaseValue_S[78].sValue + XML_DB.g_lis_GV_I[33].nValue;
+		sFind = (string) XML_DB.g_lis_BaseValue_S[78].sValue + XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue;
 		Show_Car(sFind, false);
 		
 		
-		XML_DB.g_lis_GV_I[33].nValue--;
+		XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue--;
 		// At index 0 the previous arrows are hidden. The next arrows are re-enabled below, since a
 		// car after this one exists.
-		if ((int) XML_DB.g_lis_GV_I[33].nValue <= 0 ){
-			XML_DB.g_lis_GV_I[33].nValue = 0;
+		if ((int) XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue <= 0 ){
+			XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue = 0;
 			image142.setEnabled(false);
 			image264.setEnabled(false);
 		}
-		intHorizontalSlider2.setValueSilent((int) XML_DB.g_lis_GV_I[33].nValue + 1);
+		intHorizontalSlider2.setValueSilent((int) XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue + 1);
 		
 		// display current car 
-		sFind = (string) XML_DB.g_lis_BaseValue_S[78].sValue + XML_DB.g_lis_GV_I[33].nValue;
+		sFind = (string) XML_DB.g_lis_BaseValue_S[78].sValue + XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue;
 		Show_Car(sFind, true);
 		
 		image143.setEnabled(true);

@@ -10,15 +10,15 @@ public partial class iGUICode_World : MonoBehaviour
         XML_DB.SndEffect_Play(0);
         // The car ID is the prefix string plus the index. The current car is hidden before the
         // index moves on.
-        string strCarID = XML_DB.g_lis_BaseValue_S[78].sValue + XML_DB.g_lis_GV_I[33].nValue;
+        string strCarID = XML_DB.g_lis_BaseValue_S[78].sValue + XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue;
         Show_Car(strCarID, false);
 
         // The index is clamped to Count - 1. At the last car, the next arrows are disabled, so
         // further clicks cannot go past the end.
-        XML_DB.g_lis_GV_I[33].nValue++;
-        if ((int)XML_DB.g_lis_GV_I[33].nValue >= XML_DB.lis_CarData.Count - 1)
+        XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue++;
+        if ((int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue >= XML_DB.lis_CarData.Count - 1)
         {
-            XML_DB.g_lis_GV_I[33].nValue = XML_DB.lis_CarData.Count - 1;
+            XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue = XML_DB.lis_CarData.Count - 1;
 #pragma warning disable 618
             image143.setEnabled(false);
             image265.setEnabled(false);
@@ -26,9 +26,9 @@ public partial class iGUICode_World : MonoBehaviour
         }
         // The slider is 1-based and the car index is 0-based. setValueSilent is used so this call
         // does not fire the slider's change handler.
-        intHorizontalSlider2.setValueSilent((int)XML_DB.g_lis_GV_I[33].nValue + 1);
+        intHorizontalSlider2.setValueSilent((int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue + 1);
 
-        string strCarID1 = XML_DB.g_lis_BaseValue_S[78].sValue + XML_DB.g_lis_GV_I[33].nValue;
+        string strCarID1 = XML_DB.g_lis_BaseValue_S[78].sValue + XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue;
         Show_Car(strCarID1, true);
 #pragma warning disable 618
         image142.setEnabled(true);
@@ -64,7 +64,7 @@ public partial class iGUICode_World : MonoBehaviour
         if (g_n_Rank_Input_Type == 0)
         {
             g_b_ShowScoreInputAfterGame = false;
-            XML_DB.g_lis_GV_I[44].nValue = 1;
+            XML_DB.g_lis_GV_I[(int)GV_I.score3saved_mode].nValue = 1;
             XML_DB.GV_Save();
         }
         else if (g_n_Rank_Input_Type == 1)
@@ -152,10 +152,10 @@ public partial class iGUICode_World : MonoBehaviour
     }
     private int Get_Server_Time()
     {
-        // Local time in seconds, shifted by the offset stored in g_lis_GV_LG[2], plus a fixed
+        // Local time in seconds, shifted by the offset stored in g_lis_GV_LG[(int)GV_LG.ServerTimeGap], plus a fixed
         // 28800 seconds (8 hours). The result is cast to int.
         long theSeconds = System.DateTime.Now.Ticks / TimeSpan.TicksPerSecond;
-        long theSeconds1 = theSeconds + XML_DB.g_lis_GV_LG[2].lValue;
+        long theSeconds1 = theSeconds + XML_DB.g_lis_GV_LG[(int)GV_LG.ServerTimeGap].lValue;
 
         return (int)theSeconds1 + 28800;
     }
@@ -271,8 +271,8 @@ public partial class iGUICode_World : MonoBehaviour
 #pragma warning restore 618
                     // Index 10 of the base values is added to three counters. Slot 27 is one of
                     // the counters cleared by the daily reset.
-                    XML_DB.g_lis_GV_I[22].nValue += XML_DB.g_lis_BaseValue_I[10].nValue;
-                    XML_DB.g_lis_GV_I[20].nValue += XML_DB.g_lis_BaseValue_I[10].nValue;
+                    XML_DB.g_lis_GV_I[(int)eGV_I.Monster_Crush].nValue += XML_DB.g_lis_BaseValue_I[10].nValue;
+                    XML_DB.g_lis_GV_I[(int)GV_I.AdvSum].nValue += XML_DB.g_lis_BaseValue_I[10].nValue;
                     XML_DB.g_lis_GV_I[27].nValue += XML_DB.g_lis_BaseValue_I[10].nValue;
 
 #pragma warning disable 618
@@ -281,8 +281,8 @@ public partial class iGUICode_World : MonoBehaviour
                     label126.setEnabled(true);
                     button71.setEnabled(false);
 #pragma warning restore 618
-                    XML_DB.g_lis_GV_I[0].nValue += XML_DB.g_lis_BaseValue_I[11].nValue;
-                    XML_DB.g_lis_GV_I[36].nValue += XML_DB.g_lis_BaseValue_I[11].nValue;
+                    XML_DB.g_lis_GV_I[(int)GV_I.Money_Now].nValue += XML_DB.g_lis_BaseValue_I[11].nValue;
+                    XML_DB.g_lis_GV_I[(int)GV_I.AdvCoins].nValue += XML_DB.g_lis_BaseValue_I[11].nValue;
                     // Restarts the 30-second wait used by the forced-ad countdown above.
                     XML_DB.g_lis_GV_LG[0].lValue = System.DateTime.Now.Ticks / TimeSpan.TicksPerSecond;
                     // Setting this to 1 makes Update open rank input type 6 once two seconds have
@@ -309,7 +309,7 @@ public partial class iGUICode_World : MonoBehaviour
 #pragma warning restore 618
                     // Ad type 2 sets EnB to 0 on the currently selected car, and type 3 does the
                     // same for the selected scene, indexed by GV_I[51].
-                    XML_DB.g_lis_Car[XML_DB.g_lis_GV_I[33].nValue].EnB = 0;
+                    XML_DB.g_lis_Car[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].EnB = 0;
                     Car_Action(XML_DB.g_lis_BaseValue_S[79].sValue, XML_DB.g_lis_BaseValue_S[80].sValue);
                     Car_Action(XML_DB.g_lis_BaseValue_S[79].sValue, XML_DB.g_lis_BaseValue_S[81].sValue);
                     g_b_Adv_Click_Done = true;
@@ -419,8 +419,8 @@ public partial class iGUICode_World : MonoBehaviour
                 // A shorter absence shows the container24 notice instead.
                 if (cdo_adv_work.g_l_time_app_resume - cdo_adv_work.g_l_time_app_pause >= n_chk_time)
                 {
-                    XML_DB.g_lis_GV_I[22].nValue += 1;
-                    XML_DB.g_lis_GV_I[20].nValue += 1;
+                    XML_DB.g_lis_GV_I[(int)eGV_I.Monster_Crush].nValue += 1;
+                    XML_DB.g_lis_GV_I[(int)GV_I.AdvSum].nValue += 1;
                     XML_DB.g_lis_GV_I[27].nValue += 1;
 
                     XML_DB.check_allow_banner_show();
@@ -452,7 +452,7 @@ public partial class iGUICode_World : MonoBehaviour
         if (cdo_fb_work.g_n_storypost == 1 && g_n_FBShareType == 0)
         {
             cdo_fb_work.g_n_storypost = 2;
-            XML_DB.g_lis_GV_I[21].nValue += 1;
+            XML_DB.g_lis_GV_I[(int)GV_I.FBSum].nValue += 1;
             XML_DB.g_lis_GV_I[28].nValue += 1;
             XML_DB.g_lis_GV_I[23].nValue += 1;
             XML_DB.g_lis_GV_I[47].nValue += 1;
@@ -535,7 +535,7 @@ public partial class iGUICode_World : MonoBehaviour
         {
             g_bReqGameInit = false;
             long _theTime = System.DateTime.Now.Ticks / TimeSpan.TicksPerSecond;
-            if (_theTime > (XML_DB.g_lis_GV_LG[3].lValue + 86400))
+            if (_theTime > (XML_DB.g_lis_GV_LG[(int)GV_LG.LastedPostDataTime].lValue + 86400))
             {
                 g_b_DailyRewardFirstTime = false;
             }
@@ -597,9 +597,9 @@ public partial class iGUICode_World : MonoBehaviour
                 }
                 // A region of length 1 or less is treated as unknown, and it is posted only after
                 // GV_I[25] reaches 10.
-                if (XML_DB.g_str_Region.Length <= 1 && (int)XML_DB.g_lis_GV_I[25].nValue >= 10)
+                if (XML_DB.g_str_Region.Length <= 1 && (int)XML_DB.g_lis_GV_I[(int)GV_I.UID].nValue >= 10)
                 {
-                    StartCoroutine(postRegion(XML_DB.g_lis_GV_I[25].nValue));
+                    StartCoroutine(postRegion(XML_DB.g_lis_GV_I[(int)GV_I.UID].nValue));
                 }
 #pragma warning disable 618
                 image16.setEnabled(false);
@@ -639,15 +639,15 @@ public partial class iGUICode_World : MonoBehaviour
             Check_FB_Input_After_Battle();
 
             ///Score Input
-            if ((int)XML_DB.g_lis_GV_I[44].nValue == 1 &&
+            if ((int)XML_DB.g_lis_GV_I[(int)GV_I.score3saved_mode].nValue == 1 &&
                 (int)XML_DB.g_lis_GV_I[49].nValue > 0 &&
-                (int)XML_DB.g_lis_GV_I[50].nValue < 5 &&
+                (int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue < 5 &&
 #pragma warning disable 618
                 !container19.enabled)
 #pragma warning restore 618
             {
                 g_b_ShowScoreInputAfterGame = true;
-                XML_DB.g_lis_GV_I[44].nValue = 101;
+                XML_DB.g_lis_GV_I[(int)GV_I.score3saved_mode].nValue = 101;
 #pragma warning disable 618
                 label2.label.text = XML_DB.g_lis_GV_I[49].nValue.ToString();
                 XML_DB.g_lis_GV_I[18].nValue += XML_DB.g_lis_GV_I[49].nValue;
@@ -697,9 +697,9 @@ public partial class iGUICode_World : MonoBehaviour
             }
 
             /////Input Done
-            if ((int)XML_DB.g_lis_GV_I[44].nValue == 1 &&
+            if ((int)XML_DB.g_lis_GV_I[(int)GV_I.score3saved_mode].nValue == 1 &&
                 (int)XML_DB.g_lis_GV_I[49].nValue == 0 &&
-                (int)XML_DB.g_lis_GV_I[50].nValue < 5)
+                (int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue < 5)
             {
 #pragma warning disable 618
                 intHorizontalSlider1.setValueSilent((int)XML_DB.g_lis_GV_I[51].nValue + 1);
@@ -726,15 +726,15 @@ public partial class iGUICode_World : MonoBehaviour
                 container6.setEnabled(false);
                 container11.setEnabled(true);
                 
-                if ((int)XML_DB.g_lis_GV_I[50].nValue == 1)
+                if ((int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == 1)
                 {
                     container12.setEnabled(true);
                 }
-                if ((int)XML_DB.g_lis_GV_I[50].nValue == 2)
+                if ((int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == 2)
                 {
                     container13.setEnabled(true);
                 }
-                if ((int)XML_DB.g_lis_GV_I[50].nValue == 3)
+                if ((int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == 3)
                 {
                     container14.setEnabled(true);
                 }
@@ -765,7 +765,7 @@ public partial class iGUICode_World : MonoBehaviour
 #pragma warning restore 618
                 }
                 // State 11 marks input as handled, so this block runs only once per score.
-                XML_DB.g_lis_GV_I[44].nValue = 11;
+                XML_DB.g_lis_GV_I[(int)GV_I.score3saved_mode].nValue = 11;
                 setup_message_sound_update(false);
                 Set_All_Container_Passive(false);
                 XML_DB.GV_Save();

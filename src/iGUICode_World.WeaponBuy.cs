@@ -5,7 +5,7 @@ public partial class iGUICode_World : MonoBehaviour {
   /// <summary>
   /// Moves the browsed item index for the open category one step. Any _Dir below 0 steps back and
   /// anything else steps forward. The index is clamped to 0.._Max_Size-1 instead of wrapping. It is
-  /// stored per car, indexed by g_lis_GV_I[33], so each car keeps its own browse position.
+  /// stored per car, indexed by g_lis_GV_I[(int)eGV_I.Sel_Car], so each car keeps its own browse position.
   /// </summary>
   private void WeaponDetail_Select_Arrow(int _Dir)
   {
@@ -21,15 +21,15 @@ public partial class iGUICode_World : MonoBehaviour {
     {
       if (_Dir < 0)
       {
-        XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Launcher--;
-        if (XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Launcher < 0) XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Launcher = 0;
+        XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Launcher--;
+        if (XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Launcher < 0) XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Launcher = 0;
       }
       else
       {
-        XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Launcher++;
-        if ((XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Launcher) >= _Max_Size) XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Launcher = _Max_Size - 1;
+        XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Launcher++;
+        if ((XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Launcher) >= _Max_Size) XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Launcher = _Max_Size - 1;
       }
-      _Sel_Value = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Launcher;
+      _Sel_Value = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Launcher;
       // Only the launcher and gun branches rebuild the car model here. The rocket and mine
       // branches only refresh the detail panel.
       this.Change_Car_MLauncher(_Sel_Value);
@@ -40,115 +40,115 @@ public partial class iGUICode_World : MonoBehaviour {
       {
         if (_Dir < 0)
         {
-          XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_SRKM_Ground--;
-          if (XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_SRKM_Ground < 0) XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_SRKM_Ground = 0;
+          XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_SRKM_Ground--;
+          if (XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_SRKM_Ground < 0) XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_SRKM_Ground = 0;
         }
         else
         {
-          XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_SRKM_Ground++;
-          if ((XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_SRKM_Ground) >= _Max_Size) XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_SRKM_Ground = _Max_Size - 1;
+          XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_SRKM_Ground++;
+          if ((XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_SRKM_Ground) >= _Max_Size) XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_SRKM_Ground = _Max_Size - 1;
         }
-        _Sel_Value = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_SRKM_Ground;
+        _Sel_Value = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_SRKM_Ground;
       }
       else if (_id_second == 1)
       {
         if (_Dir < 0)
         {
-          XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_SRKM_Sky--;
-          if (XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_SRKM_Sky < 0) XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_SRKM_Sky = 0;
+          XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_SRKM_Sky--;
+          if (XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_SRKM_Sky < 0) XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_SRKM_Sky = 0;
         }
         else
         {
-          XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_SRKM_Sky++;
-          if ((XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_SRKM_Sky) >= _Max_Size) XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_SRKM_Sky = _Max_Size - 1;
+          XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_SRKM_Sky++;
+          if ((XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_SRKM_Sky) >= _Max_Size) XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_SRKM_Sky = _Max_Size - 1;
         }
-        _Sel_Value = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_SRKM_Sky;
+        _Sel_Value = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_SRKM_Sky;
       }
       else if (_id_second == 2)
       {
         if (_Dir < 0)
         {
-          XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_LRKM_Ground--;
-          if (XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_LRKM_Ground < 0) XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_LRKM_Ground = 0;
+          XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_LRKM_Ground--;
+          if (XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_LRKM_Ground < 0) XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_LRKM_Ground = 0;
         }
         else
         {
-          XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_LRKM_Ground++;
-          if ((XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_LRKM_Ground) >= _Max_Size) XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_LRKM_Ground = _Max_Size - 1;
+          XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_LRKM_Ground++;
+          if ((XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_LRKM_Ground) >= _Max_Size) XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_LRKM_Ground = _Max_Size - 1;
         }
-        _Sel_Value = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_LRKM_Ground;
+        _Sel_Value = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_LRKM_Ground;
       }
       else if (_id_second == 3)
       {
         if (_Dir < 0)
         {
-          XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_LRKM_Sky--;
-          if (XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_LRKM_Sky < 0) XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_LRKM_Sky = 0;
+          XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_LRKM_Sky--;
+          if (XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_LRKM_Sky < 0) XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_LRKM_Sky = 0;
         }
         else
         {
-          XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_LRKM_Sky++;
-          if ((XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_LRKM_Sky) >= _Max_Size) XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_LRKM_Sky = _Max_Size - 1;
+          XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_LRKM_Sky++;
+          if ((XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_LRKM_Sky) >= _Max_Size) XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_LRKM_Sky = _Max_Size - 1;
         }
-        _Sel_Value = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_LRKM_Sky;
+        _Sel_Value = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_LRKM_Sky;
       }
       else if (_id_second == 4)
       {
         if (_Dir < 0)
         {
-          XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_AntiM_Ground--;
-          if (XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_AntiM_Ground < 0) XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_AntiM_Ground = 0;
+          XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_AntiM_Ground--;
+          if (XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_AntiM_Ground < 0) XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_AntiM_Ground = 0;
         }
         else
         {
-          XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_AntiM_Ground++;
-          if ((XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_AntiM_Ground) >= _Max_Size) XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_AntiM_Ground = _Max_Size - 1;
+          XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_AntiM_Ground++;
+          if ((XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_AntiM_Ground) >= _Max_Size) XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_AntiM_Ground = _Max_Size - 1;
         }
-        _Sel_Value = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_AntiM_Ground;
+        _Sel_Value = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_AntiM_Ground;
       }
       else if (_id_second == 5)
       {
         if (_Dir < 0)
         {
-          XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_AntiM_Sky--;
-          if (XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_AntiM_Sky < 0) XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_AntiM_Sky = 0;
+          XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_AntiM_Sky--;
+          if (XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_AntiM_Sky < 0) XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_AntiM_Sky = 0;
         }
         else
         {
-          XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_AntiM_Sky++;
-          if ((XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_AntiM_Sky) >= _Max_Size) XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_AntiM_Sky = _Max_Size - 1;
+          XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_AntiM_Sky++;
+          if ((XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_AntiM_Sky) >= _Max_Size) XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_AntiM_Sky = _Max_Size - 1;
         }
-        _Sel_Value = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_AntiM_Sky;
+        _Sel_Value = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_AntiM_Sky;
       }
     }
     else if (_id_first == 2)
     {
       if (_Dir < 0)
       {
-        XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Gun--;
-        if (XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Gun < 0) XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Gun = 0;
+        XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Gun--;
+        if (XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Gun < 0) XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Gun = 0;
       }
       else
       {
-        XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Gun++;
-        if ((XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Gun) >= _Max_Size) XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Gun = _Max_Size - 1;
+        XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Gun++;
+        if ((XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Gun) >= _Max_Size) XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Gun = _Max_Size - 1;
       }
-      _Sel_Value = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Gun;
+      _Sel_Value = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Gun;
             this.Change_Car_Gun(_Sel_Value);
     }
     else if (_id_first == 3)
     {
       if (_Dir < 0)
       {
-        XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Mine--;
-        if (XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Mine < 0) XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Mine = 0;
+        XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Mine--;
+        if (XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Mine < 0) XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Mine = 0;
       }
       else
       {
-        XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Mine++;
-        if ((XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Mine) >= _Max_Size) XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Mine = _Max_Size - 1;
+        XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Mine++;
+        if ((XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Mine) >= _Max_Size) XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Mine = _Max_Size - 1;
       }
-      _Sel_Value = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Mine;
+      _Sel_Value = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Mine;
     } 
     WeaponDetail_Display(g_n_WeaponDeal_Sel_One, g_n_WeaponDeal_Sel_Two, _Sel_Value);
   }
@@ -180,19 +180,19 @@ public partial class iGUICode_World : MonoBehaviour {
 	/// </summary>
 	private bool WeaponDetail_Buy_inner(int _type, int _P, int _Seq)
 	{
-		if (_type == 0 && XML_DB.g_lis_GV_I[0].nValue >= _P)
+		if (_type == 0 && XML_DB.g_lis_GV_I[(int)GV_I.Money_Now].nValue >= _P)
 		{
-			XML_DB.g_lis_GV_I[0].nValue -= _P;
+			XML_DB.g_lis_GV_I[(int)GV_I.Money_Now].nValue -= _P;
 			// Saves straight after the deduction so the new balance is stored before the caller
 			// changes any slot.
 			XML_DB.GV_Save();
 			Update_Label_moeny_now();	
 			return true;		
 		}		
-		else if (_type == 1 && XML_DB.g_lis_GV_I[0].nValue >= (_P/2) && XML_DB.g_lis_GV_I[22].nValue >= (5*_Seq))
+		else if (_type == 1 && XML_DB.g_lis_GV_I[(int)GV_I.Money_Now].nValue >= (_P/2) && XML_DB.g_lis_GV_I[(int)eGV_I.Monster_Crush].nValue >= (5*_Seq))
 		{
-			XML_DB.g_lis_GV_I[0].nValue -= (_P/2);
-			XML_DB.g_lis_GV_I[22].nValue -= (5*_Seq);			
+			XML_DB.g_lis_GV_I[(int)GV_I.Money_Now].nValue -= (_P/2);
+			XML_DB.g_lis_GV_I[(int)eGV_I.Monster_Crush].nValue -= (5*_Seq);			
 			XML_DB.GV_Save();
 			Update_Label_moeny_now();
 			return true;			
@@ -214,104 +214,104 @@ public partial class iGUICode_World : MonoBehaviour {
 		
 		if (_id_first == 0)
 		{
-			_sel_id = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Launcher;
-			_P = XML_DB.Get_WeaponDetail_Price(_id_first, _id_second, XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Launcher);
-			if (WeaponDetail_Buy_inner(_type, _P, XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Launcher))
+			_sel_id = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Launcher;
+			_P = XML_DB.Get_WeaponDetail_Price(_id_first, _id_second, XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Launcher);
+			if (WeaponDetail_Buy_inner(_type, _P, XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Launcher))
 			{
-				XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_L_Launcher = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Launcher;
-				_sel_id = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_L_Launcher;
-				XML_DB.WeaponDetail_Buy_In(XML_DB.g_lis_GV_I[33].nValue, _id_first, _id_second, _sel_id);
+				XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Launcher = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Launcher;
+				_sel_id = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Launcher;
+				XML_DB.WeaponDetail_Buy_In(XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue, _id_first, _id_second, _sel_id);
 			}			
 		}
 		else if (_id_first == 1)
 		{
 			if (_id_second == 0)
 			{
-				_sel_id = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_SRKM_Ground;
-				_P = XML_DB.Get_WeaponDetail_Price(_id_first, _id_second, XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_SRKM_Ground);
-				if (WeaponDetail_Buy_inner(_type, _P, XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_SRKM_Ground))
+				_sel_id = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_SRKM_Ground;
+				_P = XML_DB.Get_WeaponDetail_Price(_id_first, _id_second, XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_SRKM_Ground);
+				if (WeaponDetail_Buy_inner(_type, _P, XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_SRKM_Ground))
 				{
-					XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_L_Rocket_SRKM_Ground = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_SRKM_Ground;
-					_sel_id = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_L_Rocket_SRKM_Ground;
-					XML_DB.WeaponDetail_Buy_In(XML_DB.g_lis_GV_I[33].nValue, _id_first, _id_second, _sel_id);
+					XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Rocket_SRKM_Ground = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_SRKM_Ground;
+					_sel_id = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Rocket_SRKM_Ground;
+					XML_DB.WeaponDetail_Buy_In(XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue, _id_first, _id_second, _sel_id);
 				}			
 			}
 			else if (_id_second == 1)
 			{
-				_sel_id = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_SRKM_Sky;
-				_P = XML_DB.Get_WeaponDetail_Price(_id_first, _id_second, XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_SRKM_Sky);
-				if (WeaponDetail_Buy_inner(_type, _P, XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_SRKM_Sky))
+				_sel_id = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_SRKM_Sky;
+				_P = XML_DB.Get_WeaponDetail_Price(_id_first, _id_second, XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_SRKM_Sky);
+				if (WeaponDetail_Buy_inner(_type, _P, XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_SRKM_Sky))
 				{
-					XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_L_Rocket_SRKM_Sky = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_SRKM_Sky;
-					_sel_id = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_L_Rocket_SRKM_Sky;
-					XML_DB.WeaponDetail_Buy_In(XML_DB.g_lis_GV_I[33].nValue, _id_first, _id_second, _sel_id);
+					XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Rocket_SRKM_Sky = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_SRKM_Sky;
+					_sel_id = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Rocket_SRKM_Sky;
+					XML_DB.WeaponDetail_Buy_In(XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue, _id_first, _id_second, _sel_id);
 				}			
 			}
 			else if (_id_second == 2)
 			{
-				_sel_id = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_LRKM_Ground;
-				_P = XML_DB.Get_WeaponDetail_Price(_id_first, _id_second, XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_LRKM_Ground);
-				if (WeaponDetail_Buy_inner(_type, _P, XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_LRKM_Ground))
+				_sel_id = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_LRKM_Ground;
+				_P = XML_DB.Get_WeaponDetail_Price(_id_first, _id_second, XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_LRKM_Ground);
+				if (WeaponDetail_Buy_inner(_type, _P, XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_LRKM_Ground))
 				{
-					XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_L_Rocket_LRKM_Ground = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_LRKM_Ground;
-					_sel_id = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_L_Rocket_LRKM_Ground;
-					XML_DB.WeaponDetail_Buy_In(XML_DB.g_lis_GV_I[33].nValue, _id_first, _id_second, _sel_id);
+					XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Rocket_LRKM_Ground = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_LRKM_Ground;
+					_sel_id = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Rocket_LRKM_Ground;
+					XML_DB.WeaponDetail_Buy_In(XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue, _id_first, _id_second, _sel_id);
 				}			
 			}
 			else if (_id_second == 3)
 			{
-				_sel_id = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_LRKM_Sky;
-				_P = XML_DB.Get_WeaponDetail_Price(_id_first, _id_second, XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_LRKM_Sky);
-				if (WeaponDetail_Buy_inner(_type, _P, XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_LRKM_Sky))
+				_sel_id = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_LRKM_Sky;
+				_P = XML_DB.Get_WeaponDetail_Price(_id_first, _id_second, XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_LRKM_Sky);
+				if (WeaponDetail_Buy_inner(_type, _P, XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_LRKM_Sky))
 				{
-					XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_L_Rocket_LRKM_Sky = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_LRKM_Sky;
-					_sel_id = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_L_Rocket_LRKM_Sky;
-					XML_DB.WeaponDetail_Buy_In(XML_DB.g_lis_GV_I[33].nValue, _id_first, _id_second, _sel_id);
+					XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Rocket_LRKM_Sky = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_LRKM_Sky;
+					_sel_id = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Rocket_LRKM_Sky;
+					XML_DB.WeaponDetail_Buy_In(XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue, _id_first, _id_second, _sel_id);
 				}			
 			}
 			else if (_id_second == 4)
 			{
-				_sel_id = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_AntiM_Ground;
-				_P = XML_DB.Get_WeaponDetail_Price(_id_first, _id_second, XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_AntiM_Ground);
-				if (WeaponDetail_Buy_inner(_type, _P, XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_AntiM_Ground))
+				_sel_id = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_AntiM_Ground;
+				_P = XML_DB.Get_WeaponDetail_Price(_id_first, _id_second, XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_AntiM_Ground);
+				if (WeaponDetail_Buy_inner(_type, _P, XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_AntiM_Ground))
 				{
-					XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_L_Rocket_AntiM_Ground = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_AntiM_Ground;
-					_sel_id = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_L_Rocket_AntiM_Ground;
-					XML_DB.WeaponDetail_Buy_In(XML_DB.g_lis_GV_I[33].nValue, _id_first, _id_second, _sel_id);
+					XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Rocket_AntiM_Ground = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_AntiM_Ground;
+					_sel_id = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Rocket_AntiM_Ground;
+					XML_DB.WeaponDetail_Buy_In(XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue, _id_first, _id_second, _sel_id);
 				}			
 			}				
 			else if (_id_second == 5)
 			{
-				_sel_id = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_AntiM_Sky;
-				_P = XML_DB.Get_WeaponDetail_Price(_id_first, _id_second, XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_AntiM_Sky);
-				if (WeaponDetail_Buy_inner(_type, _P, XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_AntiM_Sky))
+				_sel_id = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_AntiM_Sky;
+				_P = XML_DB.Get_WeaponDetail_Price(_id_first, _id_second, XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_AntiM_Sky);
+				if (WeaponDetail_Buy_inner(_type, _P, XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_AntiM_Sky))
 				{
-					XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_L_Rocket_AntiM_Sky = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_AntiM_Sky;
-					_sel_id = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_L_Rocket_AntiM_Sky;
-					XML_DB.WeaponDetail_Buy_In(XML_DB.g_lis_GV_I[33].nValue, _id_first, _id_second, _sel_id);
+					XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Rocket_AntiM_Sky = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_AntiM_Sky;
+					_sel_id = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Rocket_AntiM_Sky;
+					XML_DB.WeaponDetail_Buy_In(XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue, _id_first, _id_second, _sel_id);
 				}			
 			}				
 		}
 		else if (_id_first == 2)
 		{
-			_sel_id = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Gun;
-			_P = XML_DB.Get_WeaponDetail_Price(_id_first, _id_second, XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Gun);
-			if (WeaponDetail_Buy_inner(_type, _P, XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Gun))
+			_sel_id = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Gun;
+			_P = XML_DB.Get_WeaponDetail_Price(_id_first, _id_second, XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Gun);
+			if (WeaponDetail_Buy_inner(_type, _P, XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Gun))
 			{
-				XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_L_Gun = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Gun;
-				_sel_id = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_L_Gun;
-				XML_DB.WeaponDetail_Buy_In(XML_DB.g_lis_GV_I[33].nValue, _id_first, _id_second, _sel_id);
+				XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Gun = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Gun;
+				_sel_id = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Gun;
+				XML_DB.WeaponDetail_Buy_In(XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue, _id_first, _id_second, _sel_id);
 			}			
 		}
 		else if (_id_first == 3)
 		{
-			_sel_id = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Mine;
-			_P = XML_DB.Get_WeaponDetail_Price(_id_first, _id_second, XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Mine);
-			if (WeaponDetail_Buy_inner(_type, _P, XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Mine))
+			_sel_id = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Mine;
+			_P = XML_DB.Get_WeaponDetail_Price(_id_first, _id_second, XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Mine);
+			if (WeaponDetail_Buy_inner(_type, _P, XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Mine))
 			{
-				XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_L_Mine = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Mine;
-				_sel_id = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_L_Mine;
-				XML_DB.WeaponDetail_Buy_In(XML_DB.g_lis_GV_I[33].nValue, _id_first, _id_second, _sel_id);
+				XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Mine = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Mine;
+				_sel_id = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Mine;
+				XML_DB.WeaponDetail_Buy_In(XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue, _id_first, _id_second, _sel_id);
 			}			
 		}
 	
@@ -364,51 +364,51 @@ private void WeaponDetail_Select()
 		
 		if (_id_first == 0)
 		{
-			XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_L_Launcher = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Launcher;
-			_sel_id = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_L_Launcher;
+			XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Launcher = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Launcher;
+			_sel_id = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Launcher;
 		}
 		else if (_id_first == 1)
 		{
 			if (_id_second == 0)
 			{
-				XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_L_Rocket_SRKM_Ground = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_SRKM_Ground;
-				_sel_id = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_L_Rocket_SRKM_Ground;
+				XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Rocket_SRKM_Ground = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_SRKM_Ground;
+				_sel_id = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Rocket_SRKM_Ground;
 			}
 			else if (_id_second == 1)
 			{
-				XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_L_Rocket_SRKM_Sky = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_SRKM_Sky;
-				_sel_id = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_L_Rocket_SRKM_Sky;
+				XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Rocket_SRKM_Sky = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_SRKM_Sky;
+				_sel_id = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Rocket_SRKM_Sky;
 			}
 			else if (_id_second == 2)
 			{
-				XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_L_Rocket_LRKM_Ground = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_LRKM_Ground;
-				_sel_id = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_L_Rocket_LRKM_Ground;
+				XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Rocket_LRKM_Ground = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_LRKM_Ground;
+				_sel_id = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Rocket_LRKM_Ground;
 			}
 			else if (_id_second == 3)
 			{
-				XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_L_Rocket_LRKM_Sky = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_LRKM_Sky;
-				_sel_id = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_L_Rocket_LRKM_Sky;
+				XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Rocket_LRKM_Sky = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_LRKM_Sky;
+				_sel_id = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Rocket_LRKM_Sky;
 			}
 			else if (_id_second == 4)
 			{
-				XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_L_Rocket_AntiM_Ground = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_AntiM_Ground;
-				_sel_id = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_L_Rocket_AntiM_Ground;
+				XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Rocket_AntiM_Ground = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_AntiM_Ground;
+				_sel_id = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Rocket_AntiM_Ground;
 			}				
 			else if (_id_second == 5)
 			{
-				XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_L_Rocket_AntiM_Sky = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Rocket_AntiM_Sky;
-				_sel_id = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_L_Rocket_AntiM_Sky;
+				XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Rocket_AntiM_Sky = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Rocket_AntiM_Sky;
+				_sel_id = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Rocket_AntiM_Sky;
 			}				
 		}
 		else if (_id_first == 2)
 		{
-			XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_L_Gun = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Gun;
-			_sel_id = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_L_Gun;
+			XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Gun = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Gun;
+			_sel_id = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Gun;
 		}
 		else if (_id_first == 3)
 		{
-			XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_L_Mine = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_Sel_Mine;
-			_sel_id = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[33].nValue].nWD_L_Mine;
+			XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Mine = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_Sel_Mine;
+			_sel_id = XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Mine;
 		}		
    
    
@@ -473,13 +473,13 @@ private void WeaponDetail_Select()
 
 	/// <summary>
 	/// Switches the displayed car to the slider position. The old car must be hidden before
-	/// g_lis_GV_I[33] is overwritten, because the object name is built from that index.
+	/// g_lis_GV_I[(int)eGV_I.Sel_Car] is overwritten, because the object name is built from that index.
 	/// </summary>
 	public void intHorizontalSlider2_DragEnd(iGUI.iGUIIntHorizontalSlider caller) 
 	{			
 		print("slider2");
 		 
-		string _objName = XML_DB.g_lis_BaseValue_S[78].sValue + XML_DB.g_lis_GV_I[33].nValue;	
+		string _objName = XML_DB.g_lis_BaseValue_S[78].sValue + XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue;	
 		Show_Car(_objName, false);
 
 		// Re-enables all four arrow images first, so the bound checks below only have to disable
@@ -491,23 +491,23 @@ private void WeaponDetail_Select()
 
 		// The slider is 1-based and the car index is 0-based. For example, slider value 3 selects
 		// lis_CarData[2].
-		XML_DB.g_lis_GV_I[33].nValue = intHorizontalSlider2.value-1;
+		XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue = intHorizontalSlider2.value-1;
 		
 		// At the first car the back arrows (142, 264) are hidden. At the last car (Count-1) the
 		// forward arrows (143, 265) are hidden. With a single car, both checks hold and all four
 		// are hidden.
-		if (XML_DB.g_lis_GV_I[33].nValue <= 0)
+		if (XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue <= 0)
 		{
 			image142.setEnabled(false);
 			image264.setEnabled(false);
 		}
-		if (XML_DB.g_lis_GV_I[33].nValue >= (XML_DB.lis_CarData.Count-1))
+		if (XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue >= (XML_DB.lis_CarData.Count-1))
 		{
 			image143.setEnabled(false);
 			image265.setEnabled(false);
 		}				
 		
-		string _objName2 = XML_DB.g_lis_BaseValue_S[78].sValue + XML_DB.g_lis_GV_I[33].nValue;	
+		string _objName2 = XML_DB.g_lis_BaseValue_S[78].sValue + XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue;	
 		Show_Car(_objName2, true);
 
         // These steps run after the index update so they act on the newly selected car.

@@ -62,42 +62,42 @@ public partial class iGUICode_World : MonoBehaviour {
 		// Slot 0 counts as owned even when the buy check fails. The equip button is offered only
 		// when the item is owned and is not already the one stored on the car for this category
 		// and child.
-		if (XML_DB.WeaponDetail_Buy_Check((int)XML_DB.g_lis_GV_I[33].nValue, _Top, _Child, _Seq) || _Seq == 0)
+		if (XML_DB.WeaponDetail_Buy_Check((int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue, _Top, _Child, _Seq) || _Seq == 0)
 		{
 			if (_Top == 0)
 			{
-				if (_Seq != XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nWD_L_Launcher)
+				if (_Seq != XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Launcher)
 					button126.setEnabled(true);
 			}
 			else if (_Top == 1)
 			{
-				if (_Seq != XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nWD_L_Rocket_SRKM_Ground &&
+				if (_Seq != XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Rocket_SRKM_Ground &&
 					_Child == 0)
 					button126.setEnabled(true);
-				if (_Seq != XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nWD_L_Rocket_SRKM_Sky &&
+				if (_Seq != XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Rocket_SRKM_Sky &&
 					_Child == 1)
 					button126.setEnabled(true);
-				if (_Seq != XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nWD_L_Rocket_LRKM_Ground &&
+				if (_Seq != XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Rocket_LRKM_Ground &&
 					_Child == 2)
 					button126.setEnabled(true);
-				if (_Seq != XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nWD_L_Rocket_LRKM_Sky &&
+				if (_Seq != XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Rocket_LRKM_Sky &&
 					_Child == 3)
 					button126.setEnabled(true);
-				if (_Seq != XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nWD_L_Rocket_AntiM_Ground &&
+				if (_Seq != XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Rocket_AntiM_Ground &&
 					_Child == 4)
 					button126.setEnabled(true);
-				if (_Seq != XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nWD_L_Rocket_AntiM_Sky &&
+				if (_Seq != XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Rocket_AntiM_Sky &&
 					_Child == 5)
 					button126.setEnabled(true);
 			}
 			else if (_Top == 2)
 			{
-				if (_Seq != XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nWD_L_Gun)
+				if (_Seq != XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Gun)
 					button126.setEnabled(true);
 			}
 			else if (_Top == 3)
 			{
-				if (_Seq != XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nWD_L_Mine)
+				if (_Seq != XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Mine)
 					button126.setEnabled(true);
 			}
 		}
@@ -122,13 +122,13 @@ public partial class iGUICode_World : MonoBehaviour {
 			button127.label.text = XML_Get_ITEM_Text("button127", 0) + "\n( " + n_price.ToString("c0") + " )";
 			button128.label.text = XML_Get_ITEM_Text("button128", 0) + "\n( " + (n_price/2).ToString("c0") + "  &  ADc: " + (5*_Seq).ToString() + " )";
 			
-			if ((int)XML_DB.g_lis_GV_I[0].nValue >= n_price)
+			if ((int)XML_DB.g_lis_GV_I[(int)GV_I.Money_Now].nValue >= n_price)
 				button127.passive = false;	
 
-			// The half-price option needs both balances at once: g_lis_GV_I[0] against half the
-			// price and g_lis_GV_I[22] against 5 * _Seq.
-			if ((int)XML_DB.g_lis_GV_I[0].nValue >= (n_price/2) && 
-				(int)XML_DB.g_lis_GV_I[22].nValue >= (5*_Seq))
+			// The half-price option needs both balances at once: g_lis_GV_I[(int)GV_I.Money_Now] against half the
+			// price and g_lis_GV_I[(int)eGV_I.Monster_Crush] against 5 * _Seq.
+			if ((int)XML_DB.g_lis_GV_I[(int)GV_I.Money_Now].nValue >= (n_price/2) && 
+				(int)XML_DB.g_lis_GV_I[(int)eGV_I.Monster_Crush].nValue >= (5*_Seq))
 				button128.passive = false;	
 		}
 		
@@ -199,7 +199,7 @@ public partial class iGUICode_World : MonoBehaviour {
 			// The left panel shows the car's equipped launcher, not the rocket. This call also
 			// resets the passive state of buttons 118-123 from that launcher's flags, so it must
 			// run after they are enabled above.
-			Show_WD_Missile_Detail_Info(0, 0, XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nWD_L_Launcher);
+			Show_WD_Missile_Detail_Info(0, 0, XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Launcher);
 			
 			var 	str_content = XML_Get_ITEM_Text("label155", 0) + "  " + XML_DB.Get_WeaponDetail_Model(_Top, _Child, _Seq) + "\n" +
 				                 XML_Get_ITEM_Text("label155", 1) + "\n";
@@ -388,8 +388,8 @@ public partial class iGUICode_World : MonoBehaviour {
 		container36.setEnabled(true);	
 		
 		// A colour of -1 means no skin is reapplied.
-		if (XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nColor != -1)
-			Change_Car_Skin(XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nColor);
+		if (XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nColor != -1)
+			Change_Car_Skin(XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nColor);
 		
 		WeaponDetail_Display(0, 0, 0);
 		
@@ -397,7 +397,7 @@ public partial class iGUICode_World : MonoBehaviour {
 		
 		var 	n_one = g_n_WeaponDeal_Sel_One;
 		var 	n_two = g_n_WeaponDeal_Sel_Two;
-		var 	n_seq = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nWD_L_Launcher;
+		var 	n_seq = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Launcher;
 		
 		// The screen ends on the launcher equipped on the car, because this call replaces the
 		// state set by the earlier call.
@@ -414,7 +414,7 @@ public partial class iGUICode_World : MonoBehaviour {
 		
 		var 	n_one = g_n_WeaponDeal_Sel_One;
 		var 	n_two = g_n_WeaponDeal_Sel_Two;
-		var 	n_seq = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nWD_L_Launcher;
+		var 	n_seq = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Launcher;
 		
 		WeaponDetail_Display(n_one, n_two, n_seq);
 	}	
@@ -431,7 +431,7 @@ public partial class iGUICode_World : MonoBehaviour {
 		
 		var 	n_one = g_n_WeaponDeal_Sel_One;
 		var 	n_two = g_n_WeaponDeal_Sel_Two;
-		var 	n_seq = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nWD_L_Rocket_SRKM_Ground;
+		var 	n_seq = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Rocket_SRKM_Ground;
 		
 		WeaponDetail_Display(n_one, n_two, n_seq);
 	}	
@@ -446,7 +446,7 @@ public partial class iGUICode_World : MonoBehaviour {
 		
 		var 	n_one = g_n_WeaponDeal_Sel_One;
 		var 	n_two = g_n_WeaponDeal_Sel_Two;
-		var 	n_seq = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nWD_L_Gun;
+		var 	n_seq = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Gun;
 		
 		WeaponDetail_Display(n_one, n_two, n_seq);
 	}	
@@ -466,7 +466,7 @@ public partial class iGUICode_World : MonoBehaviour {
 		
 		var 	n_one = g_n_WeaponDeal_Sel_One;
 		var 	n_two = g_n_WeaponDeal_Sel_Two;
-		var 	n_seq = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nWD_L_Mine;
+		var 	n_seq = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Mine;
 		
 		WeaponDetail_Display(n_one, n_two, n_seq);
 	}	
@@ -481,7 +481,7 @@ public partial class iGUICode_World : MonoBehaviour {
 		
 		var 	n_one = g_n_WeaponDeal_Sel_One;
 		var 	n_two = g_n_WeaponDeal_Sel_Two;
-		var 	n_seq = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nWD_L_Rocket_SRKM_Ground;
+		var 	n_seq = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Rocket_SRKM_Ground;
 		
 		WeaponDetail_Display(n_one, n_two, n_seq);
 	}	
@@ -498,7 +498,7 @@ public partial class iGUICode_World : MonoBehaviour {
 		
 		var 	n_one = g_n_WeaponDeal_Sel_One;
 		var 	n_two = g_n_WeaponDeal_Sel_Two;
-		var 	n_seq = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nWD_L_Rocket_SRKM_Sky;
+		var 	n_seq = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Rocket_SRKM_Sky;
 		
 		WeaponDetail_Display(n_one, n_two, n_seq);
 	}	
@@ -513,7 +513,7 @@ public partial class iGUICode_World : MonoBehaviour {
 		
 		var 	n_one = g_n_WeaponDeal_Sel_One;
 		var 	n_two = g_n_WeaponDeal_Sel_Two;
-		var 	n_seq = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nWD_L_Rocket_LRKM_Ground;
+		var 	n_seq = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Rocket_LRKM_Ground;
 		
 		WeaponDetail_Display(n_one, n_two, n_seq);
 	}	
@@ -528,7 +528,7 @@ public partial class iGUICode_World : MonoBehaviour {
 		
 		var 	n_one = g_n_WeaponDeal_Sel_One;
 		var 	n_two = g_n_WeaponDeal_Sel_Two;
-		var 	n_seq = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nWD_L_Rocket_LRKM_Sky;
+		var 	n_seq = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Rocket_LRKM_Sky;
 		
 		WeaponDetail_Display(n_one, n_two, n_seq);
 	}	
@@ -543,7 +543,7 @@ public partial class iGUICode_World : MonoBehaviour {
 		
 		var 	n_one = g_n_WeaponDeal_Sel_One;
 		var 	n_two = g_n_WeaponDeal_Sel_Two;
-		var 	n_seq = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nWD_L_Rocket_AntiM_Ground;
+		var 	n_seq = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Rocket_AntiM_Ground;
 		
 		WeaponDetail_Display(n_one, n_two, n_seq);
 	}	
@@ -560,7 +560,7 @@ public partial class iGUICode_World : MonoBehaviour {
 		
 		var 	n_one = g_n_WeaponDeal_Sel_One;
 		var 	n_two = g_n_WeaponDeal_Sel_Two;
-		var 	n_seq = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[33].nValue].nWD_L_Rocket_AntiM_Sky;
+		var 	n_seq = XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Rocket_AntiM_Sky;
 		
 		WeaponDetail_Display(n_one, n_two, n_seq);
 	}		

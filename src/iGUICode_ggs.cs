@@ -66,7 +66,7 @@ public class iGUICode_ggs : MonoBehaviour {
 
 		// A page's widgets show with it; fight is the host's.
 		label226.enabled = dropDownList2.enabled = textfield3.enabled = button141.enabled = button142.enabled = button143.enabled = container1.enabled;
-		textfield4.enabled = container1.enabled && GO2_mode == 25;
+		textfield4.enabled = container1.enabled && GO2_mode == (int)__DEFANDENUM.EnumPlayMode.Pmode_MultiPlay;
 		label227.enabled = label228.enabled = textfield5.enabled = button144.enabled = button145.enabled = button147.enabled = container3.enabled;
 		button146.enabled = container3.enabled && NetCoreWork.g_n_Server == 1;
 
@@ -124,7 +124,7 @@ public class iGUICode_ggs : MonoBehaviour {
 		NetCoreWork.g_n_Sel_TrackMulti = XML_DB.g_lis_SceneMulti[dropDownList2.selectedIndex].SceneID;
 		if( GO2_mode == 15 ) BTooth.CreateServer();
 		if( GO2_mode == 20 ) NetCoreWork.g_n_WIFI_ConStage = 1;
-		if( GO2_mode == 25 ) PhotonCore.CreateRoom(g_str_OnlineRoom_Header + textfield4.value);
+		if( GO2_mode == (int)__DEFANDENUM.EnumPlayMode.Pmode_MultiPlay ) PhotonCore.CreateRoom(g_str_OnlineRoom_Header + textfield4.value);
 	}
 
 	// join
@@ -132,7 +132,7 @@ public class iGUICode_ggs : MonoBehaviour {
 		Enter_Room();
 		if( GO2_mode == 15 ) BTooth.ConnectServer();
 		if( GO2_mode == 20 ) NetCoreWork.g_n_WIFI_ConStage = 11;
-		if( GO2_mode == 25 ) PhotonCore.JoinRoom(g_str_OnlineRoom_Header + textfield4.value);
+		if( GO2_mode == (int)__DEFANDENUM.EnumPlayMode.Pmode_MultiPlay ) PhotonCore.JoinRoom(g_str_OnlineRoom_Header + textfield4.value);
 	}
 
 	// back to the menu
@@ -183,7 +183,7 @@ public class iGUICode_ggs : MonoBehaviour {
 			NetCoreWork.g_n_WIFI_ConStage = 0;
 			Network.Disconnect();
 		}
-		if( GO2_mode == 25 ) PhotonNetwork.LeaveRoom();
+		if( GO2_mode == (int)__DEFANDENUM.EnumPlayMode.Pmode_MultiPlay ) PhotonNetwork.LeaveRoom();
 		NetCoreWork.Reset();
 		container3.setEnabled(false);
 		container1.setEnabled(true);

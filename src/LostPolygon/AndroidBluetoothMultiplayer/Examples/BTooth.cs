@@ -225,7 +225,7 @@ namespace LostPolygon.AndroidBluetoothMultiplayer.Examples {
 
 			// When entry 50 is 20, players are identified by IP, port and GUID concatenated. This
 			// is the same form OnConnectedToServer builds.
-			if( (int)XML_DB.g_lis_GV_I[50].nValue == 20 )
+			if( (int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == 20 )
 			{
 				String Str_NP = "";		    
 
@@ -240,7 +240,7 @@ namespace LostPolygon.AndroidBluetoothMultiplayer.Examples {
 			g_str_Msg0 += "Can't connect to the networking server\n";
 
 			// When entry 50 is 15, a failed Unity connection also stops the Bluetooth session.
-			if( (int)XML_DB.g_lis_GV_I[50].nValue == 15 )
+			if( (int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == 15 )
 				AndroidBluetoothMultiplayer.Stop();
 		}
 				
@@ -260,19 +260,19 @@ namespace LostPolygon.AndroidBluetoothMultiplayer.Examples {
 		    Debug.Log("Disconnected from server");
 			g_str_Msg0 = g_str_Msg0 + "Disconnected from server " + NetCoreWork.g_n_ServerDown + " \n";
 
-			if( (int)XML_DB.g_lis_GV_I[50].nValue == 15 )
+			if( (int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == 15 )
 				AndroidBluetoothMultiplayer.Stop();
 		}
 		
 		private void OnConnectedToServer() {
 			
-			if( (int)XML_DB.g_lis_GV_I[50].nValue == 15 )
+			if( (int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == 15 )
 			{
 				// The ID comes from the current Bluetooth device for 15, or from address, port and
 				// GUID for 20. Any other value leaves it unchanged.
 				UpdateThisID();
 			}
-			else if( (int)XML_DB.g_lis_GV_I[50].nValue == 20 )
+			else if( (int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == 20 )
 			{
 				String Str_NP = "";
 
@@ -295,11 +295,11 @@ namespace LostPolygon.AndroidBluetoothMultiplayer.Examples {
 			// g_n_Server 1 marks the host.
 			NetCoreWork.g_n_Server = 1;
 			
-			if( (int)XML_DB.g_lis_GV_I[50].nValue == 15 )
+			if( (int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == 15 )
 			{					
 				UpdateThisID();
 			}
-			else if( (int)XML_DB.g_lis_GV_I[50].nValue == 20 )
+			else if( (int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == 20 )
 			{
 				NetCoreWork.g_str_PlayerID = Network.player.ipAddress + Network.player.port + Network.player.guid;
 
