@@ -4,8 +4,8 @@ using System.Xml.Serialization;
 using System;
 using FreakyFramework;
 using System.Text.RegularExpressions;	// for check e-mail 
-using Facebook; //@@FB
-using System.Collections.Generic; //@@FB
+using Facebook;
+using System.Collections.Generic;
 using Facebook.MiniJSON;
 using iGUI;
 
@@ -145,7 +145,6 @@ public partial class iGUICode_World : MonoBehaviour {
 
 	
 	// == Rank Score  Window
-	// == R46 <- Update: New Data	Type 15: New 	Offline	
 	private void Update_Rank_Sel_Type_Image_data() {
 		
 		// hide 	TotalX01
@@ -172,98 +171,98 @@ public partial class iGUICode_World : MonoBehaviour {
 		// row hidden.
 		switch ((int) XML_DB.g_lis_GV_I[24].nValue) {
 		case 0:
-			// <------ List.17 General Score(All IN)
+			// General Score(All IN)
 			break;
 		case 1:
-			// <------ List.18 Combat Scope(All IN)
+			// Combat Scope(All IN)
 			label79.label.text = XML_Get_ITEM_Text("LB_T_79", 0);
 			// label78 is shown only for boards 1 and 2; every other case leaves it hidden.
 			label78.setEnabled(true);
 			StartCoroutine(GetIndvDailyTotal((string) XML_DB.g_lis_BaseValue_S[155].sValue, (string) XML_DB.g_lis_BaseValue_S[170].sValue, (string) XML_DB.g_lis_BaseValue_S[171].sValue));
 			break;
 		case 2:
-			// <------ List.19 Most Coins Earned (going)
+			// Most Coins Earned (going)
 			label79.label.text = XML_Get_ITEM_Text("LB_T_79", 0);
 			label78.setEnabled(true);
 			StartCoroutine(GetIndvDailyTotal((string) XML_DB.g_lis_BaseValue_S[156].sValue, (string) XML_DB.g_lis_BaseValue_S[173].sValue, (string) XML_DB.g_lis_BaseValue_S[161].sValue));
 			break;
 		case 3:
-			// <------ List.20 Most Track Rank 1 (TotalX01)
+			// Most Track Rank 1 (TotalX01)
 			label79.label.text = XML_Get_ITEM_Text("LB_T_79", 1);
 			StartCoroutine(GetIndvDailyTotal("TScenes", (string) XML_DB.g_lis_BaseValue_S[170].sValue, (string) XML_DB.g_lis_BaseValue_S[171].sValue));
 			break;
 		case 4:
-			// <------ List.21 Most Lap Record (TotalX01)
+			// Most Lap Record (TotalX01)
 			label79.label.text = XML_Get_ITEM_Text("LB_T_79", 2);
 			StartCoroutine(GetIndvDailyTotal((string) XML_DB.g_lis_BaseValue_S[172].sValue, (string) XML_DB.g_lis_BaseValue_S[170].sValue, (string) XML_DB.g_lis_BaseValue_S[171].sValue));
 			break;
 		case 5:
-			// <------ List.16 Fastest Lap Challenge(no Record)  R39
+			// Fastest Lap Challenge(no Record)
 			label79.label.text = XML_Get_ITEM_Text("LB_T_79", 3);
 			StartCoroutine(GetIndvDailyTotal((string) XML_DB.g_lis_BaseValue_S[199].sValue, (string) XML_DB.g_lis_BaseValue_S[170].sValue, (string) XML_DB.g_lis_BaseValue_S[171].sValue));
 			break;
 		case 6:
-			// <------ List.18 Combat Soldier (All IN)
+			// Combat Soldier (All IN)
 			label79.label.text = XML_Get_ITEM_Text("LB_T_79", 4);
 			StartCoroutine(GetIndvDailyTotal((string) XML_DB.g_lis_BaseValue_S[149].sValue, (string) XML_DB.g_lis_BaseValue_S[170].sValue, (string) XML_DB.g_lis_BaseValue_S[171].sValue));
 			break;
 		case 7:
-			// <------ List.20 Goto 2nd Mission Solder (All IN)
+			// Goto 2nd Mission Solder (All IN)
 			label79.label.text = XML_Get_ITEM_Text("LB_T_79", 5);
 			StartCoroutine(GetIndvDailyTotal((string) XML_DB.g_lis_BaseValue_S[150].sValue, (string) XML_DB.g_lis_BaseValue_S[170].sValue, (string) XML_DB.g_lis_BaseValue_S[171].sValue));
 			break;
 		case 8:
-			// <------ List.28 Fastest Lap Record R37 (going)
+			// Fastest Lap Record (going)
 			label79.label.text = XML_Get_ITEM_Text("LB_T_79", 3);
 			StartCoroutine(GetIndvDailyTotal((string) XML_DB.g_lis_BaseValue_S[159].sValue, (string) XML_DB.g_lis_BaseValue_S[160].sValue, (string) XML_DB.g_lis_BaseValue_S[161].sValue));
 			break;
 		case 9:
-			// <------ List.29 Combat Captiain (going)
+			// Combat Captiain (going)
 			label79.label.text = XML_Get_ITEM_Text("LB_T_79", 4);
 			StartCoroutine(GetIndvDailyTotal((string) XML_DB.g_lis_BaseValue_S[162].sValue, (string) XML_DB.g_lis_BaseValue_S[163].sValue, (string) XML_DB.g_lis_BaseValue_S[161].sValue));
 			break;
 		case 10:
-			// <------ List.30 Combat MAJOR (going)
+			// Combat MAJOR (going)
 			label79.label.text = XML_Get_ITEM_Text("LB_T_79", 5);
 			StartCoroutine(GetIndvDailyTotal((string) XML_DB.g_lis_BaseValue_S[164].sValue, (string) XML_DB.g_lis_BaseValue_S[165].sValue, (string) XML_DB.g_lis_BaseValue_S[161].sValue));
 			break;
 		case 11:
-			// <------ List.28 Record Challenge (going)
+			// Record Challenge (going)
 			label79.label.text = XML_Get_ITEM_Text("LB_T_79", 2);
 			StartCoroutine(GetIndvDailyTotal((string) XML_DB.g_lis_BaseValue_S[166].sValue, (string) XML_DB.g_lis_BaseValue_S[167].sValue, (string) XML_DB.g_lis_BaseValue_S[161].sValue));
 			break;
 		case 12:
-			// <------ List.29 Most Track Record (going)
+			// Most Track Record (going)
 			label79.label.text = XML_Get_ITEM_Text("LB_T_79", 1);
 			StartCoroutine(GetIndvDailyTotal((string) XML_DB.g_lis_BaseValue_S[168].sValue, (string) XML_DB.g_lis_BaseValue_S[169].sValue, (string) XML_DB.g_lis_BaseValue_S[161].sValue));
 			break;		
 		case 13:
-			// <------ List.30 Freestyle - Get Gift (Going)	
+			// Freestyle - Get Gift (Going)	
 			label79.label.text = XML_Get_ITEM_Text("LB_T_79", 6);
 			StartCoroutine(GetIndvDailyTotal("D_Gift", "D_GiftTimeInt", (string) XML_DB.g_lis_BaseValue_S[161].sValue));
 			break;
 		case 14:
-			// <------ List.30 Freestyle - Get Gift (All)
+			// Freestyle - Get Gift (All)
 			label79.label.text = XML_Get_ITEM_Text("LB_T_79", 6);
 			StartCoroutine(GetIndvDailyTotal("TGift", "D_GiftTimeInt", (string) XML_DB.g_lis_BaseValue_S[171].sValue));
 			break;
 		case 15:
-			// <------ List.30 Freestyle - TimeAuto (Going)
+			// Freestyle - TimeAuto (Going)
 			label79.label.text = XML_Get_ITEM_Text("LB_T_79", 0);
 			StartCoroutine(GetIndvDailyTotal("D_Multi", "D_MultiTimeInt", (string) XML_DB.g_lis_BaseValue_S[161].sValue));
 			break;
 		case 16:
-			// <------ List.30 Freestyle - TimeAuto (All)
+			// Freestyle - TimeAuto (All)
 			label79.label.text = XML_Get_ITEM_Text("LB_T_79", 0);
 			StartCoroutine(GetIndvDailyTotal("TMulti", "D_MultiTimeInt", (string) XML_DB.g_lis_BaseValue_S[171].sValue));
 			break;
 		case 17:
-			// <------ List.30 Freestyle - TimeOnline (Going)
+			// Freestyle - TimeOnline (Going)
 			label79.label.text = XML_Get_ITEM_Text("LB_T_79", 0);
 			StartCoroutine(GetIndvDailyTotal("D_MultiOnline", "D_MultiOnlineTimeInt", (string) XML_DB.g_lis_BaseValue_S[161].sValue));
 			break;
 		case 18:
-			// <------ List.30 Freestyle - TimeOnline (All)
+			// Freestyle - TimeOnline (All)
 			label79.label.text = XML_Get_ITEM_Text("LB_T_79", 0);
 			StartCoroutine(GetIndvDailyTotal("TMultiOnline", "D_MultiOnlineTimeInt", (string) XML_DB.g_lis_BaseValue_S[171].sValue));
 			break;
@@ -276,7 +275,6 @@ public partial class iGUICode_World : MonoBehaviour {
 	{
 		Application.Quit();
 	}
-	// (1) 
 	// Show Date block
 	// Select Table - > DrawHistory 
 	public void image30_Click (iGUIImage caller)
