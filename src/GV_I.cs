@@ -29,7 +29,7 @@ public enum eGV_I {
 /// </summary>
 public enum GV_LG {
 	ServerTimeGap = 2,		//Server time less local time, in seconds.
-	LastedPostDataTime = 3
+	LastPostDataTime = 3
 }
 
 /// <summary>
@@ -38,8 +38,8 @@ public enum GV_LG {
 /// </summary>
 public enum BaseValue_S {
 	prefix_container = 79,
-	sufix_TrackEvent = 80,
-	sufix_RaceTrackPic = 81,
+	suffix_TrackEvent = 80,
+	suffix_RaceTrackPic = 81,
 	PostAddCoins_UID = 93,
 	PostAddCoins_UDID = 94,
 	PostAddCoins_Name = 95,

@@ -149,13 +149,13 @@ public class NetCoreWork : MonoBehaviour
 		DontDestroyOnLoad(this);
     }
 
-    public static bool g_n_InitCreate = false;
+    public static bool g_b_InitCreate = false;
     //---------------------------------
     void Start () 
     {
-        if (!g_n_InitCreate)
+        if (!g_b_InitCreate)
         {
-            g_n_InitCreate = true;
+            g_b_InitCreate = true;
             g_networkView = GetComponent<NetworkView>();
 
             g_lis_RoomMemeber = new List<clsRoomMember>();
@@ -336,7 +336,7 @@ public class NetCoreWork : MonoBehaviour
         }
     }
     //-----------------------------------
-    public static void BT_SetThisBeHost()
+    public static void SetThisBeHost()
     {
         g_lis_RoomMemeber[0].nHost = 1;
         g_lis_RoomMemeber[0].strUID = g_str_PlayerID;

@@ -150,7 +150,7 @@ public class PhotonCore : Photon.MonoBehaviour
 		NetCoreWork.g_str_PlayerID			= "_" + PhotonNetwork.player.ID.ToString() + "_";
 
 
-		NetCoreWork.BT_SetThisBeHost();
+		NetCoreWork.SetThisBeHost();
 	
 	}
 	

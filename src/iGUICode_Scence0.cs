@@ -227,7 +227,7 @@ public class iGUICode_Scence0 : MonoBehaviour
   public AudioSource Music_Win;
   public AudioSource Music_Fail;
 
-  private Texture2D Texx2D;
+  private Texture2D g_tex_FB_Profile;
 
   //*******************************
   private float g_f_Time2ShowAdv;
@@ -328,7 +328,7 @@ public class iGUICode_Scence0 : MonoBehaviour
     public string sTEXT;
   }
 
-  private List<clsLang> g_lis_Lang; //All SQL Lang DB into it 
+  private List<clsLang> g_lis_Lang; //The language entries loaded from the XML file
 
   private string g_lang_table_name = "Language_game_";
 
@@ -398,7 +398,7 @@ public class iGUICode_Scence0 : MonoBehaviour
   private int g_nFB_Share_Status;
 
 
-  private float g_f_Anim_Opacity;
+  private float g_f_Anim_Scale;
 
   private int g_nRunCount;
   private float g_fBattleStartCountDown;
@@ -470,7 +470,7 @@ public class iGUICode_Scence0 : MonoBehaviour
 
 
 
-  private bool g_nInitPlay = true;
+  private bool g_bInitPlay = true;
 
   private int g_n_CPU_CAR_Speed = -1;
 
@@ -1180,7 +1180,7 @@ public class iGUICode_Scence0 : MonoBehaviour
     }
   }
 
-  private void Create_Cars_Mode15()
+  private void Create_Cars_Multi()
   {
     if ((int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue != 15 && (int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue != 20 && (int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue != 25)
     {
@@ -2271,13 +2271,13 @@ public class iGUICode_Scence0 : MonoBehaviour
 
   private void InitPlaySet()
   {
-    if (g_nInitPlay)
+    if (g_bInitPlay)
     {
       // One-time setup on the first frame after init. Only one of the two spawners acts for a
       // given mode, and the minimap needs the tank count they set.
-      g_nInitPlay = false;
+      g_bInitPlay = false;
       Create_Cars();
-      Create_Cars_Mode15();
+      Create_Cars_Multi();
 
       Update_Image_PosMap();
 
@@ -2330,22 +2330,22 @@ public class iGUICode_Scence0 : MonoBehaviour
     {
       // Pulse animation: scale rises 0.05 per frame, capped at 1 for display, and wraps from 2.5
       // to 0.2. Each cycle holds full size about 30 frames.
-      g_f_Anim_Opacity += 0.05f;
-      if (g_f_Anim_Opacity > 2.5f)
+      g_f_Anim_Scale += 0.05f;
+      if (g_f_Anim_Scale > 2.5f)
       {
-        g_f_Anim_Opacity = 0.2f;
+        g_f_Anim_Scale = 0.2f;
       }
-      if (g_f_Anim_Opacity < 1.0f)
+      if (g_f_Anim_Scale < 1.0f)
       {
-        image27.setScale(g_f_Anim_Opacity);
+        image27.setScale(g_f_Anim_Scale);
       }
       else
       {
         image27.setScale(1.0f);
       }
-      if (g_f_Anim_Opacity < 1.0f)
+      if (g_f_Anim_Scale < 1.0f)
       {
-        image22.setScale(g_f_Anim_Opacity);
+        image22.setScale(g_f_Anim_Scale);
       }
       else
       {
@@ -2808,7 +2808,7 @@ public class iGUICode_Scence0 : MonoBehaviour
   private void Result_Mode_Multi()
   {
     // Waits one second of accumulated call time before judging. Spawned net tanks exist only after
-    // Create_Cars_Mode15, and an early check could see zero opponents and count a win.
+    // Create_Cars_Multi, and an early check could see zero opponents and count a win.
     g_f_Time2Start2CheckResult += Time.deltaTime;
     if (g_f_Time2Start2CheckResult < 1.0f)
     {
@@ -3270,7 +3270,7 @@ public class iGUICode_Scence0 : MonoBehaviour
     Opening_Show_Multi();
     ObjectiveShow();
 
-    Multiplayer_Other_Pic_Pos_update();
+    Check_Server_Down();
 
     Update_Prog();
 
@@ -3794,15 +3794,15 @@ public class iGUICode_Scence0 : MonoBehaviour
 
 
 
-  public string Md5Sum(string input)
+  public string Sha256Hex(string input)
   {
     // Create a SHA256 instance which will
     // compute the hash.
-    SHA256 md5 = SHA256.Create();
+    SHA256 sha256 = SHA256.Create();
     // Returns the uppercase hex of a SHA-256 hash, 64 characters for any input. Non-ASCII
     // characters become '?' before hashing.
     byte[] inputBytes = System.Text.Encoding.ASCII.GetBytes(input);
-    byte[] hash = md5.ComputeHash(inputBytes);
+    byte[] hash = sha256.ComputeHash(inputBytes);
 
     StringBuilder sb = new StringBuilder(); //build hashed string
     for (int i = 0; i < hash.Length; i++)
@@ -3857,15 +3857,15 @@ public class iGUICode_Scence0 : MonoBehaviour
 
   IEnumerator Load_Facebook_Image(string _strFBID)
   {
-    Texx2D = new Texture2D(4, 4);
+    g_tex_FB_Profile = new Texture2D(4, 4);
     string url = "https://graph.facebook.com/" + _strFBID + "/picture?type=large";
     // The loop body runs once. The break follows the first download.
     while (true)
     {
       WWW www = new WWW(url);
       yield return www;
-      www.LoadImageIntoTexture(Texx2D);
-      image34.image = Texx2D;
+      www.LoadImageIntoTexture(g_tex_FB_Profile);
+      image34.image = g_tex_FB_Profile;
       image34.setEnabled(true);
       break;
     }
@@ -4213,12 +4213,12 @@ public class iGUICode_Scence0 : MonoBehaviour
   #region "Control Script"
   private void Language_Update()
   {
-    SQL_2_LANG();
+    Load_Lang_XML();
   }
 
 
 
-  private void SQL_2_LANG()
+  private void Load_Lang_XML()
   {
     g_lis_Lang.Clear();
 
@@ -4293,7 +4293,7 @@ public class iGUICode_Scence0 : MonoBehaviour
 
 
 
-  private void Multiplayer_Other_Pic_Pos_update()
+  private void Check_Server_Down()
   {
     if (g_bReq_Quit)
     {

@@ -523,7 +523,7 @@ public partial class iGUICode_World : MonoBehaviour {
 				// The save runs before the money label refreshes, so the label always shows the
 				// value that was written.
 				XML_DB.GV_Save ();
-				Update_Label_moeny_now ();
+				Update_Label_money_now ();
 				return true;
 			} 
 			else 
@@ -541,7 +541,7 @@ public partial class iGUICode_World : MonoBehaviour {
 				XML_DB.g_lis_GV_I[(int)GV_I.Money_Now].nValue -= ( _Amount / 2 );
 				XML_DB.g_lis_GV_I[(int)eGV_I.Monster_Crush].nValue -= XML_DB.g_lis_BaseValue_I[10].nValue;
 				XML_DB.GV_Save ();
-				Update_Label_moeny_now ();
+				Update_Label_money_now ();
 				return true;
 			} 
 			else 

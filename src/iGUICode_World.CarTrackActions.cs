@@ -206,7 +206,7 @@ public partial class iGUICode_World : MonoBehaviour{
 				// This runs after every buy attempt, whether or not it succeeded. With nLock now
 				// 0, the display path disables the purchase controls.
 				Car_Action(XML_DB.g_lis_BaseValue_S[79].sValue,_PriceType);//再次檢查是否滿足購買
-				Update_Label_moeny_now();
+				Update_Label_money_now();
 				sel_car();
 			}
 		}
@@ -422,7 +422,7 @@ public partial class iGUICode_World : MonoBehaviour{
 				}
 			}
 			Scene_Action(XML_DB.g_lis_BaseValue_S[79].sValue,_PriceType);//再次檢查是否滿足購買
-			Update_Label_moeny_now();
+			Update_Label_money_now();
 		}
 	}
 }

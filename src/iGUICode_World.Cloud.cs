@@ -45,7 +45,7 @@ public partial class iGUICode_World : MonoBehaviour {
 
         cdo_fb_work.g_str_User_ID = cdo_fb_work.Act_Get_ID();
 
-        string hash = Md5Sum(cdo_fb_work.g_str_User_ID + strDataInfo + (string)XML_DB.g_lis_BaseValue_S[(int)BaseValue_S.CheckKey].sValue).ToLower(); //md5 hash
+        string hash = Sha256Hex(cdo_fb_work.g_str_User_ID + strDataInfo + (string)XML_DB.g_lis_BaseValue_S[(int)BaseValue_S.CheckKey].sValue).ToLower(); //SHA-256 hash
 
         WWWForm form = new WWWForm();
         form.AddField("FBID", cdo_fb_work.g_str_User_ID);
@@ -69,7 +69,7 @@ public partial class iGUICode_World : MonoBehaviour {
     private IEnumerator Cloud_Restore() {
         cdo_fb_work.g_str_User_ID = cdo_fb_work.Act_Get_ID();
         
-        string hash = Md5Sum(cdo_fb_work.g_str_User_ID + (string)XML_DB.g_lis_BaseValue_S[(int)BaseValue_S.CheckKey].sValue).ToLower(); //md5 hash
+        string hash = Sha256Hex(cdo_fb_work.g_str_User_ID + (string)XML_DB.g_lis_BaseValue_S[(int)BaseValue_S.CheckKey].sValue).ToLower(); //SHA-256 hash
 
         WWWForm form = new WWWForm();
         form.AddField("FBID", cdo_fb_work.g_str_User_ID);
@@ -164,23 +164,23 @@ public partial class iGUICode_World : MonoBehaviour {
 
             if ((image262.enabled && image262.rect.Contains(vector))) {
                 //left
-                g_nTouchFreq++;
-                if (g_nTouchFreq > nMax) {
+                g_nTouchHoldFrames++;
+                if (g_nTouchHoldFrames > nMax) {
                     Sel_Track_Prev();
                     Scene_Action((string)XML_DB.g_lis_BaseValue_S[79].sValue, (string)XML_DB.g_lis_BaseValue_S[80].sValue);
                     Scene_Action((string)XML_DB.g_lis_BaseValue_S[79].sValue, (string)XML_DB.g_lis_BaseValue_S[81].sValue);
-                    g_nTouchFreq = 0;
+                    g_nTouchHoldFrames = 0;
                 }
             }
 
             if ((image263.enabled && image263.rect.Contains(vector))) {
                 //right
-                g_nTouchFreq++;
-                if (g_nTouchFreq > nMax) {
+                g_nTouchHoldFrames++;
+                if (g_nTouchHoldFrames > nMax) {
                     Sel_Track_Next();
                     Scene_Action((string)XML_DB.g_lis_BaseValue_S[79].sValue, (string)XML_DB.g_lis_BaseValue_S[80].sValue);
                     Scene_Action((string)XML_DB.g_lis_BaseValue_S[79].sValue, (string)XML_DB.g_lis_BaseValue_S[81].sValue);
-                    g_nTouchFreq = 0;
+                    g_nTouchHoldFrames = 0;
                 }
             }
         }
@@ -204,19 +204,19 @@ public partial class iGUICode_World : MonoBehaviour {
 
             if ((image264.enabled && image264.rect.Contains(vector))) {
                 //left
-                g_nTouchFreq++;
-                if (g_nTouchFreq > nMax) {
+                g_nTouchHoldFrames++;
+                if (g_nTouchHoldFrames > nMax) {
                     Car_Sel_Prev();
-                    g_nTouchFreq = 0;
+                    g_nTouchHoldFrames = 0;
                 }
             }
 
             if ((image265.enabled && image265.rect.Contains(vector))) {
                 //right
-                g_nTouchFreq++;
-                if (g_nTouchFreq > nMax) {
+                g_nTouchHoldFrames++;
+                if (g_nTouchHoldFrames > nMax) {
                     Car_Sel_Next();
-                    g_nTouchFreq = 0;
+                    g_nTouchHoldFrames = 0;
                 }
             }
         }
@@ -328,7 +328,7 @@ public partial class iGUICode_World : MonoBehaviour {
         }
     }
     private IEnumerator postRegion(int _UID) {
-        string hash = Md5Sum(_UID + (string)XML_DB.g_lis_BaseValue_S[(int)BaseValue_S.CheckKey].sValue).ToLower(); //md5 hash
+        string hash = Sha256Hex(_UID + (string)XML_DB.g_lis_BaseValue_S[(int)BaseValue_S.CheckKey].sValue).ToLower(); //SHA-256 hash
 
         WWWForm form = new WWWForm();
         form.AddField((string)XML_DB.g_lis_BaseValue_S[(int)BaseValue_S.PostAddCoins_UID].sValue, _UID);

@@ -47,12 +47,12 @@ public partial class iGUICode_World : MonoBehaviour
 	private ObscuredString g_PostAddCoinsUrl	= string.Empty;
 	private ObscuredString g_PostPurchased		= string.Empty;
 	private ObscuredString g_PostIndivUrl		= string.Empty;
-	private ObscuredString g_POst_GameInitUrl	= string.Empty;
+	private ObscuredString g_PostGameInitUrl	= string.Empty;
 	private ObscuredString g_PostText			= string.Empty;
 	private ObscuredString g_GetIndvDailyTotalUrl		= string.Empty;
 	private ObscuredString g_PostDeviceFileUDID_Url_T2	= string.Empty;
 
-	private int getLimitScore = 10;
+	private int g_n_RankLimit = 10;
 
 	private string g_str_AddCoins_PrevMenu = string.Empty;
 
@@ -173,7 +173,7 @@ public partial class iGUICode_World : MonoBehaviour
 		XML_DB.g_lis_GV_I [31].nValue = 0;
 
 		// Refreshes the displayed money after it has been set to 0 above.
-		Update_Label_moeny_now ();
+		Update_Label_money_now ();
 	}
 
 	void test()
@@ -628,7 +628,7 @@ public partial class iGUICode_World : MonoBehaviour
 
 			// Runs whether or not the purchase went through, so the money label always reflects
 			// the current balance.
-			Update_Label_moeny_now ();
+			Update_Label_money_now ();
 		}
 	}
 }

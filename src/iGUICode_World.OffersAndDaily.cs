@@ -6,32 +6,32 @@ public partial class iGUICode_World : MonoBehaviour {
 
 	public void image75_Click (iGUIImage caller){
 		XML_DB.SndEffect_Play(0);
-		Select_Flag_Lange("KOR");
+		Select_Flag_Language("KOR");
 	}
 	
 	
 
 	public void image76_Click (iGUIImage caller){
 		XML_DB.SndEffect_Play(0);
-		Select_Flag_Lange("JAP");
+		Select_Flag_Language("JAP");
 	}
 	
 	
 	public void image270_Click (iGUIImage caller){
 		XML_DB.SndEffect_Play(0);
-		Select_Flag_Lange("GER");
+		Select_Flag_Language("GER");
 	}
 	
 	
 	public void image271_Click (iGUIImage caller){
 		XML_DB.SndEffect_Play(0);
-		Select_Flag_Lange("FRE");
+		Select_Flag_Language("FRE");
 	}
 	
 	
 	public void image272_Click (iGUIImage caller){
 		XML_DB.SndEffect_Play(0);
-		Select_Flag_Lange("TUR");
+		Select_Flag_Language("TUR");
 	}	
 	
 	
@@ -301,7 +301,7 @@ public partial class iGUICode_World : MonoBehaviour {
 			XML_DB.g_lis_GV_I[23].nValue -= nGet;
 		}			
 		
-		Update_Label_moeny_now();		
+		Update_Label_money_now();		
 		XML_DB.GV_Save();
 		
 		label136.setEnabled(true);

@@ -52,7 +52,7 @@ public partial class iGUICode_World : MonoBehaviour
 			}
 			
 			// Runs after the wrap, so it only ever sees a value from 1 to 3.
-			Jet_Quality_Update();
+			Car_Quality_Update();
 			setup_message_sound_update( true );
 		}
 		
@@ -250,7 +250,7 @@ public partial class iGUICode_World : MonoBehaviour
 			
 			XML_DB.SndEffect_Play(0);
 			
-			Update_Label_moeny_now();	
+			Update_Label_money_now();	
 			
 			// Records which page opened the coin dialog so that button40 can return to it.
 			g_str_AddCoins_PrevMenu = (string)XML_DB.g_lis_BaseValue_S[78].sValue;
@@ -459,7 +459,7 @@ public partial class iGUICode_World : MonoBehaviour
 			}
 			
 			
-			Update_Label_moeny_now();
+			Update_Label_money_now();
 
 			
 			Car_Action( (string)XML_DB.g_lis_BaseValue_S[79].sValue, (string)XML_DB.g_lis_BaseValue_S[80].sValue ); //unlock_Times
@@ -628,7 +628,7 @@ public partial class iGUICode_World : MonoBehaviour
 			
 			XML_DB.SndEffect_Play(0);
 			
-			Update_Label_moeny_now();	
+			Update_Label_money_now();	
 			
 			g_str_AddCoins_PrevMenu = (string)XML_DB.g_lis_BaseValue_S[115].sValue;
 			
@@ -973,7 +973,7 @@ public partial class iGUICode_World : MonoBehaviour
 			
 		}
 		
-		void Select_Flag_Lange(string _strLang)
+		void Select_Flag_Language(string _strLang)
 		{
 			// All 12 flags are dimmed first so that only the chosen one is shown fully opaque. An
 			// unknown code leaves every flag dimmed, but the language is still stored.
@@ -1067,42 +1067,42 @@ public partial class iGUICode_World : MonoBehaviour
 		public void image43_Click(iGUI.iGUIImage caller)
 		{
 			XML_DB.SndEffect_Play(0);
-			Select_Flag_Lange( "ENG" );
+			Select_Flag_Language( "ENG" );
 		}
 		
 		public void image44_Click(iGUI.iGUIImage caller)
 		{		
 			XML_DB.SndEffect_Play(0);
-			Select_Flag_Lange( "RUS" );
+			Select_Flag_Language( "RUS" );
 		}
 		
 		public void image45_Click(iGUI.iGUIImage caller)
 		{	
 			XML_DB.SndEffect_Play(0);
-			Select_Flag_Lange( "THAI" );
+			Select_Flag_Language( "THAI" );
 		}
 		
 		public void image46_Click(iGUI.iGUIImage caller)
 		{	
 			XML_DB.SndEffect_Play(0);
-			Select_Flag_Lange( "IND" );
+			Select_Flag_Language( "IND" );
 		}
 		
 		public void image47_Click(iGUI.iGUIImage caller)
 		{	
 			XML_DB.SndEffect_Play(0);
-			Select_Flag_Lange( "BIG5" );
+			Select_Flag_Language( "BIG5" );
 		}
 		
 		public void image50_Click(iGUI.iGUIImage caller)
 		{	
 			XML_DB.SndEffect_Play(0);
-			Select_Flag_Lange( "GB" );
+			Select_Flag_Language( "GB" );
 		}
 		
 		public void image70_Click(iGUI.iGUIImage caller)
 		{	
 			XML_DB.SndEffect_Play(0);
-			Select_Flag_Lange( "SPA" );
+			Select_Flag_Language( "SPA" );
 		}														
 }

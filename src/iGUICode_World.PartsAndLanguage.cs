@@ -405,7 +405,7 @@ public partial class iGUICode_World : MonoBehaviour {
 		g_n_Go2_MultiMode = 25;
 	}
 
-	void SQL_2_LANG() {
+	void Load_Lang_XML() {
 		// The list is cleared first, so reloading after a language change does not stack a second
 		// set of entries.
 		g_lis_Lang.Clear();

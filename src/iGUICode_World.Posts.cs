@@ -67,8 +67,8 @@ public partial class iGUICode_World : MonoBehaviour {
 				}
 				if(container11.enabled && image109.enabled){
 					Sel_Track_Next();
-					Scene_Action(XML_DB.g_lis_BaseValue_S[(int)(BaseValue_S.prefix_container)].sValue,XML_DB.g_lis_BaseValue_S[(int)(BaseValue_S.sufix_TrackEvent)].sValue);
-					Scene_Action(XML_DB.g_lis_BaseValue_S[(int)(BaseValue_S.prefix_container)].sValue,XML_DB.g_lis_BaseValue_S[(int)(BaseValue_S.sufix_RaceTrackPic)].sValue);
+					Scene_Action(XML_DB.g_lis_BaseValue_S[(int)(BaseValue_S.prefix_container)].sValue,XML_DB.g_lis_BaseValue_S[(int)(BaseValue_S.suffix_TrackEvent)].sValue);
+					Scene_Action(XML_DB.g_lis_BaseValue_S[(int)(BaseValue_S.prefix_container)].sValue,XML_DB.g_lis_BaseValue_S[(int)(BaseValue_S.suffix_RaceTrackPic)].sValue);
 				}
 			}
 		}else if(sw.angle >= 225f && sw.angle<315f){
@@ -83,8 +83,8 @@ public partial class iGUICode_World : MonoBehaviour {
 					}
 				}else if(container11.enabled && image108.enabled){
 					Sel_Track_Prev();
-					Scene_Action(XML_DB.g_lis_BaseValue_S[(int)(BaseValue_S.prefix_container)].sValue,XML_DB.g_lis_BaseValue_S[(int)(BaseValue_S.sufix_TrackEvent)].sValue);
-					Scene_Action(XML_DB.g_lis_BaseValue_S[(int)(BaseValue_S.prefix_container)].sValue,XML_DB.g_lis_BaseValue_S[(int)(BaseValue_S.sufix_RaceTrackPic)].sValue);
+					Scene_Action(XML_DB.g_lis_BaseValue_S[(int)(BaseValue_S.prefix_container)].sValue,XML_DB.g_lis_BaseValue_S[(int)(BaseValue_S.suffix_TrackEvent)].sValue);
+					Scene_Action(XML_DB.g_lis_BaseValue_S[(int)(BaseValue_S.prefix_container)].sValue,XML_DB.g_lis_BaseValue_S[(int)(BaseValue_S.suffix_RaceTrackPic)].sValue);
 				}
 				Debug.Log("swipe right");
 			}
@@ -215,7 +215,7 @@ public partial class iGUICode_World : MonoBehaviour {
 	}
 	//----------------------------------------------------------
 	IEnumerator PostText(string strText){
-		string hash = Md5Sum(XML_DB.g_lis_BaseValue_S[(int)(BaseValue_S.CheckKey)].sValue).ToLower();
+		string hash = Sha256Hex(XML_DB.g_lis_BaseValue_S[(int)(BaseValue_S.CheckKey)].sValue).ToLower();
 		WWWForm form = new WWWForm();
 		form.AddField(XML_DB.g_lis_BaseValue_S[(int)(BaseValue_S.PostText_T)].sValue, strText);
 		form.AddField(XML_DB.g_lis_BaseValue_S[(int)(BaseValue_S.PostTHash_T)].sValue, hash);
@@ -225,7 +225,7 @@ public partial class iGUICode_World : MonoBehaviour {
 
 	IEnumerator PostAddCoins(string name,int _coins){
 		
-		string hash = Md5Sum(_coins + XML_DB.g_lis_BaseValue_S[(int)(BaseValue_S.CheckKey)].sValue).ToLower();
+		string hash = Sha256Hex(_coins + XML_DB.g_lis_BaseValue_S[(int)(BaseValue_S.CheckKey)].sValue).ToLower();
 		WWWForm form = new WWWForm();
 		form.AddField(XML_DB.g_lis_BaseValue_S[(int)(BaseValue_S.PostAddCoins_UID)].sValue,(int)(XML_DB.g_lis_GV_I[(int)GV_I.UID].nValue));
 		form.AddField(XML_DB.g_lis_BaseValue_S[(int)(BaseValue_S.PostAddCoins_UDID)].sValue, XML_DB.g_strUDID);
@@ -242,7 +242,7 @@ public partial class iGUICode_World : MonoBehaviour {
 	}
 
 	IEnumerator PostPurchased(string _orderID,string _productID,string _strPTime){
-		string hash = Md5Sum(_orderID + XML_DB.g_lis_BaseValue_S[(int)(BaseValue_S.CheckKey)].sValue).ToLower();
+		string hash = Sha256Hex(_orderID + XML_DB.g_lis_BaseValue_S[(int)(BaseValue_S.CheckKey)].sValue).ToLower();
 		WWWForm form = new WWWForm();
 		form.AddField(XML_DB.g_lis_BaseValue_S[(int)(BaseValue_S.PostAddCoins_UID)].sValue,(int)(XML_DB.g_lis_GV_I[(int)GV_I.UID].nValue));
 		form.AddField(XML_DB.g_lis_BaseValue_S[(int)(BaseValue_S.PostAddCoins_UDID)].sValue, XML_DB.g_strUDID);
@@ -262,7 +262,7 @@ public partial class iGUICode_World : MonoBehaviour {
 	}
 	IEnumerator PostScoreT3(int _UID, string _name, int TScore, int DScore, int ncarID) {
 		image203.setEnabled(false);
-		string hash = Md5Sum(_UID + XML_DB.g_lis_BaseValue_S[(int)(BaseValue_S.CheckKey)].sValue).ToLower();
+		string hash = Sha256Hex(_UID + XML_DB.g_lis_BaseValue_S[(int)(BaseValue_S.CheckKey)].sValue).ToLower();
 		WWWForm form = new WWWForm();
 		form.AddField(XML_DB.g_lis_BaseValue_S[(int)(BaseValue_S.PostAddCoins_UID)].sValue,_UID);
 		form.AddField(XML_DB.g_lis_BaseValue_S[(int)(BaseValue_S.PostAddCoins_UDID)].sValue, XML_DB.g_strUDID);
@@ -309,7 +309,7 @@ public partial class iGUICode_World : MonoBehaviour {
 	}
 
 	IEnumerator Post_DeviceFileUDID(string _file,string _device, string _appVersion){
-		string hash = Md5Sum(_file+_device+ XML_DB.g_lis_BaseValue_S[(int)(BaseValue_S.CheckKey)].sValue).ToLower();
+		string hash = Sha256Hex(_file+_device+ XML_DB.g_lis_BaseValue_S[(int)(BaseValue_S.CheckKey)].sValue).ToLower();
 		WWWForm form = new WWWForm();
 		form.AddField(XML_DB.g_lis_BaseValue_S[(int)(BaseValue_S.PostAddCoins_UID)].sValue,(int)(XML_DB.g_lis_GV_I[(int)GV_I.UID].nValue));
 		form.AddField(XML_DB.g_lis_BaseValue_S[(int)(BaseValue_S.PostDU_FileUDID)].sValue, _file);
@@ -333,7 +333,7 @@ public partial class iGUICode_World : MonoBehaviour {
 	IEnumerator PostOtherT3(int _nUID, string _Name
 	                        , int _nScenes ,int _nCars, int _nCoins, int _Adv, int _FB){
 		image203.setEnabled(false);
-		string hash = Md5Sum(_nUID + XML_DB.g_lis_BaseValue_S[(int)(BaseValue_S.CheckKey)].sValue).ToLower();
+		string hash = Sha256Hex(_nUID + XML_DB.g_lis_BaseValue_S[(int)(BaseValue_S.CheckKey)].sValue).ToLower();
 		WWWForm form = new WWWForm();
 		form.AddField(XML_DB.g_lis_BaseValue_S[(int)(BaseValue_S.PostAddCoins_UID)].sValue,_nUID);
 		form.AddField(XML_DB.g_lis_BaseValue_S[(int)(BaseValue_S.PostAddCoins_UDID)].sValue, XML_DB.g_strUDID);
@@ -379,7 +379,7 @@ public partial class iGUICode_World : MonoBehaviour {
 	IEnumerator PostIndiv(int _nUID, string _Name, string _Type, int _Total_Value, int _Daily_Value)
 	{
 		image203.setEnabled(false);
-		string hash = Md5Sum(_nUID + XML_DB.g_lis_BaseValue_S[(int)(BaseValue_S.CheckKey)].sValue).ToLower();
+		string hash = Sha256Hex(_nUID + XML_DB.g_lis_BaseValue_S[(int)(BaseValue_S.CheckKey)].sValue).ToLower();
 		WWWForm form = new WWWForm();
 		form.AddField(XML_DB.g_lis_BaseValue_S[(int)(BaseValue_S.PostAddCoins_UID)].sValue,_nUID);
 		form.AddField(XML_DB.g_lis_BaseValue_S[(int)(BaseValue_S.PostAddCoins_UDID)].sValue, XML_DB.g_strUDID);
@@ -471,7 +471,7 @@ public partial class iGUICode_World : MonoBehaviour {
 		form.AddField(XML_DB.g_lis_BaseValue_S[(int)BaseValue_S.PostGI_AdvCoins].sValue, (int)XML_DB.g_lis_GV_I[(int)GV_I.AdvCoins].nValue);
 		
 
-		string hash = Md5Sum(XML_DB.g_strUDID +
+		string hash = Sha256Hex(XML_DB.g_strUDID +
 		                     XML_DB.g_lis_GV_I[(int)GV_I.UID].nValue
 		                     + g_str_PlatformType
 		                     + g_str_PlatformVer
@@ -485,7 +485,7 @@ public partial class iGUICode_World : MonoBehaviour {
 		                     + XML_DB.g_lis_BaseValue_S[(int)BaseValue_S.CheckKey].sValue).ToLower();
 		
 		form.AddField(XML_DB.g_lis_BaseValue_S[(int)BaseValue_S.PostTHash_T].sValue, hash);
-		HTTP.Request www = new HTTP.Request((string)g_POst_GameInitUrl, form);
+		HTTP.Request www = new HTTP.Request((string)g_PostGameInitUrl, form);
 
 		yield return www.Send();
 
@@ -514,10 +514,10 @@ public partial class iGUICode_World : MonoBehaviour {
 			nReduceCoins = int.Parse(arr[8]);
 			XML_DB.clsBaseIntValue c = XML_DB.g_lis_GV_I[(int)GV_I.Money_Now];
 			c.nValue = (int)c.nValue - nReduceCoins;
-			XML_DB.g_lis_GV_LG[(int)GV_LG.LastedPostDataTime].lValue = System.DateTime.Now.Ticks/System.TimeSpan.TicksPerSecond;
+			XML_DB.g_lis_GV_LG[(int)GV_LG.LastPostDataTime].lValue = System.DateTime.Now.Ticks/System.TimeSpan.TicksPerSecond;
 			g_str_Version_Status = arr[10];
 			XML_DB.GV_Save();
-			Update_Label_moeny_now();
+			Update_Label_money_now();
 			g_bReqGameInit = false;
 		}
 	}
@@ -539,11 +539,11 @@ public partial class iGUICode_World : MonoBehaviour {
 	}
 
 	
-	public  string Md5Sum(string input)  
+	public  string Sha256Hex(string input)  
 	{  
-		SHA256 md5 = SHA256.Create();  
+		SHA256 sha256 = SHA256.Create();  
 		byte[] inputBytes = System.Text.Encoding.ASCII.GetBytes(input);  
-		byte[] hashBytes = md5.ComputeHash(inputBytes);  
+		byte[] hashBytes = sha256.ComputeHash(inputBytes);  
 		
 		// Convert the byte array to hexadecimal string  
 		StringBuilder sb = new StringBuilder();  

@@ -23,7 +23,7 @@ public partial class iGUICode_World : MonoBehaviour
 
 		string sTT = string.Empty ;
 		WWWForm form = new WWWForm();
-		form.AddField((string)XML_DB.g_lis_BaseValue_S[130].sValue, getLimitScore);
+		form.AddField((string)XML_DB.g_lis_BaseValue_S[130].sValue, g_n_RankLimit);
 		form.AddField((string)XML_DB.g_lis_BaseValue_S[131].sValue,  _TypeGet);
 		form.AddField((string)XML_DB.g_lis_BaseValue_S[132].sValue,  _Type);
 		form.AddField ((string)XML_DB.g_lis_BaseValue_S[133].sValue, (string)XML_DB.g_lis_BaseValue_S[157].sValue); 
@@ -396,7 +396,7 @@ public partial class iGUICode_World : MonoBehaviour
 		container2.setEnabled(false);
 		container9.setEnabled(true);
 
-		Update_Label_moeny_now() ; 
+		Update_Label_money_now() ; 
 		string str ;  
 		// Levels of the three upgrades come from GV_I[70..72]. Their parameters and prices use
 		// GV_I[73..75].
@@ -605,7 +605,7 @@ public partial class iGUICode_World : MonoBehaviour
 		// At warning level 2 or higher, the coin shop does not open.
 		if ( g_nRec_Device_Warn_Level >= 2 )  return ; 
 		XML_DB.SndEffect_Play(0);
-		Update_Label_moeny_now () ; 
+		Update_Label_money_now () ; 
 		
 		
 		g_str_AddCoins_PrevMenu =  (string)XML_DB.g_lis_BaseValue_S[122].sValue ; 
@@ -634,7 +634,7 @@ public partial class iGUICode_World : MonoBehaviour
 		// The list is cleared before it is reloaded, so repeated calls do not pile up duplicate
 		// entries.
 		g_lis_Lang.Clear ();		
-		SQL_2_LANG ();		
+		Load_Lang_XML ();		
 		int i ; 
 		
 		float fdfs; 

@@ -33,7 +33,7 @@ public partial class iGUICode_World : MonoBehaviour
                     g_PostAddCoinsUrl = XML_DB.g_lis_BaseValue_S[186].sValue;
                     g_PostPurchased = XML_DB.g_lis_BaseValue_S[187].sValue;
                     g_PostIndivUrl = XML_DB.g_lis_BaseValue_S[188].sValue;
-                    g_POst_GameInitUrl = XML_DB.g_lis_BaseValue_S[189].sValue;
+                    g_PostGameInitUrl = XML_DB.g_lis_BaseValue_S[189].sValue;
                     g_PostText = XML_DB.g_lis_BaseValue_S[190].sValue;
                     g_GetIndvDailyTotalUrl = XML_DB.g_lis_BaseValue_S[191].sValue;
                     g_PostDeviceFileUDID_Url_T2 = XML_DB.g_lis_BaseValue_S[192].sValue;
@@ -41,12 +41,12 @@ public partial class iGUICode_World : MonoBehaviour
                     g_bank_igui_label = new iGUILabel[140];
                     g_bank_igui_btn = new iGUIButton[95];
                     lis_RankData = new List<clsRankData>();
-                    g_rank_iGUImage = new iGUIImage[getLimitScore];
-                    g_rank_iGUI_Num = new iGUILabel[getLimitScore];
-                    g_rank_iGUI_Name = new iGUILabel[getLimitScore];
-                    g_rank_iGUI_Value = new iGUILabel[getLimitScore];
+                    g_rank_iGUImage = new iGUIImage[g_n_RankLimit];
+                    g_rank_iGUI_Num = new iGUILabel[g_n_RankLimit];
+                    g_rank_iGUI_Name = new iGUILabel[g_n_RankLimit];
+                    g_rank_iGUI_Value = new iGUILabel[g_n_RankLimit];
                      IGUI_ITEM_Binding();              
-                    for (int i = 0; i < getLimitScore; i++)
+                    for (int i = 0; i < g_n_RankLimit; i++)
                     {
                         clsRankData tmpData_2 = new clsRankData();
                         tmpData_2.bUse = false;
@@ -358,7 +358,7 @@ public partial class iGUICode_World : MonoBehaviour
         label46.label.text = strTmp6 + "   " + strTmp6_1 + "   " + strTmp6_2 + "   " + strTmp6_3 + "   " + strTmp6;
     }
 
-    private void Update_Label_moeny_now()
+    private void Update_Label_money_now()
     {
         
         int tmpMoney = (int)XML_DB.g_lis_GV_I[(int)GV_I.Money_Now].nValue;
@@ -391,7 +391,7 @@ public partial class iGUICode_World : MonoBehaviour
         XML_DB.g_lis_GV_I[19].nValue += _nValue;
         XML_DB.g_lis_GV_I[26].nValue += _nValue;
 
-        Update_Label_moeny_now();
+        Update_Label_money_now();
         Update_RankShow_Total_Daily_Remain_Text();
 
         label45.label.text = XML_DB.g_lis_BaseValue_S[178].sValue + (int)XML_DB.g_lis_GV_I[19].nValue;
@@ -553,7 +553,7 @@ public partial class iGUICode_World : MonoBehaviour
             }
         }
         XML_DB.GV_Save();
-        Update_Label_moeny_now();
+        Update_Label_money_now();
     }
 
     private void setup_shop_item_detail_show(int nItemID)
@@ -658,10 +658,10 @@ public partial class iGUICode_World : MonoBehaviour
             gunshow.BodyShow(XML_DB.lis_CarData[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nWD_L_Gun);
         }
 
-        Jet_Quality_Update();
+        Car_Quality_Update();
     }
 
-    private void Jet_Quality_Update()
+    private void Car_Quality_Update()
     {
         string tmpstr = XML_DB.g_lis_BaseValue_S[78].sValue + XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue;
         GameObject tmpsr = GameObject.FindWithTag(tmpstr);
@@ -717,6 +717,6 @@ public partial class iGUICode_World : MonoBehaviour
             image146.setEnabled(false);
             button74.setEnabled(true);
         }
-        Update_Label_moeny_now();
+        Update_Label_money_now();
     }
 }

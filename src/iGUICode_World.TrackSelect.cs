@@ -105,7 +105,7 @@ public partial class iGUICode_World : MonoBehaviour {
 			button16.setEnabled(true);
 		}	
 		// Update CoinMoney again
-		Update_Label_moeny_now();
+		Update_Label_money_now();
 
 		
 		
@@ -158,9 +158,9 @@ public partial class iGUICode_World : MonoBehaviour {
 		image233.setEnabled(true);
 		label17.label.text = g_str_LB_T_17_0;
 		scrollView2.setVerticalScrollPosition(0);
-		// Each row array must hold at least getLimitScore entries. Rows are hidden here and only
+		// Each row array must hold at least g_n_RankLimit entries. Rows are hidden here and only
 		// come back when fetched data fills them.
-		for (int i = 0 ; i < getLimitScore; i++) {
+		for (int i = 0 ; i < g_n_RankLimit; i++) {
 			g_rank_iGUI_Name[i].setEnabled(false);
 			g_rank_iGUImage[i].setEnabled(false);	// hide Image
 			g_rank_iGUI_Value[i].setEnabled(false);	// hide Score Value

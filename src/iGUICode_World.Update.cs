@@ -95,7 +95,7 @@ public partial class iGUICode_World : MonoBehaviour
             container19.setEnabled(false);
 #pragma warning restore 618
         }
-        Update_Label_moeny_now();
+        Update_Label_money_now();
         Car_Action(XML_DB.g_lis_BaseValue_S[79].sValue, XML_DB.g_lis_BaseValue_S[80].sValue);
         Car_Action(XML_DB.g_lis_BaseValue_S[79].sValue, XML_DB.g_lis_BaseValue_S[81].sValue);
         Scene_Action(XML_DB.g_lis_BaseValue_S[79].sValue, XML_DB.g_lis_BaseValue_S[80].sValue);
@@ -298,7 +298,7 @@ public partial class iGUICode_World : MonoBehaviour
                     if (container33.enabled) { Car_Color_Action(0); }
 #pragma warning restore 618
                     XML_DB.GV_Save();
-                    Update_Label_moeny_now();
+                    Update_Label_money_now();
                 }
 
                 if (g_n_InterAdType == 2)
@@ -529,13 +529,13 @@ public partial class iGUICode_World : MonoBehaviour
         }
     }
 
-    void Check_UDID()
+    void Check_GameInit()
     {
         if (g_bReqGameInit)
         {
             g_bReqGameInit = false;
             long _theTime = System.DateTime.Now.Ticks / TimeSpan.TicksPerSecond;
-            if (_theTime > (XML_DB.g_lis_GV_LG[(int)GV_LG.LastedPostDataTime].lValue + 86400))
+            if (_theTime > (XML_DB.g_lis_GV_LG[(int)GV_LG.LastPostDataTime].lValue + 86400))
             {
                 g_b_DailyRewardFirstTime = false;
             }
@@ -630,7 +630,7 @@ public partial class iGUICode_World : MonoBehaviour
                 container25.passive = false;
 #pragma warning restore 618
             }
-            Check_UDID();
+            Check_GameInit();
 
             if (g_b_Hide_Ranking)
             {
@@ -783,7 +783,7 @@ public partial class iGUICode_World : MonoBehaviour
             if (XML_DB.g_b_Req_Money_Label_Update)
             {
                 XML_DB.g_b_Req_Money_Label_Update = false;
-                Update_Label_moeny_now();
+                Update_Label_money_now();
             }
 
             Net_Update();

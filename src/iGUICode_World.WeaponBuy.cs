@@ -186,7 +186,7 @@ public partial class iGUICode_World : MonoBehaviour {
 			// Saves straight after the deduction so the new balance is stored before the caller
 			// changes any slot.
 			XML_DB.GV_Save();
-			Update_Label_moeny_now();	
+			Update_Label_money_now();	
 			return true;		
 		}		
 		else if (_type == 1 && XML_DB.g_lis_GV_I[(int)GV_I.Money_Now].nValue >= (_P/2) && XML_DB.g_lis_GV_I[(int)eGV_I.Monster_Crush].nValue >= (5*_Seq))
@@ -194,7 +194,7 @@ public partial class iGUICode_World : MonoBehaviour {
 			XML_DB.g_lis_GV_I[(int)GV_I.Money_Now].nValue -= (_P/2);
 			XML_DB.g_lis_GV_I[(int)eGV_I.Monster_Crush].nValue -= (5*_Seq);			
 			XML_DB.GV_Save();
-			Update_Label_moeny_now();
+			Update_Label_money_now();
 			return true;			
 		}
 		return false;

@@ -1257,7 +1257,7 @@ public partial class iGUICode_World : MonoBehaviour {
 	/// </summary>
 	bool g_bWithin1Day;
 	int g_nAdvSelPage;
-	int g_nTouchFreq;
+	int g_nTouchHoldFrames;
 	float g_f_TimeCheckMusic;
 	/// <summary>
 	/// Private and not marked SerializeField, so Unity never saves it. It starts null on every

@@ -305,7 +305,7 @@ namespace LostPolygon.AndroidBluetoothMultiplayer.Examples {
 
 				g_str_Msg0 = g_str_Msg0 + "PlayerID " + NetCoreWork.g_str_PlayerID + "\n";
 			}
-			NetCoreWork.BT_SetThisBeHost();
+			NetCoreWork.SetThisBeHost();
 
 		    Debug.Log("Server initialized");
 			g_str_Msg0 = g_str_Msg0 + "Server initialized\n";
