@@ -1222,8 +1222,8 @@ public class iGUICode_Scence0 : MonoBehaviour
         if (NetCoreWork.g_lis_RoomMemeber[i].bUse && NetCoreWork.g_lis_RoomMemeber[i].nStatus == 2)
         {
           print(i + "  netcorework ");
-          Vector3 vTrePos = new Vector3(0, 0, 0);
-          Vector3 vTreRotate = new Vector3(0, 0, 0);
+          Vector3 vSpawnPos = new Vector3(0, 0, 0);
+          Vector3 vSpawnRot = new Vector3(0, 0, 0);
           // Spawn points are found by exact object name MultiPos_<room slot>. With no match, the
           // tank spawns at the origin, raised by 1.
           strPosKey = "MultiPos_" + i.ToString();
@@ -1231,17 +1231,17 @@ public class iGUICode_Scence0 : MonoBehaviour
 
           // Searches every GameObject in the scene for each member, so the cost grows with scene
           // size times players.
-          foreach (GameObject obnj in FindObjectsOfType(typeof(GameObject)) as GameObject[])
+          foreach (GameObject obj in FindObjectsOfType(typeof(GameObject)) as GameObject[])
           {
-            if (obnj.name == strPosKey)
+            if (obj.name == strPosKey)
             {
-              vTrePos = obnj.transform.position;
-              vTreRotate.y = obnj.transform.eulerAngles.y;
+              vSpawnPos = obj.transform.position;
+              vSpawnRot.y = obj.transform.eulerAngles.y;
             }
           }
 
-          Quaternion xRrotation = Quaternion.Euler(vTreRotate);
-          vTrePos.y += 1;
+          Quaternion xRotation = Quaternion.Euler(vSpawnRot);
+          vSpawnPos.y += 1;
 
           // strEquip must hold at least 12 underscore-separated integers: car id, then barrel,
           // turret, armor, engine, tracks, health, air bomb, tank bomb, and the three item levels.
@@ -1253,7 +1253,7 @@ public class iGUICode_Scence0 : MonoBehaviour
 
           // gobjs_Car is sized 7 in InitG, so more than 7 spawned members would overflow. nCarIdx
           // counts only spawned members, not room slots.
-          gobjs_Car[nCarIdx] = Instantiate(objCar, vTrePos, xRrotation) as GameObject;
+          gobjs_Car[nCarIdx] = Instantiate(objCar, vSpawnPos, xRotation) as GameObject;
           gobjs_Car[nCarIdx].name = gobjs_Car[nCarIdx].name + "ID" + i.ToString() + "_";
           NetCoreWork.g_lis_RoomMemeber[i].g_obj = gobjs_Car[nCarIdx];
 
@@ -1401,7 +1401,7 @@ public class iGUICode_Scence0 : MonoBehaviour
           pos = carObj.transform.position;
           rotate.y = carObj.transform.eulerAngles.y;
         }
-        Quaternion xRrotation = Quaternion.Euler(rotate);
+        Quaternion xRotation = Quaternion.Euler(rotate);
         pos.y += 1;
         int nCarId;
         if (i == 0)
@@ -1421,7 +1421,7 @@ public class iGUICode_Scence0 : MonoBehaviour
         GameObject objCar = Resources.Load("PreFab/" + XML_DB.g_lis_Car[nCarId].PreFabName, typeof(GameObject)) as GameObject;
 
 
-        gobjs_Car[i] = Instantiate(objCar, pos, xRrotation) as GameObject;
+        gobjs_Car[i] = Instantiate(objCar, pos, xRotation) as GameObject;
         gobjs_Car[i].name = gobjs_Car[i].name + "_ID" + i.ToString() + "_";
 
         if (i == 0)
@@ -2547,14 +2547,14 @@ public class iGUICode_Scence0 : MonoBehaviour
     #region "Best Time Result"
     string strTmp;
     string[] strArr;
-    int nGolNum;
-    int nTmpLevel;
+    int nNextScene;
+    int nLock;
     int nTmp;
 
     int nKT, nRT, nAT;
 
 
-    int nScore, nScore2;
+    int nBonusPct, nScore2;
 
 
     //*Kill All Tank GoHome!
@@ -2603,14 +2603,14 @@ public class iGUICode_Scence0 : MonoBehaviour
 
       nTmp = nKT + nRT + nAT;
       label28.label.text = XML_Get_ITEM_Text("label28", 0) + " " + nTmp + "\n";
-      nScore = 5 * gDat_Battle.g_s_nSceneID;
-      label28.label.text += XML_Get_ITEM_Text("label28", 1) + " " + nScore + "%\n";
+      nBonusPct = 5 * gDat_Battle.g_s_nSceneID;
+      label28.label.text += XML_Get_ITEM_Text("label28", 1) + " " + nBonusPct + "%\n";
       #endregion
 
 
 
       // Adds the scene bonus with integer maths. At scene index 2 (+10%), 4300 * 110 / 100 = 4730.
-      nScore2 = nTmp * (100 + nScore) / 100;
+      nScore2 = nTmp * (100 + nBonusPct) / 100;
 
 
 
@@ -2623,7 +2623,7 @@ public class iGUICode_Scence0 : MonoBehaviour
         float fTmp = ((int)XML_DB.g_lis_GV_I[78].nValue + 100) / 100.0f;
         // The integer division runs before the float VIP factor. With GV_I[78] = 20, 4730 * 1.2 =
         // 5676.
-        nScore2 = (int)((nTmp * (100 + nScore) / 100) * fTmp);
+        nScore2 = (int)((nTmp * (100 + nBonusPct) / 100) * fTmp);
         label28.label.text += XML_Get_ITEM_Text("label28", 2) + " " + nScore2 + "\n" + "(VIP +" + XML_DB.g_lis_GV_I[78].nValue + "%)" + "\n";
         label8.label.text = XML_Get_ITEM_Text("label28", 2) + " " + nScore2;
       }
@@ -2641,15 +2641,15 @@ public class iGUICode_Scence0 : MonoBehaviour
 
 
 
-      nGolNum = gDat_Battle.g_s_nSceneID + 1;
+      nNextScene = gDat_Battle.g_s_nSceneID + 1;
       // Unlocks only the next scene, and only if it exists and is still locked (nLock 1). Reaching
       // the last scene unlocks nothing.
-      if (nGolNum < XML_DB.lis_SceneData.Count)
+      if (nNextScene < XML_DB.lis_SceneData.Count)
       {
-        nTmpLevel = XML_DB.lis_SceneData[nGolNum].nLock;
-        if (nTmpLevel == 1)
+        nLock = XML_DB.lis_SceneData[nNextScene].nLock;
+        if (nLock == 1)
         {
-          XML_DB.lis_SceneData[nGolNum].nLock = 0;
+          XML_DB.lis_SceneData[nNextScene].nLock = 0;
           XML_DB.GV_Save();
 
           label6.setEnabled(true);
@@ -2824,7 +2824,7 @@ public class iGUICode_Scence0 : MonoBehaviour
 
     int i;
     int nCarCount = 0;
-    int nTotalCar = 0;
+    int nKilled = 0;
 
     for (i = 0; i < NetCoreWork.g_lis_RoomMemeber.Count; i++)
     {
@@ -2835,14 +2835,14 @@ public class iGUICode_Scence0 : MonoBehaviour
         if (i != NetCoreWork.g_n_ChatRoomSeqID) //skip the player
         {
           // A member with a live tank is still fighting. One whose tank object is gone counts as a
-          // kill in nTotalCar and in the score.
+          // kill in nKilled and in the score.
           if (NetCoreWork.g_lis_RoomMemeber[i].g_obj)
           {
             nCarCount++;
           }
           else
           {
-            nTotalCar++;
+            nKilled++;
           }
 
         }
@@ -2911,7 +2911,7 @@ public class iGUICode_Scence0 : MonoBehaviour
           #region "SC Value"
           nTmp = gDat_Battle.g_s_nSceneID; // scene id => 0 is [ 1 ]
 
-          nKT = nTotalCar;
+          nKT = nKilled;
           nAT = g_scpt_PlayerAI.g_nArmorDefend;
 
           label20.label.text = XML_Get_ITEM_Text("label20", 0) + "\n" + nKT + "\n\n" + XML_Get_ITEM_Text("label20", 2) + "\n" + nAT + "\n";
@@ -3136,7 +3136,7 @@ public class iGUICode_Scence0 : MonoBehaviour
     progressBar2.value = fTmpP2;
 
 
-    #region "Item Mine"
+    #region "Item Health"
     label17.label.text = g_scpt_PlayerAI.g_n_CS5_health.ToString();
     #endregion
     #region "Item Air Bomb"
@@ -3561,14 +3561,14 @@ public class iGUICode_Scence0 : MonoBehaviour
       string strTmpName;
       int nTmpSeq;
       string strVAR;
-      float nfloatDFS;
+      float fDFS;
       string strTEXT;
-      entryStream.Attribute("Name", out strTmpName).Attribute("Var", out strVAR).Attribute("SEQ", out nTmpSeq).Attribute("DFS", out nfloatDFS).Attribute("TEXT", out strTEXT);
+      entryStream.Attribute("Name", out strTmpName).Attribute("Var", out strVAR).Attribute("SEQ", out nTmpSeq).Attribute("DFS", out fDFS).Attribute("TEXT", out strTEXT);
       clsLang xLang = new clsLang();
       xLang.Name = strTmpName;
       xLang.SEQ = nTmpSeq;
       xLang.VAR = strVAR;
-      xLang.fDFS = nfloatDFS;
+      xLang.fDFS = fDFS;
       xLang.sTEXT = XML_TO_STRING_ADD_LineBreak(strTEXT);
       g_lis_Lang.Add(xLang);
     }
@@ -3882,27 +3882,27 @@ public class iGUICode_Scence0 : MonoBehaviour
     bool bTouchSteering_R = false;
     bool bTouchCanon = false;
     bool bTouchBrake = false;
-    bool bTouchSpeedUp = false;
+    bool bTouchFire = false;
     bool bTouchCanon_mg = false;
 
-    bool bTouchChangeCamera = false;
-    bool bTouchItemMine = false;
-    bool bTouchItemRocket = false;
+    bool bTouchAutoAim = false;
     bool bTouchItemHealth = false;
+    bool bTouchItemAirBomb = false;
+    bool bTouchItemTankBomb = false;
 
     bool bTouchZoomIn = false;
     bool bTouchZoomOut = false;
     bool bTouchViewChange = false;
 
 
-    Rect imgTurnBtnStatus = image96.getAbsoluteRect();
+    Rect rectSteerPad = image96.getAbsoluteRect();
     Rect rectCommonJoystick = image97.getAbsoluteRect();
     Vector2 tmpV2;
-    tmpV2 = imgTurnBtnStatus.position;
+    tmpV2 = rectSteerPad.position;
 
 
     Vector3 v3Touch;
-    v3Touch = imgTurnBtnStatus.position;
+    v3Touch = rectSteerPad.position;
 
 
 
@@ -3936,8 +3936,8 @@ public class iGUICode_Scence0 : MonoBehaviour
         // Touch is normalized against the pad centre to [-1, 1] on each axis. Y is flipped because
         // touch Y was already turned into top-down GUI space. Example: a touch at the right edge
         // gives x = 1.
-        g_v2_DeltaTouch.x = (v3Touch.x - imgTurnBtnStatus.x - imgTurnBtnStatus.width / 2f) / (imgTurnBtnStatus.width / 2f);
-        g_v2_DeltaTouch.y = (v3Touch.y - imgTurnBtnStatus.y - imgTurnBtnStatus.height / 2f) / (imgTurnBtnStatus.height / 2f) * -1;
+        g_v2_DeltaTouch.x = (v3Touch.x - rectSteerPad.x - rectSteerPad.width / 2f) / (rectSteerPad.width / 2f);
+        g_v2_DeltaTouch.y = (v3Touch.y - rectSteerPad.y - rectSteerPad.height / 2f) / (rectSteerPad.height / 2f) * -1;
       }
       if (image3.rect.Contains(v3Touch))
       {
@@ -3957,7 +3957,7 @@ public class iGUICode_Scence0 : MonoBehaviour
       }
       if (button10.rect.Contains(v3Touch))
       {
-        bTouchSpeedUp = true;
+        bTouchFire = true;
       }
       if (button11.rect.Contains(v3Touch))
       {
@@ -3982,19 +3982,19 @@ public class iGUICode_Scence0 : MonoBehaviour
       }
       if (image56.rect.Contains(v3Touch))
       {
-        bTouchItemMine = true;
+        bTouchItemHealth = true;
       }
       if (image41.rect.Contains(v3Touch))
       {
-        bTouchItemRocket = true;
+        bTouchItemAirBomb = true;
       }
       if (image42.rect.Contains(v3Touch))
       {
-        bTouchItemHealth = true;
+        bTouchItemTankBomb = true;
       }
       if (image58.rect.Contains(v3Touch))
       {
-        bTouchChangeCamera = true;
+        bTouchAutoAim = true;
       }
     }
 
@@ -4005,8 +4005,8 @@ public class iGUICode_Scence0 : MonoBehaviour
     // steering input goes to zero.
     if (bTouchSteering_R == false && bTouchBrake == false)
     {
-      tmpV2.x = imgTurnBtnStatus.x + imgTurnBtnStatus.width / 2.0f - rectCommonJoystick.width / 2.0f;
-      tmpV2.y = imgTurnBtnStatus.y + imgTurnBtnStatus.height / 2.0f - rectCommonJoystick.height / 2.0f;
+      tmpV2.x = rectSteerPad.x + rectSteerPad.width / 2.0f - rectCommonJoystick.width / 2.0f;
+      tmpV2.y = rectSteerPad.y + rectSteerPad.height / 2.0f - rectCommonJoystick.height / 2.0f;
       g_v2_DeltaTouch = Vector2.zero;
     }
 
@@ -4104,14 +4104,14 @@ public class iGUICode_Scence0 : MonoBehaviour
       g_b_button24_lock = false;
     }
 
-    if (bTouchSpeedUp && g_b_button10_lock == false)
+    if (bTouchFire && g_b_button10_lock == false)
     {
       g_b_button10_lock = true;
 
       // The button10 region fires the main gun once per press, in the current view mode.
       g_scpt_PlayerAI.Fire((int)XML_DB.g_lis_GV_I[11].nValue);
     }
-    else if (!bTouchSpeedUp && g_b_button10_lock == true)
+    else if (!bTouchFire && g_b_button10_lock == true)
     {
       g_b_button10_lock = false;
     }
@@ -4146,10 +4146,10 @@ public class iGUICode_Scence0 : MonoBehaviour
 
 
 
-    if (bTouchItemMine && !g_b_image56_lock)
+    if (bTouchItemHealth && !g_b_image56_lock)
     {
       g_b_image56_lock = true;
-      // The mine icon doubles as a cooldown. Use is allowed only at full opacity, which then
+      // The health icon doubles as a cooldown. Use is allowed only at full opacity, which then
       // resets to 0 and refills over 3 seconds in Update.
       if (g_f_image56_opacity == 1.0f && g_scpt_PlayerAI.TriggerItem(0) == true)
       {
@@ -4159,24 +4159,24 @@ public class iGUICode_Scence0 : MonoBehaviour
       }
 
     }
-    if (!bTouchItemMine && g_b_image56_lock)
+    if (!bTouchItemHealth && g_b_image56_lock)
     {
       g_b_image56_lock = false;
     }
 
     // The air bomb (image41) and the tank bomb (image42), once per press.
-    if (bTouchItemRocket && !g_b_image41_lock)
+    if (bTouchItemAirBomb && !g_b_image41_lock)
     {
       g_b_image41_lock = true;
       if (g_scpt_PlayerAI.TriggerItem(1)) XML_DB.SndEffect_Play(1);
     }
-    else if (!bTouchItemRocket) g_b_image41_lock = false;
-    if (bTouchItemHealth && !g_b_image42_lock)
+    else if (!bTouchItemAirBomb) g_b_image41_lock = false;
+    if (bTouchItemTankBomb && !g_b_image42_lock)
     {
       g_b_image42_lock = true;
       if (g_scpt_PlayerAI.TriggerItem(2)) XML_DB.SndEffect_Play(1);
     }
-    else if (!bTouchItemHealth) g_b_image42_lock = false;
+    else if (!bTouchItemTankBomb) g_b_image42_lock = false;
 
     // The brake region holds the brake.
     if (bTouchBrake != g_scpt_PlayerAI.g_b_Brake)
@@ -4185,7 +4185,7 @@ public class iGUICode_Scence0 : MonoBehaviour
     }
 
     // The auto-aim toggle works only in view mode 0. In mode 1 the button is hidden.
-    if (bTouchChangeCamera && !g_b_image58_lock && (int)XML_DB.g_lis_GV_I[11].nValue == 0)
+    if (bTouchAutoAim && !g_b_image58_lock && (int)XML_DB.g_lis_GV_I[11].nValue == 0)
     {
       g_b_image58_lock = true;
       if (g_scpt_PlayerAI.g_b_Allow_AutoAim)
@@ -4201,7 +4201,7 @@ public class iGUICode_Scence0 : MonoBehaviour
         image58.image = Resources.Load("game/aim_auto") as Texture;
       }
     }
-    if (!bTouchChangeCamera && g_b_image58_lock)
+    if (!bTouchAutoAim && g_b_image58_lock)
     {
       g_b_image58_lock = false;
     }
@@ -4233,14 +4233,14 @@ public class iGUICode_Scence0 : MonoBehaviour
       string strTmpName;
       int nTmpSeq;
       string strVAR;
-      float nfloatDFS;
+      float fDFS;
       string strTEXT;
-      entryStream.Attribute("Name", out strTmpName).Attribute("Var", out strVAR).Attribute("SEQ", out nTmpSeq).Attribute("DFS", out nfloatDFS).Attribute("TEXT", out strTEXT);
+      entryStream.Attribute("Name", out strTmpName).Attribute("Var", out strVAR).Attribute("SEQ", out nTmpSeq).Attribute("DFS", out fDFS).Attribute("TEXT", out strTEXT);
       clsLang xLang = new clsLang();
       xLang.Name = strTmpName;
       xLang.SEQ = nTmpSeq;
       xLang.VAR = strVAR;
-      xLang.fDFS = nfloatDFS;
+      xLang.fDFS = fDFS;
       xLang.sTEXT = XML_TO_STRING_ADD_LineBreak(strTEXT);
       g_lis_Lang.Add(xLang);
     }
@@ -4907,14 +4907,14 @@ public class iGUICode_Scence0 : MonoBehaviour
     carObj = GameObject.FindWithTag("Pos" + i.ToString());
     Vector3 pos = carObj.transform.position;
     Vector3 rotate = new Vector3(0, carObj.transform.eulerAngles.y, 0);
-    Quaternion xRrotation = Quaternion.Euler(rotate);
+    Quaternion xRotation = Quaternion.Euler(rotate);
     pos.y += 1;
     nCarId = g_nCarSel;
 
 
     GameObject objCar = Resources.Load("PreFab/" + XML_DB.g_lis_Car[nCarId].PreFabName, typeof(GameObject)) as GameObject;
 
-    gobjs_Car[i] = Instantiate(objCar, pos, xRrotation) as GameObject;
+    gobjs_Car[i] = Instantiate(objCar, pos, xRotation) as GameObject;
 
 
     gobjs_Car[i].name = gobjs_Car[i].name + "_ID" + i.ToString() + "_";
