@@ -19,14 +19,14 @@ public partial class iGUICode_World : MonoBehaviour {
 		int _l_Barrel_def = 0;
 		int _l_Turret_att = 0;
 		int _l_Turret_def = 0;
-		int _l_Armor_att = 0;
+		int _l_Speed = 0;
 		
 		//購買設定
 		int _B_Barrel_att = 0;
 		int _B_Barrel_def = 0;
 		int _B_Turret_att = 0;
 		int _B_Turret_def = 0;
-		int _B_Armor_att = 0;
+		int _B_Speed = 0;
 		
 		for(int _x = 0 ;_x < XML_DB.g_lis_cardetail.Count; _x++)
 		{
@@ -67,17 +67,17 @@ public partial class iGUICode_World : MonoBehaviour {
 				_scon = XML_DB.g_lis_cardetail[_x].strContent;
 				_sspar = _scon.Split('_');
 				// Armor entries feed a different total than their name: the first field goes into
-				// the turret-defence sum and the second into the armor-attack sum. Label1 and
+				// the turret-defence sum and the second into the speed sum. Label1 and
 				// label215 read these sums, so changing the mapping changes what those labels
 				// show.
 				_l_Turret_def += int.Parse(_sspar[0]);
-				_l_Armor_att += int.Parse(_sspar[1]);
+				_l_Speed += int.Parse(_sspar[1]);
 			}
 			if( XML_DB.g_lis_cardetail[_x].nT == 3 && XML_DB.g_lis_cardetail[_x].nLv == XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nB_Armor){
 				_scon = XML_DB.g_lis_cardetail[_x].strContent;
 				_sspar = _scon.Split('_');
 				_B_Turret_def += int.Parse(_sspar[0]);
-				_B_Armor_att += int.Parse(_sspar[1]);
+				_B_Speed += int.Parse(_sspar[1]);
 			}
 		}
 		for(int _x = 0 ;_x < XML_DB.g_lis_cardetail.Count; _x++)
@@ -85,15 +85,15 @@ public partial class iGUICode_World : MonoBehaviour {
 			if( XML_DB.g_lis_cardetail[_x].nT == 4 && XML_DB.g_lis_cardetail[_x].nLv == XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Engine ){
 				_scon = XML_DB.g_lis_cardetail[_x].strContent;
 				_sspar = _scon.Split('_');
-				// Engine entries add only their first field, and it goes into the armor-attack
+				// Engine entries add only their first field, and it goes into the speed
 				// sum, which label215 shows with a km/h suffix. For example, an engine value of 40
 				// plus a tracks value of 20 shows as 60 km/h.
-				_l_Armor_att += int.Parse(_sspar[0]);
+				_l_Speed += int.Parse(_sspar[0]);
 			}
 			if( XML_DB.g_lis_cardetail[_x].nT == 4 && XML_DB.g_lis_cardetail[_x].nLv == XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nB_Engine ){
 				_scon = XML_DB.g_lis_cardetail[_x].strContent;
 				_sspar = _scon.Split('_');
-				_B_Armor_att += int.Parse(_sspar[0]);
+				_B_Speed += int.Parse(_sspar[0]);
 			}
 		}
 		for(int _x = 0 ;_x < XML_DB.g_lis_cardetail.Count; _x++)
@@ -101,15 +101,15 @@ public partial class iGUICode_World : MonoBehaviour {
 			if( XML_DB.g_lis_cardetail[_x].nT == 5 && XML_DB.g_lis_cardetail[_x].nLv == XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nSel_Tracks ){
 				_scon = XML_DB.g_lis_cardetail[_x].strContent;
 				_sspar = _scon.Split('_');
-				// Tracks entries split across two sums: the first field joins the armor-attack
+				// Tracks entries split across two sums: the first field joins the speed
 				// (km/h) sum and the second joins the turret-attack sum shown by label5.
-				_l_Armor_att += int.Parse(_sspar[0]);
+				_l_Speed += int.Parse(_sspar[0]);
 				_l_Turret_att += int.Parse(_sspar[1]);
 			}
 			if( XML_DB.g_lis_cardetail[_x].nT == 5 && XML_DB.g_lis_cardetail[_x].nLv == XML_DB.lis_CarData[XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].nB_Tracks ){
 				_scon = XML_DB.g_lis_cardetail[_x].strContent;
 				_sspar = _scon.Split('_');
-				_B_Armor_att += int.Parse(_sspar[0]);
+				_B_Speed += int.Parse(_sspar[0]);
 				_B_Turret_att += int.Parse(_sspar[1]);
 			}
 		}
@@ -160,14 +160,14 @@ public partial class iGUICode_World : MonoBehaviour {
 			label1.labelColor = Color.white;
 		}
 
-		label215.label.text = XML_Get_ITEM_Text("label215",0) + ": " + _l_Armor_att + " km/h";
-		if( _l_Armor_att > _B_Armor_att ){
+		label215.label.text = XML_Get_ITEM_Text("label215",0) + ": " + _l_Speed + " km/h";
+		if( _l_Speed > _B_Speed ){
 			label215.labelColor = Color.green;
-			label215.label.text += "  (+"+ ( _l_Armor_att - _B_Armor_att ).ToString() +" )";
+			label215.label.text += "  (+"+ ( _l_Speed - _B_Speed ).ToString() +" )";
 		}
-		else if( _l_Armor_att < _B_Armor_att ){
+		else if( _l_Speed < _B_Speed ){
 			label215.labelColor = Color.yellow;
-			label215.label.text += "  ("+ ( _l_Armor_att - _B_Armor_att ).ToString() +" )";	
+			label215.label.text += "  ("+ ( _l_Speed - _B_Speed ).ToString() +" )";	
 		}
 		else{
 			label215.labelColor = Color.white;

@@ -9,38 +9,38 @@ public partial class iGUICode_World : MonoBehaviour{
 	/// </summary>
 	void Car_Action(string _actType, string _PriceType){
 		if(((ObscuredString)_actType)==XML_DB.g_lis_BaseValue_S[79].sValue){
-			string s_hand = XML_Get_ITEM_Text("button66",0);
-			string[] sArr_pasePrice;
+			string s_Button = XML_Get_ITEM_Text("button66",0);
+			string[] sArr_ParsePrice;
 			if(((ObscuredString)_PriceType)==XML_DB.g_lis_BaseValue_S[181].sValue){
 				string sPrice = XML_DB.g_lis_Car[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].PriceT0;
 				// PriceT0 holds three '_'-separated integers, charged against GV_I[0], GV_I[22]
 				// and GV_I[23] in that order. For example, "500_20_3" shows "$500", then
 				// BaseValue_S[70], then "20", then " FBs: 3". A string with fewer than three parts
 				// throws IndexOutOfRangeException.
-				sArr_pasePrice = sPrice.Split('_');
-				button66.label.text = s_hand+" $"+sArr_pasePrice[0]+XML_DB.g_lis_BaseValue_S[70].sValue+sArr_pasePrice[1]+" FBs: "+sArr_pasePrice[2];
+				sArr_ParsePrice = sPrice.Split('_');
+				button66.label.text = s_Button+" $"+sArr_ParsePrice[0]+XML_DB.g_lis_BaseValue_S[70].sValue+sArr_ParsePrice[1]+" FBs: "+sArr_ParsePrice[2];
 			}
 			else if(((ObscuredString)_PriceType)==XML_DB.g_lis_BaseValue_S[182].sValue){
 				string sPrice = XML_DB.g_lis_Car[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].PriceT1;
 				// PriceT1 holds two parts, charged against GV_I[0] and GV_I[22], for example
 				// "800_5".
-				sArr_pasePrice = sPrice.Split('_');
-				button67.label.text = s_hand+" $"+sArr_pasePrice[0]+XML_DB.g_lis_BaseValue_S[70].sValue+sArr_pasePrice[1];
+				sArr_ParsePrice = sPrice.Split('_');
+				button67.label.text = s_Button+" $"+sArr_ParsePrice[0]+XML_DB.g_lis_BaseValue_S[70].sValue+sArr_ParsePrice[1];
 			}
 			else if(((ObscuredString)_PriceType)==XML_DB.g_lis_BaseValue_S[183].sValue){
-				button67.label.text = s_hand+" $"+XML_DB.g_lis_Car[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].Price.ToString();
+				button67.label.text = s_Button+" $"+XML_DB.g_lis_Car[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].Price.ToString();
 			}
 			else if(((ObscuredString)_PriceType)==XML_DB.g_lis_BaseValue_S[80].sValue){
-				button66.label.text = s_hand+" "+XML_DB.g_lis_Car[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].Price.ToString("c0");
+				button66.label.text = s_Button+" "+XML_DB.g_lis_Car[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].Price.ToString("c0");
 			}
 			else if(((ObscuredString)_PriceType)==XML_DB.g_lis_BaseValue_S[81].sValue){
 				// Price_PLAY also holds two parts. The first is parsed so it can be shown with
 				// "c0", a culture-dependent currency format with no decimals; under en-US, 1500
 				// shows as "$1,500". A non-numeric part makes int.Parse throw FormatException.
 				string sPrice = XML_DB.g_lis_Car[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].Price_PLAY;
-				sArr_pasePrice = sPrice.Split('_');
-				int iPrice=int.Parse(sArr_pasePrice[0]);
-				button67.label.text = s_hand+" "+iPrice.ToString("c0")+XML_DB.g_lis_BaseValue_S[70].sValue+sArr_pasePrice[1];
+				sArr_ParsePrice = sPrice.Split('_');
+				int iPrice=int.Parse(sArr_ParsePrice[0]);
+				button67.label.text = s_Button+" "+iPrice.ToString("c0")+XML_DB.g_lis_BaseValue_S[70].sValue+sArr_ParsePrice[1];
 			}
 			// The car's state has three cases. nLock 0 means owned, and all purchase controls go
 			// off. nLock 1 with EnB 1 leaves only button31 on. nLock 1 with EnB 0 is the buyable
@@ -86,9 +86,9 @@ public partial class iGUICode_World : MonoBehaviour{
 					button67.setEnabled(true);
 					label122.setEnabled(true);
 					string sPrice = XML_DB.g_lis_Car[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].Price_PLAY;
-					sArr_pasePrice = sPrice.Split('_');
-					int iPrice=int.Parse(sArr_pasePrice[0]);
-					int iPrice2=int.Parse(sArr_pasePrice[1]);
+					sArr_ParsePrice = sPrice.Split('_');
+					int iPrice=int.Parse(sArr_ParsePrice[0]);
+					int iPrice2=int.Parse(sArr_ParsePrice[1]);
 					if(XML_DB.g_lis_GV_I[(int)GV_I.Money_Now].nValue>=((ObscuredInt)iPrice) &&
 					   XML_DB.g_lis_GV_I[(int)eGV_I.Monster_Crush].nValue>=((ObscuredInt)iPrice2) && iPrice>0){
 						button67.passive=false;
@@ -105,10 +105,10 @@ public partial class iGUICode_World : MonoBehaviour{
 					button66.setEnabled(true);
 					button66.passive=true;
 					string sPrice = XML_DB.g_lis_Car[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].PriceT0;
-					sArr_pasePrice = sPrice.Split('_');
-					int iPrice=int.Parse(sArr_pasePrice[0]);
-					int iPrice2=int.Parse(sArr_pasePrice[1]);
-					int iPrice3=int.Parse(sArr_pasePrice[2]);
+					sArr_ParsePrice = sPrice.Split('_');
+					int iPrice=int.Parse(sArr_ParsePrice[0]);
+					int iPrice2=int.Parse(sArr_ParsePrice[1]);
+					int iPrice3=int.Parse(sArr_ParsePrice[2]);
 					if(XML_DB.g_lis_GV_I[(int)GV_I.Money_Now].nValue>=((ObscuredInt)iPrice) &&
 					   XML_DB.g_lis_GV_I[(int)eGV_I.Monster_Crush].nValue>=((ObscuredInt)iPrice2) &&
 					   XML_DB.g_lis_GV_I[23].nValue>=((ObscuredInt)iPrice3) && iPrice>0){
@@ -120,9 +120,9 @@ public partial class iGUICode_World : MonoBehaviour{
 					button67.setEnabled(true);
 					label122.setEnabled(true);
 					string sPrice = XML_DB.g_lis_Car[(int)XML_DB.g_lis_GV_I[(int)eGV_I.Sel_Car].nValue].PriceT1;
-					sArr_pasePrice = sPrice.Split('_');
-					int iPrice=int.Parse(sArr_pasePrice[0]);
-					int iPrice2=int.Parse(sArr_pasePrice[1]);
+					sArr_ParsePrice = sPrice.Split('_');
+					int iPrice=int.Parse(sArr_ParsePrice[0]);
+					int iPrice2=int.Parse(sArr_ParsePrice[1]);
 					if(XML_DB.g_lis_GV_I[(int)GV_I.Money_Now].nValue>=((ObscuredInt)iPrice) &&
 					   XML_DB.g_lis_GV_I[(int)eGV_I.Monster_Crush].nValue>=((ObscuredInt)iPrice2) && iPrice>0){
 						button67.passive=false;
@@ -218,25 +218,25 @@ public partial class iGUICode_World : MonoBehaviour{
 	void Scene_Action(string _actType, string _PriceType){
 		if(((ObscuredString)_actType)==XML_DB.g_lis_BaseValue_S[79].sValue){
 			string s_Button = XML_Get_ITEM_Text("button68",0);
-			string[] sArr_pasePrice;
+			string[] sArr_ParsePrice;
 			if(((ObscuredString)_PriceType)==XML_DB.g_lis_BaseValue_S[181].sValue){
 				string sPrice = XML_DB.g_lis_Scene[(int)XML_DB.g_lis_GV_I[51].nValue].PriceT0;
-				sArr_pasePrice = sPrice.Split('_');
-				button68.label.text = s_Button+" $"+sArr_pasePrice[0]+XML_DB.g_lis_BaseValue_S[70].sValue+sArr_pasePrice[1]+" FBs: "+sArr_pasePrice[2];
+				sArr_ParsePrice = sPrice.Split('_');
+				button68.label.text = s_Button+" $"+sArr_ParsePrice[0]+XML_DB.g_lis_BaseValue_S[70].sValue+sArr_ParsePrice[1]+" FBs: "+sArr_ParsePrice[2];
 			}
 			else if(((ObscuredString)_PriceType)==XML_DB.g_lis_BaseValue_S[182].sValue){
 				string sPrice = XML_DB.g_lis_Scene[(int)XML_DB.g_lis_GV_I[51].nValue].PriceT1;
-				sArr_pasePrice = sPrice.Split('_');
-				button69.label.text = s_Button+" $"+sArr_pasePrice[0]+XML_DB.g_lis_BaseValue_S[70].sValue+sArr_pasePrice[1];
+				sArr_ParsePrice = sPrice.Split('_');
+				button69.label.text = s_Button+" $"+sArr_ParsePrice[0]+XML_DB.g_lis_BaseValue_S[70].sValue+sArr_ParsePrice[1];
 			}
 			else if(((ObscuredString)_PriceType)==XML_DB.g_lis_BaseValue_S[80].sValue){
 				button68.label.text = s_Button+" "+XML_DB.g_lis_Scene[(int)XML_DB.g_lis_GV_I[51].nValue].Price.ToString("c0");
 			}
 			else if(((ObscuredString)_PriceType)==XML_DB.g_lis_BaseValue_S[81].sValue){
 				string sPrice = XML_DB.g_lis_Scene[(int)XML_DB.g_lis_GV_I[51].nValue].Price_PLAY;
-				sArr_pasePrice = sPrice.Split('_');
-				int iPrice=int.Parse(sArr_pasePrice[0]);
-				button69.label.text = s_Button+" "+iPrice.ToString("c0")+XML_DB.g_lis_BaseValue_S[70].sValue+sArr_pasePrice[1];
+				sArr_ParsePrice = sPrice.Split('_');
+				int iPrice=int.Parse(sArr_ParsePrice[0]);
+				button69.label.text = s_Button+" "+iPrice.ToString("c0")+XML_DB.g_lis_BaseValue_S[70].sValue+sArr_ParsePrice[1];
 			}
 			// nLock 0 means the track is open. Purchase controls and label16 go off and button16
 			// comes on.
@@ -264,27 +264,27 @@ public partial class iGUICode_World : MonoBehaviour{
 			    ((ObscuredInt)XML_DB.g_lis_Scene[(int)XML_DB.g_lis_GV_I[51].nValue].EnB)==((ObscuredInt)0))){
 				button17.setEnabled(false);				
 				//檢查前面是否有開放
-				int INDEX_2 = XML_DB.g_lis_GV_I[51].nValue-1;
-				bool b_Check_Predecessor_2=true;
+				int nPrevIdx = XML_DB.g_lis_GV_I[51].nValue-1;
+				bool bPredecessorOpen=true;
 				
 				label16.setEnabled(false);
 				// The bounds check stops an index past the end of lis_SceneData from throwing. In
 				// that case the predecessor counts as open.
-				if(INDEX_2>=0){
-					if(INDEX_2<XML_DB.lis_SceneData.Count){
+				if(nPrevIdx>=0){
+					if(nPrevIdx<XML_DB.lis_SceneData.Count){
 						// A predecessor with nLock 1 is still locked. That shows label16 and turns
 						// off every buy control for this track.
-						if(((ObscuredInt)XML_DB.lis_SceneData[INDEX_2].nLock)==((ObscuredInt)1)){
+						if(((ObscuredInt)XML_DB.lis_SceneData[nPrevIdx].nLock)==((ObscuredInt)1)){
 							label16.setEnabled(true);
 							button68.setEnabled(false);
 							button69.setEnabled(false);
 							label123.setEnabled(false);
 							button18.setEnabled(false);
-							b_Check_Predecessor_2=false;
+							bPredecessorOpen=false;
 						}
 					}
 				}
-				if(b_Check_Predecessor_2){
+				if(bPredecessorOpen){
 					if(!g_b_Hide_Add_Button){
 						button18.setEnabled(true);
 					}
@@ -302,9 +302,9 @@ public partial class iGUICode_World : MonoBehaviour{
 						button69.setEnabled(true);
 						label123.setEnabled(true);
 						string sPrice = XML_DB.g_lis_Scene[(int)XML_DB.g_lis_GV_I[51].nValue].Price_PLAY;
-						sArr_pasePrice = sPrice.Split('_');
-						int iPrice=int.Parse(sArr_pasePrice[0]);
-						int iPrice2=int.Parse(sArr_pasePrice[1]);
+						sArr_ParsePrice = sPrice.Split('_');
+						int iPrice=int.Parse(sArr_ParsePrice[0]);
+						int iPrice2=int.Parse(sArr_ParsePrice[1]);
 						if(XML_DB.g_lis_GV_I[(int)GV_I.Money_Now].nValue>=((ObscuredInt)iPrice) &&
 						   XML_DB.g_lis_GV_I[(int)eGV_I.Monster_Crush].nValue>=((ObscuredInt)iPrice2) && iPrice>0){
 							button69.passive=false;
@@ -319,10 +319,10 @@ public partial class iGUICode_World : MonoBehaviour{
 						button68.setEnabled(true);
 						button68.passive=true;
 						string sPrice = XML_DB.g_lis_Scene[(int)XML_DB.g_lis_GV_I[51].nValue].PriceT0;
-						sArr_pasePrice = sPrice.Split('_');
-						int iPrice=int.Parse(sArr_pasePrice[0]);
-						int iPrice2=int.Parse(sArr_pasePrice[1]);
-						int iPrice3=int.Parse(sArr_pasePrice[2]);
+						sArr_ParsePrice = sPrice.Split('_');
+						int iPrice=int.Parse(sArr_ParsePrice[0]);
+						int iPrice2=int.Parse(sArr_ParsePrice[1]);
+						int iPrice3=int.Parse(sArr_ParsePrice[2]);
 						if(XML_DB.g_lis_GV_I[(int)GV_I.Money_Now].nValue>=((ObscuredInt)iPrice) &&
 						   XML_DB.g_lis_GV_I[(int)eGV_I.Monster_Crush].nValue>=((ObscuredInt)iPrice2) &&
 						   XML_DB.g_lis_GV_I[23].nValue>=((ObscuredInt)iPrice3) && iPrice>0){
@@ -334,9 +334,9 @@ public partial class iGUICode_World : MonoBehaviour{
 						button69.setEnabled(true);
 						label123.setEnabled(true);
 						string sPrice = XML_DB.g_lis_Scene[(int)XML_DB.g_lis_GV_I[51].nValue].PriceT1;
-						sArr_pasePrice = sPrice.Split('_');
-						int iPrice=int.Parse(sArr_pasePrice[0]);
-						int iPrice2=int.Parse(sArr_pasePrice[1]);
+						sArr_ParsePrice = sPrice.Split('_');
+						int iPrice=int.Parse(sArr_ParsePrice[0]);
+						int iPrice2=int.Parse(sArr_ParsePrice[1]);
 
 						if(XML_DB.g_lis_GV_I[(int)GV_I.Money_Now].nValue>=((ObscuredInt)iPrice) &&
 						   XML_DB.g_lis_GV_I[(int)eGV_I.Monster_Crush].nValue>=((ObscuredInt)iPrice2) && iPrice>0){

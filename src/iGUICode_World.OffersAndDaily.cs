@@ -716,9 +716,9 @@ public partial class iGUICode_World : MonoBehaviour {
 				
 				// The remaining seconds until the next claim, split into h/m/s; for example 3725
 				// seconds gives 1 hour, 2 minutes, 5 seconds.
-				int indexRemainTime = (int)((long)XML_DB.g_lis_GV_LG[1].lValue + 86400 - currentTicks);
-				int hour = indexRemainTime/3600;
-				int tempTime = indexRemainTime%3600;
+				int nRemainSeconds = (int)((long)XML_DB.g_lis_GV_LG[1].lValue + 86400 - currentTicks);
+				int hour = nRemainSeconds/3600;
+				int tempTime = nRemainSeconds%3600;
 				int min = tempTime/60;
 				int sec = tempTime%60;
 				

@@ -412,8 +412,8 @@ public partial class iGUICode_World : MonoBehaviour {
 		
 		// Resources.Load takes a path without the file extension. The name is built from the table
 		// name plus the language suffix.
-		TextAsset aa = (TextAsset)Resources.Load( "xml/" + g_lang_table_name + XML_DB.g_str_Lang, typeof(TextAsset));
-		string textasset = aa.ToString();
+		TextAsset langAsset = (TextAsset)Resources.Load( "xml/" + g_lang_table_name + XML_DB.g_str_Lang, typeof(TextAsset));
+		string textasset = langAsset.ToString();
 		XMLInStream xmlInStream = new XMLInStream(textasset);
 		
 		// Each BTN element becomes one entry. Duplicate VAR/SEQ pairs are all kept, but the

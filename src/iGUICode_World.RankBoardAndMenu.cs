@@ -477,15 +477,15 @@ public partial class iGUICode_World : MonoBehaviour
 
 		
 
-		int nRec2  = (int) XML_DB.g_lis_GV_I[(int)GV_I.Money_Now].nValue;  // 錢錢顯示
-		int nRec3  = (int) XML_DB.g_lis_GV_I[(int)eGV_I.Monster_Crush].nValue;  // 榮譽顯示
-		int nRec4  = (int) XML_DB.g_lis_GV_I[23].nValue;  // 等級顯示
+		int nMoney  = (int) XML_DB.g_lis_GV_I[(int)GV_I.Money_Now].nValue;  // 錢錢顯示
+		int nADc  = (int) XML_DB.g_lis_GV_I[(int)eGV_I.Monster_Crush].nValue;  // ADc顯示
+		int nFBs  = (int) XML_DB.g_lis_GV_I[23].nValue;  // FBs顯示
 
-		string str22 = XML_Get_ITEM_Text ( "LB_T_18" , 5) + nRec3 ; 
-		string str23 = XML_Get_ITEM_Text ( "LB_T_18" , 4) + nRec4 ; 
+		string str22 = XML_Get_ITEM_Text ( "LB_T_18" , 5) + nADc ; 
+		string str23 = XML_Get_ITEM_Text ( "LB_T_18" , 4) + nFBs ; 
 		// The "c0" format writes a currency amount with no decimals, using the current culture's
 		// symbol.
-		string str21 = XML_Get_ITEM_Text ( "LB_T_18" , 6) + nRec2.ToString("c0") ; 
+		string str21 = XML_Get_ITEM_Text ( "LB_T_18" , 6) + nMoney.ToString("c0") ; 
 		string str3 = XML_Get_ITEM_Text ( "LB_T_46" , 1) ; 
 		label46.label.text =str3 +"   " +  str21 + "   " +  str22 + "   "  +str23 + "   "  + str3 ; 
 
@@ -672,17 +672,17 @@ public partial class iGUICode_World : MonoBehaviour
 			if (g_bank_igui_label[j]) {
 				// The font size is scaled by the aspect ratio relative to 16:9. A 4:3 screen gives
 				// 1.333/1.777 ≈ 0.75.
-				float fPos_Rect = ((float)UnityEngine.Screen.width / ((float)UnityEngine.Screen.height)) / 1.777f ;
+				float fAspectScale = ((float)UnityEngine.Screen.width / ((float)UnityEngine.Screen.height)) / 1.777f ;
 				
 				for ( int i = 0;i < g_lis_Lang.Count ;i ++ ) {				
 					if ( (g_lis_Lang [i].Name == g_bank_igui_label[j].variableName) && ( g_lis_Lang[i].SEQ == 0 ) ) {
 						g_bank_igui_label[j].label.text = g_lis_Lang [i].sTEXT;					
-						g_bank_igui_label[j].setDynamicFontSize (g_lis_Lang [i].fDFS * fPos_Rect ) ;
+						g_bank_igui_label[j].setDynamicFontSize (g_lis_Lang [i].fDFS * fAspectScale ) ;
 						
 					}
 					// Entries matching by VAR change only the size, not the text.
 					if ((g_lis_Lang [i].VAR == g_bank_igui_label[j].variableName) && ( g_lis_Lang[i].SEQ == 0 )) {
-						g_bank_igui_label[j].setDynamicFontSize (g_lis_Lang [i].fDFS * fPos_Rect ) ;
+						g_bank_igui_label[j].setDynamicFontSize (g_lis_Lang [i].fDFS * fAspectScale ) ;
 					}
 					
 				}			
@@ -697,19 +697,19 @@ public partial class iGUICode_World : MonoBehaviour
 		for (int j =0 ; j < g_bank_igui_btn.Length ; j ++) {
 			
 			if (g_bank_igui_btn[j]) {
-				float fPos_Rect = ((float)UnityEngine.Screen.width / ((float)UnityEngine.Screen.height)) / 1.777f ;
+				float fAspectScale = ((float)UnityEngine.Screen.width / ((float)UnityEngine.Screen.height)) / 1.777f ;
 				
 				for ( int i = 0;i < g_lis_Lang.Count ;i ++ ) {				
 					if ( (g_lis_Lang [i].Name == g_bank_igui_btn[j].variableName) && ( g_lis_Lang[i].SEQ == 0 ) ) {
 						g_bank_igui_btn[j].label.text = g_lis_Lang [i].sTEXT;					
-						g_bank_igui_btn[j].setDynamicFontSize (g_lis_Lang [i].fDFS * fPos_Rect ) ;
+						g_bank_igui_btn[j].setDynamicFontSize (g_lis_Lang [i].fDFS * fAspectScale ) ;
 						if (g_bank_igui_btn[j].variableName == "button96") {  
 							print ( "aaaaaaaaaaa"); 
 						}
 					}
 					
 					if ((g_lis_Lang [i].VAR == g_bank_igui_btn[j].variableName) && ( g_lis_Lang[i].SEQ == 0 )) {
-						g_bank_igui_btn[j].setDynamicFontSize (g_lis_Lang [i].fDFS * fPos_Rect ) ;
+						g_bank_igui_btn[j].setDynamicFontSize (g_lis_Lang [i].fDFS * fAspectScale ) ;
 					}
 					
 				}			
@@ -722,10 +722,10 @@ public partial class iGUICode_World : MonoBehaviour
 	/// </summary>
 	string XML_TO_STRING_ADD_LineBreak ( string strSource ) {
 		string strResult ; 
-		string[] nTT = strSource.Split('~');
-		strResult =  nTT[0] ; 
-		for (int i = 1; i < nTT.Length ; i ++ ) {
-			strResult = strResult + "\n" + nTT[i] ; 
+		string[] strParts = strSource.Split('~');
+		strResult =  strParts[0] ; 
+		for (int i = 1; i < strParts.Length ; i ++ ) {
+			strResult = strResult + "\n" + strParts[i] ; 
 		}		
 		
 		return strResult ; 

@@ -35,7 +35,7 @@ public partial class iGUICode_World : MonoBehaviour {
 			image263.setEnabled(false);
 		}
 
-		string b_n;
+		string sMapPath;
 		string[] words;
 		string sTail;
 		string sAr = "none";
@@ -84,10 +84,10 @@ public partial class iGUICode_World : MonoBehaviour {
 			label37.label.text = sTail + ": " +  words[0];
 		}
 
-		b_n = "map/" + XML_DB.g_lis_Scene[nIdx].strMapView;
+		sMapPath = "map/" + XML_DB.g_lis_Scene[nIdx].strMapView;
 		// Resources.Load returns null when no asset exists at "map/" plus strMapView, which leaves
 		// image115 without a texture.
-		image115.image = Resources.Load(b_n) as Texture;
+		image115.image = Resources.Load(sMapPath) as Texture;
 
 		nIdx = (int) XML_DB.g_lis_GV_I[51].nValue;
 		// A locked track shows the lock image and disables button16.
@@ -407,7 +407,7 @@ public partial class iGUICode_World : MonoBehaviour {
 		
 		
 		
-		int nTrials = 0;
+		int nBefore = 0;
 		int nTotal = 0;
 		image188.setEnabled(true);
 		button41.setEnabled(true);
@@ -421,15 +421,15 @@ public partial class iGUICode_World : MonoBehaviour {
 			nTotal = Get_Scenes_unlock();
 			// The earlier count is taken as one less than now. For example, 5 unlocked shows 4
 			// then 5, and 0 unlocked shows -1.
-			nTrials = nTotal - 1;
-			label53.label.text = nTrials.ToString();	// Original Just what in there
+			nBefore = nTotal - 1;
+			label53.label.text = nBefore.ToString();	// Original Just what in there
 			label54.label.text = nTotal.ToString();	// Original
 			break;		
 		case 2:
 			label67.label.text = XML_Get_ITEM_Text("label67", 2);	// Car : Vehicle Unlocked		
 			nTotal = Get_Cars_unlock();
-			nTrials = nTotal - 1;
-			label53.label.text = nTrials.ToString();	// Original Just what in there
+			nBefore = nTotal - 1;
+			label53.label.text = nBefore.ToString();	// Original Just what in there
 			label54.label.text = nTotal.ToString();	// Original
 			break;		
 		case 3:
@@ -703,8 +703,8 @@ public partial class iGUICode_World : MonoBehaviour {
 		// FindWithTag finds only active objects, returns null when none carries the tag, and
 		// throws if the tag is not defined in the tag manager. This method toggles renderers
 		// rather than the object, so the car stays active and can be found again by the same tag.
-		GameObject firstChild = GameObject.FindWithTag(strTag);
-		Renderer[] rendererComponents = firstChild.GetComponentsInChildren<Renderer>(); 
+		GameObject objCar = GameObject.FindWithTag(strTag);
+		Renderer[] rendererComponents = objCar.GetComponentsInChildren<Renderer>(); 
 		foreach (Renderer component in rendererComponents) {
 			component.enabled = _bEnable;
 		}        

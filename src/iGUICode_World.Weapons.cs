@@ -136,10 +136,10 @@ public partial class iGUICode_World : MonoBehaviour {
 		if (_Seq == 0)
 			image234.setEnabled(false);
 		
-		int n_seq = XML_DB.Get_WeaponDetail_Item_Size(_Top, _Child);
+		int n_size = XML_DB.Get_WeaponDetail_Item_Size(_Top, _Child);
 		// The right arrow hides on the last slot. With 4 items, _Seq 3 hides it. The left arrow
 		// hides on slot 0.
-		if ((_Seq + 1) >= n_seq)
+		if ((_Seq + 1) >= n_size)
 			image235.setEnabled(false);
 		
 		if (_Top == 0)
