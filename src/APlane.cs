@@ -86,9 +86,9 @@ public class APlane : MonoBehaviour {
 	
 				if( bDrop == true )
 				{
-					GameObject lol = Resources.Load("items/ABomb", typeof(GameObject)) as GameObject;
+					GameObject objBombPrefab = Resources.Load("items/ABomb", typeof(GameObject)) as GameObject;
 	
-					GameObject CloudPuff2 = (Instantiate(lol,
+					GameObject objBomb = (Instantiate(objBombPrefab,
 														g_obj_TankBombDropPos.transform.position,
 														g_obj_TankBombDropPos.transform.rotation 
 	
@@ -96,7 +96,7 @@ public class APlane : MonoBehaviour {
 														) as GameObject);
 	
 					// The power is appended to the name, e.g. ABomb(Clone)_10.
-					CloudPuff2.name = CloudPuff2.name + "_" + g_n_AirBomb_Power;
+					objBomb.name = objBomb.name + "_" + g_n_AirBomb_Power;
 	
 				}
 	

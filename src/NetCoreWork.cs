@@ -448,7 +448,7 @@ public class NetCoreWork : MonoBehaviour
             nSID > g_lis_RoomMemeber[nRoomPos].g_scp_RCar2.g_nSID)
         {
             g_lis_RoomMemeber[nRoomPos].g_scp_RCar2.g_nSID = nSID;
-            float fDf = Vector3.Magnitude(g_lis_RoomMemeber[nRoomPos].g_obj.transform.position - v3Pos);
+            float fDist = Vector3.Magnitude(g_lis_RoomMemeber[nRoomPos].g_obj.transform.position - v3Pos);
 
             g_lis_RoomMemeber[nRoomPos].g_scp_RCar2.g_v3_Steer_Dir = v3Steer;
             g_lis_RoomMemeber[nRoomPos].g_scp_RCar2.g_v3_Canon_Dir = v3Canon;
@@ -465,7 +465,7 @@ public class NetCoreWork : MonoBehaviour
             }
             //-----------------------------------
             //  
-            if (fDf > 1.0f &&
+            if (fDist > 1.0f &&
                 g_lis_RoomMemeber[nRoomPos].g_scp_RCar2.g_f_LerpRate >= 1.0f)
             {
                 g_lis_RoomMemeber[nRoomPos].g_scp_RCar2.rigidbody.velocity = v3Velocity;
@@ -817,16 +817,16 @@ public class NetCoreWork : MonoBehaviour
     //board cast by server
     public static void Member_Remove(string _DeviceID)
     {
-        int nBackground = -1;
-        bool bIwasBackground = false;
+        int nOldHostPos = -1;
+        bool bRemovedWasHost = false;
         for (int i = 0; i < g_lis_RoomMemeber.Count; i++)
         {
             if (g_lis_RoomMemeber[i].bUse && g_lis_RoomMemeber[i].strUID == _DeviceID)
             {
                 if (g_lis_RoomMemeber[i].nHost == 1)
                 {
-                    nBackground = i;
-                    bIwasBackground = true;
+                    nOldHostPos = i;
+                    bRemovedWasHost = true;
                 }
                 //----------------------
                 if (g_lis_RoomMemeber[i].nStatus == 2) //set withdraw if game not complete
@@ -850,11 +850,11 @@ public class NetCoreWork : MonoBehaviour
         }
         //--------------------------------
         //  change host
-        if ((int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == (int)__DEFANDENUM.EnumPlayMode.Pmode_MultiPlay && nBackground != -1 && bIwasBackground) //background to foreground only for wifi
+        if ((int)XML_DB.g_lis_GV_I[(int)GV_I.GO2_mode].nValue == (int)__DEFANDENUM.EnumPlayMode.Pmode_MultiPlay && nOldHostPos != -1 && bRemovedWasHost) //the removed member was host: pass host on (Photon multiplay only)
         {
             //find now setting event user.
             bool bNewHostIsSet = false;
-            for (int i = nBackground + 1; i < g_lis_RoomMemeber.Count; i++)
+            for (int i = nOldHostPos + 1; i < g_lis_RoomMemeber.Count; i++)
             {
                 if (g_lis_RoomMemeber[i].bUse)
                 {

@@ -19,13 +19,13 @@ public class Opt_Reflect : MonoBehaviour
 	
 	
 	// CAR
-	public void				ShaderUpdate(int nQty)
+	public void				ShaderUpdate(int nQuality)
 	{
 	    if(XML_DB.g_lis_GV_I.Count>55)
 	    {
 		for(int i=0; i < this.renderer.materials.Length; i++)
 		{	 
-		    switch( nQty )
+		    switch( nQuality )
 		    {
 			    // Car	
 				case 3: { this.renderer.materials[ i ].shader = Shader.Find("Reflective/Specular");     break;}

@@ -18,13 +18,13 @@ public class Opt_Tree : MonoBehaviour
 	
 	
 	// TREES
-	public void				ShaderUpdate(int nQty)
+	public void				ShaderUpdate(int nQuality)
 	{
 	    if(XML_DB.g_lis_GV_I.Count>55)
 	    {
 		for(int i=0; i < this.renderer.materials.Length; i++)
 		{	 
-		    switch( nQty )
+		    switch( nQuality )
 		    {
 			    // Tree
 				case 3: { this.renderer.materials[ i ].shader = Shader.Find("Transparent/Cutout/Diffuse");     break;}

@@ -177,14 +177,14 @@ public class PhotonCore : Photon.MonoBehaviour
         }
 	}
 
-	public void OnPhotonPlayerDisconnected(PhotonPlayer newPlayer)
+	public void OnPhotonPlayerDisconnected(PhotonPlayer otherPlayer)
 	{
-	    NetCoreWork.Member_Remove( "_" + newPlayer.ID.ToString() + "_");
+	    NetCoreWork.Member_Remove( "_" + otherPlayer.ID.ToString() + "_");
 	    NetCoreWork.g_b_ReqUpdate = true;
 
-	    NetCoreWork.Client_Quit( "_" + newPlayer.ID.ToString() + "_");
+	    NetCoreWork.Client_Quit( "_" + otherPlayer.ID.ToString() + "_");
 
-		g_str_Msg0 += "Player disconnected " + newPlayer.ID + " " + newPlayer.name + "\n";
+		g_str_Msg0 += "Player disconnected " + otherPlayer.ID + " " + otherPlayer.name + "\n";
 		
 
 		

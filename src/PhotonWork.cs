@@ -104,7 +104,7 @@ public class PhotonWork : MonoBehaviour
 		{
 		    NetCoreWork.g_lis_RoomMemeber[ nRoomPos ].g_scp_RCar2.g_nSID = nSID;
 		    
-		    float f_T = Vector3.Magnitude(NetCoreWork.g_lis_RoomMemeber[ nRoomPos ].g_obj.transform.position - v3Pos);
+		    float fDist = Vector3.Magnitude(NetCoreWork.g_lis_RoomMemeber[ nRoomPos ].g_obj.transform.position - v3Pos);
 		    
 		    NetCoreWork.g_lis_RoomMemeber[ nRoomPos ].g_scp_RCar2.g_v3_Steer_Dir 			        		= v3Steer;
 		    NetCoreWork.g_lis_RoomMemeber[ nRoomPos ].g_scp_RCar2.g_v3_Canon_Dir 			        		= v3Canon;
@@ -114,7 +114,7 @@ public class PhotonWork : MonoBehaviour
 		    if(Mathf.Abs(v3Velocity.magnitude) <= 0.0f               && NetCoreWork.g_lis_RoomMemeber[ nRoomPos ].g_scp_RCar2.g_f_LerpRate >= 1.0f )
 				NetCoreWork.g_lis_RoomMemeber[ nRoomPos ].g_scp_RCar2.g_f_LerpRate = 0f;
 		    
-		    if(f_T > 1.0f                                            && NetCoreWork.g_lis_RoomMemeber[ nRoomPos ].g_scp_RCar2.g_f_LerpRate >= 1.0f )
+		    if(fDist > 1.0f                                           && NetCoreWork.g_lis_RoomMemeber[ nRoomPos ].g_scp_RCar2.g_f_LerpRate >= 1.0f )
 			{
 				NetCoreWork.g_lis_RoomMemeber[ nRoomPos ].g_scp_RCar2.rigidbody.velocity					=  v3Velocity;
 				NetCoreWork.g_lis_RoomMemeber[ nRoomPos ].g_scp_RCar2.g_f_LerpRate 					= 0.05f;

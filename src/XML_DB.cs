@@ -474,11 +474,11 @@ public partial class XML_DB : MonoBehaviour {
             TextAsset ta = (TextAsset)Resources.Load("xml/" + g_snd_table_name, typeof(TextAsset));            
             string text = ta.ToString();
             XMLInStream stream = new XMLInStream(text);
-            string CarPreFabName;
+            string strSndName;
             stream.List("SND", entryStream =>
-            {   entryStream.Attribute("NAME", out CarPreFabName);
+            {   entryStream.Attribute("NAME", out strSndName);
                 AudioSource newSnd = (AudioSource)this.gameObject.AddComponent("AudioSource");                               
-                AudioClip clip = (AudioClip)Resources.Load("snd/"+ CarPreFabName, typeof(AudioClip));
+                AudioClip clip = (AudioClip)Resources.Load("snd/"+ strSndName, typeof(AudioClip));
                 newSnd.clip = clip; 
                 newSnd.minDistance = 5;
                 newSnd.maxDistance = 1000;
@@ -1184,21 +1184,21 @@ public partial class XML_DB : MonoBehaviour {
 	public	static string Shorten_number(string sValue)
 	{
 		int nVal = int.Parse(sValue);
-		float nFlVal;
+		float fVal;
 		if(nVal > 1000000000000)
 		{
-			nFlVal = (float)nVal/1000000000;
-			return nFlVal.ToString("F0")+"b";
+			fVal = (float)nVal/1000000000;
+			return fVal.ToString("F0")+"b";
 		}
 		else if(nVal > 1000000000)
 		{
-			nFlVal = (float)nVal/1000000;
-			return nFlVal.ToString("F0")+"m";
+			fVal = (float)nVal/1000000;
+			return fVal.ToString("F0")+"m";
 		}
 		else if(nVal > 1000000)
 		{
-			nFlVal = (float)nVal/1000;
-			return nFlVal.ToString("F0")+"k";
+			fVal = (float)nVal/1000;
+			return fVal.ToString("F0")+"k";
 		}
 		else
 			return nVal.ToString();
@@ -1240,15 +1240,15 @@ public partial class XML_DB : MonoBehaviour {
 				Attribute( "nP", out    		nP	).				
 				Attribute( "szParam", out   		szParam	);						
 				
-			clsItemsTNK g_dIT= new clsItemsTNK();
+			clsItemsTNK dIT= new clsItemsTNK();
 
-			g_dIT.nType   			= nType;
-			g_dIT.nLv   			= nLv;
-			g_dIT.nUG   			= nUG;
-			g_dIT.nP   				= nP;
-			g_dIT.szParam   		= szParam;
+			dIT.nType   			= nType;
+			dIT.nLv   			= nLv;
+			dIT.nUG   			= nUG;
+			dIT.nP   				= nP;
+			dIT.szParam   		= szParam;
 
-			g_lis_ItemsTNK.Add(g_dIT);	
+			g_lis_ItemsTNK.Add(dIT);	
 
 		});					
 	}//--

@@ -206,13 +206,13 @@ public class gpic : MonoBehaviour
 
     public void Data_Int_set_To(string strIn)
     {
-        string strIP;
+        string strField;
         int j;
 
         string[] strSplit_Temp;
 
-        strIP = strIn;
-        strSplit_Temp = strIP.Split('@');
+        strField = strIn;
+        strSplit_Temp = strField.Split('@');
 
         // Reads whole 12-field groups only; the trailing empty piece after the last '@' is
         // skipped.
@@ -221,13 +221,13 @@ public class gpic : MonoBehaviour
             clsGPData ClsGPDataTmp = new clsGPData();
 
             // The saved index is parsed but not used; list order comes from file order.
-            strIP = strSplit_Temp[nBase + 0]; int.Parse(strIP);
-            strIP = strSplit_Temp[nBase + 1];  ClsGPDataTmp.nVisible = int.Parse(strIP);
-            strIP = strSplit_Temp[nBase + 2];  ClsGPDataTmp.nID = int.Parse(strIP);
-            strIP = strSplit_Temp[nBase + 3];  ClsGPDataTmp.nADVPos0 = int.Parse(strIP);
-            strIP = strSplit_Temp[nBase + 4];  ClsGPDataTmp.nADVPos1 = int.Parse(strIP);
-            strIP = strSplit_Temp[nBase + 5];  ClsGPDataTmp.nADVPos2 = int.Parse(strIP);
-            strIP = strSplit_Temp[nBase + 6];  ClsGPDataTmp.nStatus = int.Parse(strIP);
+            strField = strSplit_Temp[nBase + 0]; int.Parse(strField);
+            strField = strSplit_Temp[nBase + 1];  ClsGPDataTmp.nVisible = int.Parse(strField);
+            strField = strSplit_Temp[nBase + 2];  ClsGPDataTmp.nID = int.Parse(strField);
+            strField = strSplit_Temp[nBase + 3];  ClsGPDataTmp.nADVPos0 = int.Parse(strField);
+            strField = strSplit_Temp[nBase + 4];  ClsGPDataTmp.nADVPos1 = int.Parse(strField);
+            strField = strSplit_Temp[nBase + 5];  ClsGPDataTmp.nADVPos2 = int.Parse(strField);
+            strField = strSplit_Temp[nBase + 6];  ClsGPDataTmp.nStatus = int.Parse(strField);
 
             ClsGPDataTmp.strPicName = strSplit_Temp[nBase + 7];
             ClsGPDataTmp.strPicLNK = strSplit_Temp[nBase + 8];
