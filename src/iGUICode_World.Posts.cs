@@ -495,7 +495,6 @@ public partial class iGUICode_World : MonoBehaviour {
 			
 			long seconds = System.DateTime.Now.Ticks/System.TimeSpan.TicksPerSecond;
 			XML_DB.g_lis_GV_LG[(int)GV_LG.ServerTimeGap].lValue = long.Parse(arr[1]) - seconds;
-			int.Parse(arr[1]);
 			
 			string strVerServer = arr[2];
 			if(NewVersionCome(g_str_PlatformVer, strVerServer) && !g_b_Hide_Ranking){
